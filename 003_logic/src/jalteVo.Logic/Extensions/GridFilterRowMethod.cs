@@ -1,0 +1,6 @@
+using Infragistics.Win.UltraWinGrid;
+
+namespace jalteVo.Logic.Extensions
+{
+    public delegate bool GridFilterRowMethod(UltraGridRow row);
+}
