@@ -11,7 +11,6 @@ using jalteVo.Logic.Utils;
 using jalteVo.Logic.Misc;
 
 using jalteVo.Data.TeacherEntities;
-using jalteVo.Data.MasterEntities;
 using jalteVo.Data.Enums;
 using jalteVo.Data.Entities;
 

@@ -5,15 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using jalteVo.Data.TeacherEntities;
-using jalteVo.Data.CommonEntities;
 using jalteVo.Data.Enums;
 using jalteVo.Data.Entities;
-using jalteVo.Logic.MessageSystem;
-using jalteVo.Config.Consts;
-using jalteVo.Config.Forms;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Utils;
-using jalteVo.Logic.PrintSystem;
 
 namespace jalteVo.Logic.Logics
 {
@@ -268,7 +263,7 @@ namespace jalteVo.Logic.Logics
         public DataTable CreateGridFormatOfJisuuByLayout(List<JisuuDataEachOfKyoka> data, CurrentSettingValues setting)
         {
             var dt = new DataTable();
-            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.WEEKLY)//すでに取得済みの授業数一覧から、縦方向にレイアウトするための加工
+            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.DEFAULT)//すでに取得済みの授業数一覧から、縦方向にレイアウトするための加工
             {
                 dt.Columns.Add("KOUMOKU", typeof(string));
                 dt.Columns.Add("ORDER_NO", typeof(int));

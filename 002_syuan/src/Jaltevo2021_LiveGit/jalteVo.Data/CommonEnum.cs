@@ -66,7 +66,16 @@ namespace jalteVo.Data.Enums {
     public enum JIGEN_DATA_TYPE {
         DEFAULT = 1,
         GETUAN = 2,
-        JIKANWARI = 3
+        JIKANWARI = 3,
+        YearlySchool = 4,           //年間予定
+        SyukujitsuHenko = 5,        //祝日変更（朝の時間を除く）
+        YOTEI = 6,                  //本日の予定
+        OTHER = 7,                  //週案（その他を含む）
+        ALL = 8,                    //全時限
+        GRID = 9,                   //詳細週案のグリッド
+        DEFAULT_PRINT = 10,         //月案の標準印刷
+        KOBETSU_TIME_TABLE = 11,    //月案の個別時間割
+        KOBETU = 12                 //月案の個別
     }
     #endregion
 

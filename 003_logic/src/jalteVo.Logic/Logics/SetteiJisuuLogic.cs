@@ -10,7 +10,6 @@ using jalteVo.Data.TeacherEntities;
 using jalteVo.Logic.Misc;
 using jalteVo.Logic.Utils;
 using System.Data;
-using jalteVo.Config.Utils;
 using Ionic.Zip;
 using jalteVo.Config;
 using GrapeCity.ActiveReports.Data;

@@ -1,7 +1,5 @@
-using jalteVo.Data.Dao;
 using jalteVo.Data.Entities;
 using jalteVo.Data.Enums;
-using jalteVo.Logic.DB;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Utils;
 using System;
@@ -28,7 +26,7 @@ namespace jalteVo.Logic.Logics
             {
                 returnResult.KOUMOKU = "予実差分";
                 returnResult.ORDER_NO = 3;
-                returnResult.TYPE_CD = (int)JisuuInfoDataType.JisuuDiff;
+                returnResult.TYPE_CD = (int)SYUAN_DISP_JISUU_TYPE.SABUN;
 
                 var baseJisuuOfYotei = gridDataOfJisuu.FirstOrDefault(q => q.ORDER_NO == 1);
                 var baseJisuuOfJisseki = gridDataOfJisuu.FirstOrDefault(q => q.ORDER_NO == 2);
@@ -84,13 +82,13 @@ namespace jalteVo.Logic.Logics
                     ? setting.TukiCd.ToString() 
                     : setting.WeekDateList[0].Month.ToString();
 
-                returnResult.KOUMOKU = setting.GakkiCd == (int)GAKKI_CD.Year
+                returnResult.KOUMOKU = setting.GakkiCd == (int)EDatas.eGakki.doukan
                     ? "年間累計"
                     : setting.IsDispTukiRuikei == BOOL_YES_NO.YES
                         ? string.Format("{0}月累計", month)
                         : "学期累計";
                 returnResult.ORDER_NO = 5;
-                returnResult.TYPE_CD = (int)JisuuInfoDataType.Ruikei;
+                returnResult.TYPE_CD = (int)SYUAN_DISP_JISUU_TYPE.RUIKEI;
 
                 var baseJisuuOfYotei = gridDataOfJisuu.FirstOrDefault(q => q.ORDER_NO == 1);
                 int jisuuSum = 0;
@@ -145,7 +143,7 @@ namespace jalteVo.Logic.Logics
 
                 returnResult.KOUMOKU = string.Format("{0}月累計", month);
                 returnResult.ORDER_NO = 5;
-                returnResult.TYPE_CD = (int)JisuuInfoDataType.Ruikei;
+                returnResult.TYPE_CD = (int)SYUAN_DISP_JISUU_TYPE.RUIKEI;
 
 
                 int jisuuSum = 0;
@@ -194,11 +192,11 @@ namespace jalteVo.Logic.Logics
 
             try
             {
-                returnResult.KOUMOKU = setting.GakkiCd == (int)GAKKI_CD.Year
+                returnResult.KOUMOKU = setting.GakkiCd == (int)EDatas.eGakki.doukan
                     ? "年間残数"
                     : setting.IsDispTukiRuikei == BOOL_YES_NO.YES ? "月残数" : "学期残数";
                 returnResult.ORDER_NO = 7;
-                returnResult.TYPE_CD = (int)JisuuInfoDataType.Zansuu;
+                returnResult.TYPE_CD = (int)SYUAN_DISP_JISUU_TYPE.ZANSUU;
 
                 var premiseJisuu = gridDataOfJisuu.FirstOrDefault(q => q.ORDER_NO == 5);
                 var resultJisuu = gridDataOfJisuu.FirstOrDefault(q => q.ORDER_NO == 6);
@@ -293,7 +291,7 @@ namespace jalteVo.Logic.Logics
                         List<SyuanData> resultList = syuanData.Where(q =>
                             q.SYUAN_DATE >= startDate
                             && q.SYUAN_DATE <= endDate
-                            && q.YOTEI_OR_JISSEKI == (int)YOTEI_OR_JISSEKI.Yotei
+                            && q.YOTEI_OR_JISSEKI == (int)YOTEI_OR_JISSEKI.YOTEI
                             && !q.KYUJITU_FLG).ToList();
 
                         foreach (var item in resultList.ToList())
@@ -308,9 +306,9 @@ namespace jalteVo.Logic.Logics
                         }
                     }
 
-                    if (setting.GakkiseiCd == (int)GAKKISEI_CD.SoukouShakai)
+                    if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_2)
                     {
-                        var holidayData = gakkiStartEndData.FirstOrDefault(q => q.GAKKI_CD == (int)GAKKI_CD.Bonreki);
+                        var holidayData = gakkiStartEndData.FirstOrDefault(q => q.GAKKI_CD == (int)EDatas.eGakki.huyuyasumi);
                         if (holidayData != null)
                         {
                             DateTime holidayStartDate = holidayData.START_DATE;
@@ -321,7 +319,7 @@ namespace jalteVo.Logic.Logics
                                 || q.SYUAN_DATE > holidayEndDate).ToList();
                         }
 
-                        holidayData = gakkiStartEndData.FirstOrDefault(q => q.GAKKI_CD == (int)GAKKI_CD.BoreiGenbaku);
+                        holidayData = gakkiStartEndData.FirstOrDefault(q => q.GAKKI_CD == (int)EDatas.eGakki.haruyasumi);
                         if (holidayData != null)
                         {
                             DateTime holidayStartDate = holidayData.START_DATE;
@@ -447,7 +445,7 @@ namespace jalteVo.Logic.Logics
                     // スレッド間排他対応
                     List<SyuanData> resultSyuanData = syuanData.Where(q => q.SYUAN_DATE >= startDate
                        && q.SYUAN_DATE <= endDate
-                       && q.YOTEI_OR_JISSEKI == (int)YOTEI_OR_JISSEKI.Yotei
+                       && q.YOTEI_OR_JISSEKI == (int)YOTEI_OR_JISSEKI.YOTEI
                        && !q.KYUJITU_FLG).ToList();
 
                     selectedSyuanData = resultSyuanData.Where(q => q.SYUAN_DATE < escStartDate || q.SYUAN_DATE > escEndDate).ToList();

@@ -6,7 +6,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using jalteVo.Data.Entities;
 using jalteVo.Data.Enums;
-using jalteVo.Data.Models;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Misc;
 using System;
@@ -265,7 +264,7 @@ namespace jalteVo.Logic.Logics
 
             int colXNo = 0;
 
-            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.VERTICALLY)
+            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.DEFAULT)
             {
                 // 合計は曜日・教科・自数の左
                 cols.Add(new AddGridColumnSetting

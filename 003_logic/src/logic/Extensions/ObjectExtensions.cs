@@ -288,7 +288,7 @@ namespace jalteVo.Logic.Extensions
         /// <param name="target">判定対象</param>
         /// <param name="nullToEmpty">DBNullまたはNullを空白文字に変換する</param>
         /// <returns>文字列(若しくは空白文字かNullを返す</returns>
-        public static string ToNullOrString(this object target, bool nullToEmpty)
+        public static string ToNullOrString(this object target, bool nullToEmpty = false)
         {
             string result;
 

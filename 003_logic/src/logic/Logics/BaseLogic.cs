@@ -184,7 +184,7 @@ namespace jalteVo.Logic.Logics
                     }
                     jigenData = new JigenData();
                     jigenData.JIGEN_ID = i;
-                    jigenData.JIGEN_NAME = JIGEN_DATA_TYPE.Jikanwari == type ? i.ToString().ToUpper() : i.ToString();
+                    jigenData.JIGEN_NAME = JIGEN_DATA_TYPE.JIKANWARI == type ? i.ToString().ToUpper() : i.ToString();
                     jigenData.IS_USE_OF_JIKANWARI = 1;
                     jigenData.ORDERNO = _ordered;
                     lstData.Add(jigenData);
@@ -328,7 +328,7 @@ namespace jalteVo.Logic.Logics
         /// <returns>時数項目情報のリスト</returns>
         public virtual List<JisuuData> GetJisuuItemData(string tuki, CurrentSettingValues setting)
         {
-            if (setting.IsDispTukiRuikei == BOOL_YES_NO.No)
+            if (setting.IsDispTukiRuikei == BOOL_YES_NO.NO)
             {
                 JisuuData[] lstJisuu ={ 
                                           new JisuuData(){TYPE_CD=1,TEXT="週時数",IS_JISSEKI = false},

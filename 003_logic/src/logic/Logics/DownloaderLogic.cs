@@ -78,7 +78,7 @@ namespace jalteVo.Logic.Logics
             try
             {
                 retVal = System.IO.Path.GetFullPath(Application.StartupPath + "\\..\\updater\\");
-                if (type == VERSIONUP_TYPE.DL_INSTALLER)
+                if (type == VERSIONUP_TYPE.INSTALLER)
                 {
                     retVal = System.IO.Path.GetFullPath(Application.StartupPath + "\\..\\..\\tmp\\");
                 }
@@ -190,7 +190,7 @@ namespace jalteVo.Logic.Logics
                                 {
                                     MODE = mode,
                                     UPDATER_TYPE = elm.Name.ToString(),
-                                    VERSIONUP_TYPE = elm.Name.ToString() == "updater" ? VERSIONUP_TYPE.DL_UPDATER : VERSIONUP_TYPE.DL_INSTALLER
+                                    VERSIONUP_TYPE = elm.Name.ToString() == "updater" ? VERSIONUP_TYPE.UPDATER : VERSIONUP_TYPE.INSTALLER
                                 };
                                 var formatElements = elm.Elements().DefaultIfEmpty();
                                 foreach (var felm in formatElements)
@@ -231,7 +231,7 @@ namespace jalteVo.Logic.Logics
             try
             {
                 result = updaterData.FirstOrDefault(q => q.VERSIONUP_TYPE == type);
-                result.UPDATER_TYPE_NAME = type == VERSIONUP_TYPE.DL_UPDATER ? "アップデーター" : "インストーラー";
+                result.UPDATER_TYPE_NAME = type == VERSIONUP_TYPE.UPDATER ? "アップデーター" : "インストーラー";
                 result.DOWNLOAD_PATH = Path.Combine(result.PATH, Path.GetFileName(result.FILE_NAME));
                 result.SAVE_DIR = this.GetSaveToPathOfDownload(type);
                 result.SAVE_FILE_PATH = Path.Combine(result.SAVE_DIR, Path.GetFileName(result.FILE_NAME));
@@ -246,7 +246,7 @@ namespace jalteVo.Logic.Logics
             var retVal = false;
             try
             {
-                var appUpd = downloadInfo.FirstOrDefault(q => q.VERSIONUP_TYPE == VERSIONUP_TYPE.DL_UPDATER);
+                var appUpd = downloadInfo.FirstOrDefault(q => q.VERSIONUP_TYPE == VERSIONUP_TYPE.UPDATER);
                 if (appUpd != null)
                 {
                     if (appUpd.UPDATE_DATE > appInfo.UPDATE_DATE)
@@ -281,7 +281,7 @@ namespace jalteVo.Logic.Logics
             try
             {
                 int toDayInt = int.Parse(DateTime.Now.ToString("yyyyMMdd"));
-                var appInstall = downloadInfo.FirstOrDefault(q => q.VERSIONUP_TYPE == VERSIONUP_TYPE.DL_INSTALLER);
+                var appInstall = downloadInfo.FirstOrDefault(q => q.VERSIONUP_TYPE == VERSIONUP_TYPE.INSTALLER);
                 if (appInstall != null && appInstall.UPDATE_DATE <= toDayInt)
                 {
                     if (!this.IsFreeDiskSpace(appInstall.SIZE, Application.StartupPath))
@@ -403,7 +403,7 @@ namespace jalteVo.Logic.Logics
                 ProcessStartInfo psi = new ProcessStartInfo();
                 try
                 {
-                    var updateType = settingInfo.VERSIONUP_TYPE == VERSIONUP_TYPE.DL_INSTALLER ? "1" : "0";
+                    var updateType = settingInfo.VERSIONUP_TYPE == VERSIONUP_TYPE.INSTALLER ? "1" : "0";
                     psi.FileName = updaterPath;
                     psi.Arguments = "\"" + settingInfo.EXCUTE_APP_PATH + "\" "+ updateType;
                     Process.Start(psi);

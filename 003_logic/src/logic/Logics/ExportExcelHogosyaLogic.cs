@@ -13,7 +13,7 @@ namespace jalteVo.Logic.Logics
         /// <returns></returns>
         public new string GetActiveSheetNameByStatus(Data.Entities.CurrentSettingValues setting)
         {
-            string callByLayout = setting.SYUAN_LAYOUT_MODE == Data.Enums.SYUAN_LAYOUT_TYPE.PORTRAIT ? "P" : "L";
+            string callByLayout = setting.SYUAN_LAYOUT_MODE == Data.Enums.SYUAN_LAYOUT_TYPE.RIGHT ? "P" : "L";
             string callByIsDispWeekend = setting.IsDispWeekend == BOOL_YES_NO.YES ? "1" : "0";
 
             return string.Format("TMP_{0}_{1}", callByLayout, callByIsDispWeekend);

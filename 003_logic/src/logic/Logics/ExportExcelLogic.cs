@@ -78,7 +78,7 @@ namespace jalteVo.Logic.Logics
         /// <returns></returns>
         public string GetActiveSheetNameByStatus(Data.Entities.CurrentSettingValues setting)
         {
-            string callByLayout = setting.SYUAN_LAYOUT_MODE == Data.Enums.SYUAN_LAYOUT_TYPE.PORTRAIT ? "P" : "L";
+            string callByLayout = setting.SYUAN_LAYOUT_MODE == Data.Enums.SYUAN_LAYOUT_TYPE.RIGHT ? "P" : "L";
             string callByIsDispJisseki = setting.IsDispJisseki == BOOL_YES_NO.YES ? "1" : "0";
             string callByIsDispWeekend = setting.IsDispWeekend == BOOL_YES_NO.YES ? "1" : "1";
             string callByIsDispTukiRuikei = setting.IsDispTukiRuikei == BOOL_YES_NO.YES ? "1" : "0";

@@ -9,7 +9,6 @@ using System.Data;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System.Data.SqlServerCe;
-using jalteVo.Logic.Sql;
 using jalteVo.Logic.Utils;
 
 namespace jalteVo.Logic.Logics

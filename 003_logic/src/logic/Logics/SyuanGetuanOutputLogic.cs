@@ -11,8 +11,6 @@ using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System.Drawing;
-using jalteVo.Logic.Common;
-using jalteVo.Logic.Common.Misc;
 using jalteVo.Logic.Utils;
 
 namespace jalteVo.Logic.Logics
@@ -141,7 +139,7 @@ namespace jalteVo.Logic.Logics
                 var jigenCd2 = jigenCd.ToString();
 
                 bool isInner;
-                if((setting.IsDispAsanojikan == BOOL_YES_NO.No && jigenCd == 0) || (setting.IsDispSonotajikan == BOOL_YES_NO.No && jigenCd == 7))
+                if((setting.IsDispAsanojikan == BOOL_YES_NO.NO && jigenCd == 0) || (setting.IsDispSonotajikan == BOOL_YES_NO.NO && jigenCd == 7))
                 {
                     isInner = true;
                 }
@@ -172,7 +170,7 @@ namespace jalteVo.Logic.Logics
             // 「行事予定」の表示/非表示設定
 
             bool jDispFlg = false;
-            if (setting.IsDispGyojiyotei == BOOL_YES_NO.Yes)
+            if (setting.IsDispGyojiyotei == BOOL_YES_NO.YES)
             {
                 jDispFlg = false;
             }

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 using jalteVo.Data;
 using jalteVo.Data.Entities;
-using jalteVo.Logic.Enums;
+using jalteVo.Data.Enums;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Utils;
 using System.Windows.Forms;
@@ -33,7 +33,7 @@ namespace jalteVo.Logic.Logics
 			//週数取得
 			if (setting.GakkiCd == (int)EDatas.eGakki.doukan)
 			{
-				if (setting.GakkiseiCd == (int)EDatas.eGakkisei.D)
+				if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
 				{
 					list.AddRange(this.GetSyuanWeekListOfInternal(gakkiStartEndDataList, (int)EDatas.eGakki.ikki));
 					list.AddRange(this.GetSyuanWeekListOfInternal(gakkiStartEndDataList, (int)EDatas.eGakki.nikki));
@@ -181,7 +181,7 @@ namespace jalteVo.Logic.Logics
 			//週数取得
 			if (setting.GakkiCd == (int)EDatas.eGakki.doukan)
 			{
-				if (setting.GakkiseiCd == (int)EDatas.eGakkisei.D)
+				if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
 				{
 					list.AddRange(this.GetSyuListDataInTernal(dc, setting.Nendo, (int)EDatas.eGakki.ikki));
 					list.AddRange(this.GetSyuListDataInTernal(dc, setting.Nendo, (int)EDatas.eGakki.nikki));
@@ -395,7 +395,7 @@ namespace jalteVo.Logic.Logics
 					}
 
 					//2学期を読み込むとき、冬休みなら
-					if (setting.GakkiseiCd == (int)EDatas.eGakkisei.N)
+					if (setting.GakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_2)
 					{
 						//冬休を読み込まない
 						if (chk)

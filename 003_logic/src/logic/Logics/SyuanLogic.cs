@@ -5,9 +5,7 @@ using System.Drawing;
 using jalteVo.Data.Entities;
 using jalteVo.Data.Enums;
 using jalteVo.Logic.Misc;
-using jalteVo.Logic.xEntities;
 using jalteVo.Data.TeacherEntities;
-using jalteVo.Logic.Misc.PrintData;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinListView;
@@ -46,7 +44,7 @@ namespace jalteVo.Logic.Logics
             GridScaleData.DEFAULT_WIDTH_2 = (setting.AppRecodeData.IsLargeFontMode ? 57 : 38);
             GridScaleData.DEFAULT_HEIGHT = (setting.AppRecodeData.IsLargeFontMode ? 33 : 24);
             GridScaleData.NARROW_HEIGHT = (setting.AppRecodeData.IsLargeFontMode ? 32 : 21);
-            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.LABO) GridScaleData.NOTE_WIDTH = (setting.AppRecodeData.IsLargeFontMode ? 298 : 188);
+            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.DEFAULT) GridScaleData.NOTE_WIDTH = (setting.AppRecodeData.IsLargeFontMode ? 298 : 188);
             else GridScaleData.NOTE_WIDTH = (setting.AppRecodeData.IsLargeFontMode ? 305 : 203);
             GridScaleData.NOTE_HEIGHT = (setting.AppRecodeData.IsLargeFontMode ? 209 : 143);
             GridScaleData.FONT_SIZE_JIDO_NAME = (setting.AppRecodeData.IsLargeFontMode ? 14 : 9);

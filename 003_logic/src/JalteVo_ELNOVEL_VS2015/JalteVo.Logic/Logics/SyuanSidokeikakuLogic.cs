@@ -12,8 +12,7 @@ using Infragistics.Win;
 using jalteVo.Data.Entities;
 using jalteVo.Logic.Utils;
 using System.Linq.Expressions;
-using jalteVo.Util;
-using jalteVo.ViewServices.UltraWinGridUtil;
+using jalteVo.Data.QuatetoEntities;
 
 namespace jalteVo.Logic.Logics
 {

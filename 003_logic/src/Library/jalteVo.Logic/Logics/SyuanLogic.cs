@@ -178,7 +178,7 @@ namespace jalteVo.Logic.Logics
                     if ((setting.GakkiCd == 9 || setting.IsDispTukiRuikei == Enums.BOOL_YES_NO.NO))
                     {
                         // 年間または半年を選択した場合、選択した学期の標準時数(合計)を表示する
-                        List<int> gakkiList = this.GetListGakkiCode(setting.GakkiseiCd, setting.GakkiCd);
+                        List<int> gakkiList = this.GetListGakkiCode(setting.GakkiseiCd, setting.GakkiCd).ToList();
 
                         foreach (int gakkiCd in gakkiList.ToList())
                         {

@@ -7,7 +7,7 @@ using System.Data.SqlServerCe;
 
 using jalteVo.Config;
 using jalteVo.Logic.Utils;
-using jalteVo.Logic.Utils.Win32API;
+using static jalteVo.Logic.Utils.Win32API;
 
 using jalteVo.Data;
 using jalteVo.Data.TeacherEntities;

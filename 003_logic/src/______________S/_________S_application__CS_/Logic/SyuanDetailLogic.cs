@@ -20,6 +20,8 @@ using jalteVo.Data.Entities;
 using jalteVo.Data.Enums;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Utils;
+using QuatetoEntities = jalteVo.Data.QuatetoEntities;
+using TeacherEntities = jalteVo.Data.TeacherEntities;
 
 
 namespace jalteVo.Logic.Logics
@@ -83,7 +85,7 @@ namespace jalteVo.Logic.Logics
             GridScaleData.DEFAULT_WIDTH_2 = setting.AppRecodeData.IsLargeFontMode == true ? 57 : 38;
             GridScaleData.DEFAULT_HEIGHT = setting.AppRecodeData.IsLargeFontMode == true ? 33 : 24;
             GridScaleData.NARROW_HEIGHT = setting.AppRecodeData.IsLargeFontMode == true ? 32 : 21;         
-            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.OUTER)
+            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.DEFAULT)
                 GridScaleData.NOTE_WIDTH = setting.AppRecodeData.IsLargeFontMode == true ? 298 : 10 * 18 + 8;
             else
                 GridScaleData.NOTE_WIDTH = setting.AppRecodeData.IsLargeFontMode == true ? 305 : 203;
@@ -967,7 +969,7 @@ namespace jalteVo.Logic.Logics
         public DataTable CreateGridFormatOfJisuuByLayout(List<JisuuDataEachOfKyoka> data, CurrentSettingValues setting)
         {
             DataTable table = new DataTable();
-            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.OUTER)
+            if (setting.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.DEFAULT)
             {
                 #region 列作成
 

@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using jalteVo.Logic.Utils.Win32API;
+using static jalteVo.Logic.Utils.Win32API;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using jalteVo.Logic.Forms;

@@ -3,7 +3,7 @@ using jalteVo.Data;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Utils;
-using jalteVo.Logic.Utils.Win32API;
+using static jalteVo.Logic.Utils.Win32API;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;

@@ -1,5 +1,5 @@
 using jalteVo.Logic.Utils;
-using jalteVo.Logic.Utils.Win32API;
+using static jalteVo.Logic.Utils.Win32API;
 using System;
 using System.Globalization;
 using System.IO;
@@ -142,7 +142,7 @@ namespace jalteVo.Logic.Extensions
             int i = 0;
             while (i < str.Length)
             {
-                if (StringTools.IsNumeric(str[i]))
+                if (char.IsDigit(str[i]))
                 {
                     i++;
                 }

@@ -4,7 +4,6 @@ using System.Linq;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Data.Entities;
 using jalteVo.Logic.Extensions;
-using jalteVo.Logic.Datas;
 using System.Xml.Linq;
 using System.Windows.Forms;
 using System.Data.Linq;
@@ -14,7 +13,7 @@ namespace jalteVo.Logic.Logics
     /// <summary>
     /// 週案のビジネスロジック
     /// </summary>
-    public class SyuanLogic : SyuanBaseLogic
+    public partial class SyuanLogic : SyuanBaseLogic
     {
         /// <summary>
         /// 週案データ(実績／予定)をテーブルに登録

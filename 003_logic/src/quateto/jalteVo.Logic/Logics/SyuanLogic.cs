@@ -1,19 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using jalteVo.Base.Utility;
 using jalteVo.Logic.Extensions;
 using jalteVo.Data.Entities;
-using jalteVo.Data.Entities.Jikanwari;
-using jalteVo.Logic.Entities;
-using jalteVo.Base;
 using jalteVo.Data.TeacherEntities;
-using jalteVo.Base.Entities;
-using jalteVo.Data.StudentEntities;
 
 using Infragistics.Win.UltraWinGrid;
 using System.Windows.Forms;
-using jalteVo.Config.Utility;
 using jalteVo.Data;
 
 namespace jalteVo.Logic.Logics

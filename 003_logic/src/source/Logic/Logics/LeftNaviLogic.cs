@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinGrid;
 using jalteVo.Config;
 using jalteVo.Data.Entities;
 using jalteVo.Data.Enums;
-using jalteVo.Data.Extensions;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Utils;
 using System.Data.SqlServerCe;
@@ -33,12 +32,12 @@ namespace jalteVo.Logic.Logics
 
             switch (gakkiseiType)
             {
-                case GAKKISEI_TYPE.SANGAKKI:
+                case GAKKISEI_TYPE.GAKKI_TYPE_3:
                     ret.Add(new GakkiData { GAKKI_TYPE_CD = (int)gakkiseiType, GAKKI_CD = 1, GAKKI_NAME = "１学期", START_TUKI = 4, END_TUKI = 8 });
                     ret.Add(new GakkiData { GAKKI_TYPE_CD = (int)gakkiseiType, GAKKI_CD = 2, GAKKI_NAME = "２学期", START_TUKI = 7, END_TUKI = 12 });
                     ret.Add(new GakkiData { GAKKI_TYPE_CD = (int)gakkiseiType, GAKKI_CD = 3, GAKKI_NAME = "３学期", START_TUKI = 12, END_TUKI = 3 });
                     break;
-                case GAKKISEI_TYPE.ZENKOUKI:
+                case GAKKISEI_TYPE.GAKKI_TYPE_2:
                     ret.Add(new GakkiData { GAKKI_TYPE_CD = (int)gakkiseiType, GAKKI_CD = 4, GAKKI_NAME = "前期", START_TUKI = 4, END_TUKI = 10 });
                     ret.Add(new GakkiData { GAKKI_TYPE_CD = (int)gakkiseiType, GAKKI_CD = 5, GAKKI_NAME = "後期", START_TUKI = 10, END_TUKI = 3 });
                     break;
@@ -88,7 +87,7 @@ namespace jalteVo.Logic.Logics
                     List<GAKKI_SETTING_DAT> gakkiSettingDatas = dc.GAKKI_SETTING_DAT.OrderBy(o => o.GAKKI_CD).ToList();
                     if (gakkiSettingDatas.Count == 7)
                     {
-                        if (gakkiseiCd == (int)GAKKISEI_TYPE.SANGAKKI)
+                        if (gakkiseiCd == (int)GAKKISEI_TYPE.GAKKI_TYPE_3)
                         {
                             #region 3学期
                             //1学期

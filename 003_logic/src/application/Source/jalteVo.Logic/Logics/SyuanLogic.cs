@@ -17,10 +17,8 @@ namespace jalteVo.Logic.Logics
     /// <summary>
     /// シュアンに関わるロジッククラス
     /// </summary>
-    public class SyuanLogic : SyuanBaseLogic
+    public partial class SyuanLogic : SyuanBaseLogic
     {
-        private const int CELL_WIDTH = 30;
-
         /// <summary>
         /// 予定または実施の時数を集計する
         /// </summary>
@@ -337,7 +335,7 @@ namespace jalteVo.Logic.Logics
                 try
                 {
                     NOTE_DAT note = dc.NOTE_DAT.FirstOrDefault(q => q.NENDO == setting.Nendo
-                        && q.SYU_OR_TUKI == (int)SYU_OR_TUKI.SYU
+                        && q.SYU_OR_TUKI == (int)NOTE_SYU_OR_TUKI_TYPE.SYU_NO
                         && q.SYU_NO == setting.SyuNo);
 
                     NoteData data = new NoteData();

@@ -13,7 +13,7 @@ using jalteVo.Data.TeacherEntities;
 
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Utils;
-using jalteVo.Logic.Utils.Win32API;
+using static jalteVo.Logic.Utils.Win32API;
 using jalteVo.Config;
 
 namespace jalteVo.Logic.Logics

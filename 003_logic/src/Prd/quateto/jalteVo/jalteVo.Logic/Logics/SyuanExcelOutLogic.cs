@@ -6,7 +6,6 @@ using System.Data;
 using Infragistics.Win.UltraWinGrid;
 using jalteVo.Data.Constants;
 using jalteVo.Data.Entities;
-using jalteVo.Data.DbContext;
 using jalteVo.Config;
 using jalteVo.Data.Enums;
 using jalteVo.Logic.Extensions;

@@ -872,7 +872,7 @@ namespace jalteVo.Logic.Logics
             try
             {
                 CurrentSettingValues param = new CurrentSettingValues();
-                param.GakkiCd = (int)GAKKI_TYPE.NENKAN;
+                param.GakkiCd = (int)EDatas.eGakki.doukan;
                 param.GakkiseiCd = setting.GakkiseiCd;
                 param.GakunenCd = setting.GakunenCd;
                 param.TukiCd = setting.TukiCd;
@@ -931,7 +931,7 @@ namespace jalteVo.Logic.Logics
                     data.SetPropertyValue("KYOKA_VALUE_99", 0);
                     data.SetPropertyValue("KYOKA_JISUU_99", "0");
 
-                    int gakkiCd = (int)GAKKI_TYPE.NENKAN;
+                    int gakkiCd = (int)EDatas.eGakki.doukan;
 
                     int[] gakkiList = GetListGakkiCode(setting.GakkiseiCd, gakkiCd);
 
@@ -1042,7 +1042,7 @@ namespace jalteVo.Logic.Logics
 
                 jisuuData.KOUMOKU = jisuuType == YOTEI_OR_JISSEKI.YOTEI ? "週時数" : "週実施数";
                 jisuuData.ORDER_NO = jisuuType == YOTEI_OR_JISSEKI.YOTEI ? 1 : 2;
-                jisuuData.TYPE_CD = jisuuType == YOTEI_OR_JISSEKI.YOTEI ? (int)JISUU_TYPE.YOTEI : (int)JISUU_TYPE.JISSEKI;
+                jisuuData.TYPE_CD = jisuuType == YOTEI_OR_JISSEKI.YOTEI ? (int)SYUAN_DISP_JISUU_TYPE.YOTEI : (int)SYUAN_DISP_JISUU_TYPE.JISSEKI;
 
                 for (int cnt = 1; cnt <= 40; cnt++)
                 {
@@ -1120,9 +1120,9 @@ namespace jalteVo.Logic.Logics
                     tuki = setting.WeekDateList[0].Month.ToString();
                 }
                 
-                jisuuData.KOUMOKU = setting.GakkiCd == (int)GAKKI_TYPE.NENKAN ? "年間累計" : (setting.IsDispTukiRuikei == BOOL_YES_NO.YES) ? string.Format("{0}月累計", tuki) : "学期累計";
+                jisuuData.KOUMOKU = setting.GakkiCd == (int)EDatas.eGakki.doukan ? "年間累計" : (setting.IsDispTukiRuikei == BOOL_YES_NO.YES) ? string.Format("{0}月累計", tuki) : "学期累計";
                 jisuuData.ORDER_NO = 5;
-                jisuuData.TYPE_CD = (int)JISUU_TYPE.RUIKEI;
+                jisuuData.TYPE_CD = (int)SYUAN_DISP_JISUU_TYPE.RUIKEI;
 
                 int total = 0;
                 for (int cnt = 1; cnt <= 40; cnt++)
@@ -1168,7 +1168,7 @@ namespace jalteVo.Logic.Logics
                 try
                 {
 
-                    int gakunenCd = setting.SyuanMode == 1 ? setting.GakunenCd : (int)GAKKI_TYPE.NENKAN;
+                    int gakunenCd = setting.SyuanMode == 1 ? setting.GakunenCd : (int)EDatas.eGakki.doukan;
 
                     List<GakkiStartEndData> gakkiStartEndData = GetGakkiSettingList(dc);
 
@@ -1497,7 +1497,7 @@ namespace jalteVo.Logic.Logics
                 try
                 {
                     var noteData = dc.NOTE_DAT.FirstOrDefault(q => q.NENDO == setting.Nendo
-                                                                && q.SYU_OR_TUKI == (int)NOTE_SYU_OR_TUKI.TUKI
+                                                                && q.SYU_OR_TUKI == (int)NOTE_SYU_OR_TUKI_TYPE.TUKI_CD
                                                                 && q.SYU_NO == setting.TukiCd);
 
                     NoteData data = new NoteData();
@@ -1805,7 +1805,7 @@ namespace jalteVo.Logic.Logics
             try
             {
                 List<NOTE_DAT> noteOldData = dc.NOTE_DAT.Where(q => q.NENDO == setting.Nendo
-                                                            && q.SYU_OR_TUKI == (int)NOTE_SYU_OR_TUKI.TUKI
+                                                            && q.SYU_OR_TUKI == (int)NOTE_SYU_OR_TUKI_TYPE.TUKI_CD
                                                             && q.SYU_NO == setting.TukiCd).ToList();
 
                 if (noteOldData.Count > 0)
@@ -1818,7 +1818,7 @@ namespace jalteVo.Logic.Logics
                     NOTE_DAT note = new NOTE_DAT();
 
                     note.NENDO = setting.Nendo;
-                    note.SYU_OR_TUKI = (int)NOTE_SYU_OR_TUKI.TUKI;
+                    note.SYU_OR_TUKI = (int)NOTE_SYU_OR_TUKI_TYPE.TUKI_CD;
                     note.SYU_NO = setting.TukiCd;
                     note.NAIYO = item.NAIYO;
 
