@@ -477,6 +477,16 @@ namespace jalteVo.Logic.Logics
 			return result;
 		}
 
+		/// <summary>
+		/// 行事予定の日付から、週の期間の文字列（ファイル名用）を戻します。
+		/// </summary>
+		/// <param name="gridDataOfYotei">週の行事予定</param>
+		/// <returns>例：4月6日～4月12日</returns>
+		public string ToSyuanWeekKikan(GridDataOfYotei gridDataOfYotei)
+		{
+			return string.Format("{0:M月d日}～{1:M月d日}", gridDataOfYotei.YOTEI_DATE_1, gridDataOfYotei.YOTEI_DATE_7);
+		}
+
 
 		/// <summary>
 		/// 週案データを取得します。

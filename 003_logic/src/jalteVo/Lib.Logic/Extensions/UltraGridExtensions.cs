@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using static jalteVo.Logic.Utils.Win32API;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using jalteVo.Logic.Forms;
 using Appearance = Infragistics.Win.Appearance;
 
 namespace jalteVo.Logic.Extensions
