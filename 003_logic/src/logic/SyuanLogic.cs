@@ -351,5 +351,116 @@ namespace jalteVo.Logic.Logics
             }
             return dt;
         }
+
+        /// <summary>
+        /// 週報Excelに書き出すデータ（テンプレートの項目キーを列とする１行）を返します。
+        /// </summary>
+        /// <param name="schemaData">テンプレートの項目キー</param>
+        /// <param name="gridDataOfYotei">週の行事予定</param>
+        /// <param name="gridDataOfSyuan">週案データ</param>
+        /// <param name="gridDataOfJisuu">時数データ</param>
+        /// <param name="noteData">備考データ</param>
+        /// <param name="setting">現在の設定値</param>
+        /// <returns>DataTable</returns>
+        public DataTable GetExcelData(List<ExcelPlotData> schemaData, GridDataOfYotei gridDataOfYotei, List<GridDataOfSyuan> gridDataOfSyuan,
+            List<JisuuDataEachOfKyoka> gridDataOfJisuu, List<NoteData> noteData, CurrentSettingValues setting)
+        {
+            var dt = new DataTable();
+            foreach (ExcelPlotData item in schemaData.ToList())
+            {
+                if (!IsExistColumName(dt, item.DATA_COLUMN_KEY))
+                {
+                    dt.Columns.Add(item.DATA_COLUMN_KEY, typeof(string));
+                }
+            }
+
+            DataRow row = dt.NewRow();
+            string[] keys = { "YOTEI", "JISSEKI" };
+            string[] names = { "予定", "実績" };
+            for (int d = 1; d <= 7; d++)
+            {
+                string no = d.ToString();
+                SetData<string>("WEEK_DAY_" + no, ((DateTime)gridDataOfYotei.GetPropertyValue("YOTEI_DATE_" + no)).ToString("M月d日（ddd）"), dt, ref row);
+                SetData<string>("GYOJI_NAIYO_" + no, gridDataOfYotei.GetPropertyValue("NAIYO_" + no).ToNullOrString(true), dt, ref row);
+            }
+
+            for (int r = 1; r <= gridDataOfSyuan.Count; r++)
+            {
+                GridDataOfSyuan syuan = gridDataOfSyuan[r - 1];
+                SetData<string>("JIGEN_NAME_" + r, syuan.JIGEN_NAME.ToNullOrString(true).Trim(), dt, ref row);
+                for (int y = 0; y < keys.Length; y++)
+                {
+                    SetData<string>(string.Format("{0}_ITEM_{1}", keys[y], r), names[y], dt, ref row);
+                    for (int d = 1; d <= 7; d++)
+                    {
+                        SetData<string>(string.Format("{0}_NAIYO_{1}_{2}", keys[y], r, d), syuan.GetPropertyValue(string.Format("{0}_NAIYO_{1}", keys[y], d)).ToNullOrString(true), dt, ref row);
+                        for (int k = 1; k <= 3; k++)
+                        {
+                            SetData<string>(string.Format("{0}_KYOKA_{1}_{2}_{3}", keys[y], r, k, d), syuan.GetPropertyValue(string.Format("{0}_KYOKA_NAME_{1}_{2}", keys[y], k, d)).ToNullOrString(true), dt, ref row);
+                        }
+                    }
+                }
+            }
+
+            SetData<string>("NOTE_ITEM", "備考", dt, ref row);
+            SetData<string>("NOTE_NAIYO", noteData.Count > 0 ? noteData[0].NAIYO.ToNullOrString(true) : "", dt, ref row);
+
+            List<JisuuDataEachOfKyoka> jisuuList = gridDataOfJisuu.OrderBy(o => o.ORDER_NO).ToList();
+            for (int t = 1; t <= jisuuList.Count; t++)
+            {
+                SetData<string>("JISSEKI_COUNT_ITEM_" + t, jisuuList[t - 1].KOUMOKU, dt, ref row);
+            }
+            foreach (KyokaData kyoka in setting.KyokaList.ToList())
+            {
+                string key = kyoka.KYOKA_CD.ToString();
+                SetData<string>("HEAD_KYOKA_JISUU_" + key, kyoka.KYOKA_NAME.ToNullOrString(true), dt, ref row);
+                for (int t = 1; t <= jisuuList.Count; t++)
+                {
+                    SetData<string>(string.Format("KYOKA_JISUU_{0}_{1}", t, key), jisuuList[t - 1].GetPropertyValue("KYOKA_JISUU_" + key).ToNullOrString(true), dt, ref row);
+                }
+            }
+
+            dt.Rows.Add(row);
+            return dt;
+        }
+
+        /// <summary>
+        /// 週案簿の印刷データ（時限ごとに１行）を返します。
+        /// </summary>
+        /// <param name="gridDataOfYotei">週の行事予定</param>
+        /// <param name="gridDataOfSyuan">週案データ</param>
+        /// <param name="gridDataOfJisuu">時数データ</param>
+        /// <param name="noteData">備考データ</param>
+        /// <param name="setting">現在の設定値</param>
+        /// <returns>DataTable</returns>
+        public DataTable GetDefaultPrintData(GridDataOfYotei gridDataOfYotei, List<GridDataOfSyuan> gridDataOfSyuan,
+            List<JisuuDataEachOfKyoka> gridDataOfJisuu, List<NoteData> noteData, CurrentSettingValues setting)
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("JIGEN_NAME", typeof(string));
+            foreach (string key in new[] { "YOTEI", "JISSEKI" })
+            {
+                for (int d = 1; d <= 7; d++)
+                {
+                    dt.Columns.Add(string.Format("{0}_NAIYO_{1}", key, d), typeof(string));
+                    for (int k = 1; k <= 3; k++)
+                    {
+                        dt.Columns.Add(string.Format("{0}_KYOKA_NAME_{1}_{2}", key, k, d), typeof(string));
+                    }
+                }
+            }
+
+            foreach (GridDataOfSyuan syuan in gridDataOfSyuan.ToList())
+            {
+                DataRow row = dt.NewRow();
+                foreach (DataColumn col in dt.Columns)
+                {
+                    row[col] = syuan.GetPropertyValue(col.ColumnName).ToNullOrString(true);
+                }
+                row["JIGEN_NAME"] = syuan.JIGEN_NAME.ToNullOrString(true).Trim();
+                dt.Rows.Add(row);
+            }
+            return dt;
+        }
     }
 }
