@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Data.Common;
 using System.Data.OleDb;
+using System.Data.SqlServerCe;
+using System.IO;
 using jalteVo.Data.Properties;
 
 namespace jalteVo.Data
@@ -18,6 +20,7 @@ namespace jalteVo.Data
             try
             {
                 jalteVo.Data.Properties.Settings.Default.QuatetoConnectionString = "Data Source=" + dbFileName + ";Password=\"DB_PASSWORD_PLACEHOLDER\";;mode='Exclusive'";
+                CreateDatabaseIfMissing(jalteVo.Data.Properties.Settings.Default.QuatetoConnectionString, "JalteVo2022.sql");
             }
             catch(Exception ex)
             {
@@ -85,6 +88,30 @@ namespace jalteVo.Data
             catch (Exception ex)
             {
                 throw new ApplicationException("クラス設定用データベースファイルの設定処理に失敗しました。", ex);
+            }
+        }
+        /// <summary>
+        /// データベースファイルが無い場合、dbフォルダのスクリプトから作成します。
+        /// </summary>
+        /// <param name="connectionString">接続文字列</param>
+        /// <param name="scriptFileName">スクリプトのファイル名</param>
+        public static void CreateDatabaseIfMissing(string connectionString, string scriptFileName)
+        {
+            using (SqlCeConnection cn = new SqlCeConnection(connectionString))
+            {
+                if (File.Exists(cn.DataSource))
+                    return;
+
+                using (SqlCeEngine engine = new SqlCeEngine(connectionString))
+                    engine.CreateDatabase();
+
+                cn.Open();
+                string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db", scriptFileName));
+                foreach (string sql in script.Split(';').Where(q => q.Trim().Length > 0))
+                {
+                    using (SqlCeCommand cmd = new SqlCeCommand(sql, cn))
+                        cmd.ExecuteNonQuery();
+                }
             }
         }
         public static string GetMainDatabaseFileName()

@@ -57,8 +57,8 @@ namespace jalteVo.Logic.Logics
             + "ALTER COLUMN NAIYO nvarchar(1024);";
 
         const string ___SQL_CREATE_NOTE_DAT =
-            "CREATE TABLE NOTE_DAT (NENDO int NOT NULL,SYU_NO int NOT NULL,NAIYO nvarchar (3000),"
-            + "CONSTRAINT PK_NOTE_DAT PRIMARY KEY NONCLUSTERED (NENDO, SYU_NO));";
+            "CREATE TABLE NOTE_DAT (NENDO int NOT NULL,SYU_NO int NOT NULL,SYU_OR_TUKI int NOT NULL,NAIYO nvarchar (3000),"
+            + "CONSTRAINT PK_NOTE_DAT PRIMARY KEY NONCLUSTERED (NENDO, SYU_NO, SYU_OR_TUKI));";
 
         #endregion
         
@@ -109,6 +109,9 @@ namespace jalteVo.Logic.Logics
                 List<DatabaseTableSchema> tableSchema = new List<DatabaseTableSchema>();
                 try
                 {
+                    // 先生用データベースが無い場合はスクリプトから作成する
+                    Data.DataBase.CreateDatabaseIfMissing(cnStr, "TeacherSyuan2022.sql");
+
                     using (SqlCeConnection cn = new SqlCeConnection())
                     {
                         cn.ConnectionString = cnStr;
