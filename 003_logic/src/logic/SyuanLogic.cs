@@ -375,6 +375,7 @@ namespace jalteVo.Logic.Logics
             }
 
             DataRow row = dt.NewRow();
+            SetData<string>("SYUAN_TEXT", setting.TextOfSelectedWeek, dt, ref row);
             string[] keys = { "YOTEI", "JISSEKI" };
             string[] names = { "予定", "実績" };
             for (int d = 1; d <= 7; d++)
@@ -410,13 +411,14 @@ namespace jalteVo.Logic.Logics
             {
                 SetData<string>("JISSEKI_COUNT_ITEM_" + t, jisuuList[t - 1].KOUMOKU, dt, ref row);
             }
-            foreach (KyokaData kyoka in setting.KyokaList.ToList())
+            // 集計教科は並び順の番号（1～）で書き出す
+            for (int n = 1; n <= setting.KyokaSumList.Count; n++)
             {
-                string key = kyoka.KYOKA_CD.ToString();
-                SetData<string>("HEAD_KYOKA_JISUU_" + key, kyoka.KYOKA_NAME.ToNullOrString(true), dt, ref row);
+                KyokaData kyoka = setting.KyokaSumList[n - 1];
+                SetData<string>("HEAD_KYOKA_JISUU_" + n, kyoka.KYOKA_NAME.ToNullOrString(true), dt, ref row);
                 for (int t = 1; t <= jisuuList.Count; t++)
                 {
-                    SetData<string>(string.Format("KYOKA_JISUU_{0}_{1}", t, key), jisuuList[t - 1].GetPropertyValue("KYOKA_JISUU_" + key).ToNullOrString(true), dt, ref row);
+                    SetData<string>(string.Format("KYOKA_JISUU_{0}_{1}", t, n), jisuuList[t - 1].GetPropertyValue("KYOKA_JISUU_" + kyoka.KYOKA_CD).ToNullOrString(true), dt, ref row);
                 }
             }
 
