@@ -1,12 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Ionic.Zip;
+using jalteVo.Data;
 using jalteVo.Data.Constants;
-using jalteVo.Logic.Logics;
+using jalteVo.Data.Entities;
 
 namespace jalteVo.Logic.Utils
 {
@@ -150,8 +152,9 @@ namespace jalteVo.Logic.Utils
         /// </summary>
         public static string GetUserAutoBackupRotate()
         {
-            ConfigInfoLogic logic = new ConfigInfoLogic();
-            return logic.GetValue("BACKUP_ROTATE", logic.GetConfigInfoList());
+            List<ConfigInfo> configList = QuatetoCache.GetInstance().ConfigInfoList;
+            ConfigInfo item = configList == null ? null : configList.FirstOrDefault(q => q.KEY_NAME == "BACKUP_ROTATE");
+            return item == null ? null : item.KEY_VALUE;
         }
 
         #endregion
