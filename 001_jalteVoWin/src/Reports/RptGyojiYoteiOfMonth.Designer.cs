@@ -6,7 +6,6 @@ namespace jalteVo.Win.Reports
 
     using GrapeCity.ActiveReports.Document;
     using DDCssLib;
-    using GrapeCity.ActiveReports.Extensibility;
     using GrapeCity.ActiveReports;
     using GrapeCity.ActiveReports.SectionReportModel;
 

@@ -7,7 +7,6 @@ using Infragistics.Win;
 using System.Data;
 using System.Data.Linq;
 using System.IO;
-using GrapeCity.ActiveReports.Export.Pdf.Page;
 using GrapeCity.ActiveReports;
 
 using jalteVo.Data.Entities;

@@ -13,7 +13,6 @@ using System.Data;
 using jalteVo.Config.Utils;
 using Ionic.Zip;
 using jalteVo.Config;
-using GrapeCity.ActiveReports.Data;
 using Infragistics.Documents.Excel;
 using System.Data.Linq;
 

@@ -5,7 +5,6 @@ using System.Data;
 using jalteVo.Data;
 using jalteVo.Data.Entities;
 using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Extensibility;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
