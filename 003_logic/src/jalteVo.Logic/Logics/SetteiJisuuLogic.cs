@@ -12,7 +12,6 @@ using jalteVo.Logic.Utils;
 using System.Data;
 using Ionic.Zip;
 using jalteVo.Config;
-using GrapeCity.ActiveReports.Data;
 using Infragistics.Documents.Excel;
 using System.Data.Linq;
 
