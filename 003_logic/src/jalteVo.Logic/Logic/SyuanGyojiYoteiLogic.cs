@@ -10,7 +10,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Data.Entities;
-using Infragistics.Excel;
 using System.Xml.Linq;
 using jalteVo.Logic.Misc;
 using jalteVo.Logic.Extensions;

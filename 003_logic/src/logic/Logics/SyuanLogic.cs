@@ -11,7 +11,6 @@ using jalteVo.Logic.Misc.PrintData;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinListView;
-using Infragistics.Win.UltraWinListView.Util;
 using Infragistics.Win.UltraWinGrid;
 
 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using Appearance = Infragistics.Win.Appearance;
 using System.Data.SqlServerCe;
 using jalteVo.Data.Entities;
 using jalteVo.Data.Enums;

@@ -14,6 +14,7 @@ using jalteVo.Logic.Utils;
 using jalteVo.Logic.Misc;
 using System.Windows.Forms;
 using System.Drawing;
+using Appearance = Infragistics.Win.Appearance;
 using System.Xml.Linq;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Data.Enums;
