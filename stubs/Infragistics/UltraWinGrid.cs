@@ -293,8 +293,8 @@ namespace Infragistics.Win.UltraWinGrid
             if (ds != null)
             {
                 var raw = ListBindingHelper.GetList(ds, Grid.DataMember);
+                band.BindColumns(ListBindingHelper.GetListItemProperties(raw));
                 list = raw as IList ?? (raw as IEnumerable)?.Cast<object>().ToList() ?? new List<object> { raw };
-                band.BindColumns(ListBindingHelper.GetListItemProperties(ds, Grid.DataMember, null));
             }
             else
             {
