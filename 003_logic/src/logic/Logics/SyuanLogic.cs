@@ -9,7 +9,6 @@ using jalteVo.Data.TeacherEntities;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinListView;
-using Infragistics.Win.UltraWinListView.Util;
 using Infragistics.Win.UltraWinGrid;
 
 
