@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using jalteVo.Data.Entities;
+using jalteVo.Data.Enums;
+using jalteVo.Data.TeacherEntities;
+using jalteVo.Logic.Extensions;
+using jalteVo.Logic.Logics;
+using Xunit;
+
+namespace jalteVo.Tests
+{
+    /// <summary>
+    /// 週案画面（Syuan）のロジック：画面と同じ順に呼ぶ
+    /// </summary>
+    public class SyuanLogicTests : TestDatabase
+    {
+        private readonly SyuanLogic logic = new SyuanLogic();
+        private CurrentSettingValues setting;
+        private List<KyokaData> kyokaData;
+        private List<GakkiStartEndData> gakkiSettingList;
+        private List<SyuanWeekData> syuanWeekList;
+        private List<SyuanData> syuanDataOfAll;
+
+        public SyuanLogicTests()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                SaveTerms(dc);
+                SaveSubjects(dc);
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 8, 1, 1, 1));           // 前の週：国語
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 11, 1, 1, 1));          // 月1：国語
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 11, 2, 1, 3));          // 月2：算数
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 11, 3, 1, 1, 3));       // 月3：国語と算数で半分ずつ
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 12, 1, 1, 14));         // 火1：書写（国語に集計）
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 11, 1, 2, 1));          // 月1の実績：国語
+                dc.JISUU_DAT.InsertOnSubmit(new JISUU_DAT { GAKUNEN_CD = 1, GAKKI_CD = 1, TUKI_CD = 99, KYOKA_CD = 1, JISUU = 34 });
+                dc.SubmitChanges();
+            }
+        }
+
+        /// <summary>InitializeLoadData・PreLoadData・SetupGrid の順に、指定した週を選ぶ</summary>
+        private void LoadWeek(TeacherDataContext dc, int weekIndex)
+        {
+            setting = NewSetting();
+            kyokaData = new SetteiSyuanKyokaLogic().GetSetteiKyokaList(dc, setting);
+            setting.KyokaList = logic.GetKyokaDataByNotEmpty(kyokaData);
+            setting.KyokaSumList = logic.GetKyokaSumData(setting.KyokaList);
+            gakkiSettingList = logic.GetGakkiSettingList(dc);
+            syuanWeekList = logic.GetSyuanWeekList(gakkiSettingList, setting);
+            setting.JissuMasterList = logic.GetJisuuMasterDataOfTuki(setting, true);
+            syuanDataOfAll = logic.GetSyuanDateOfAll(dc, setting);
+
+            setting.SelectedIndexOfWeekList = weekIndex;
+            setting.WeekDateList = logic.GetDateOfWeek(syuanWeekList, setting);
+            setting.InvalidNoOfWeek = logic.GetInvalidNoOfWeek(syuanWeekList, gakkiSettingList, setting);
+            setting.SyuNo = logic.GetSyuNo(syuanWeekList, weekIndex);
+        }
+
+        /// <summary>LoadGridData の順に、週案と時数を作る</summary>
+        private List<GridDataOfSyuan> LoadGrid(TeacherDataContext dc, out List<JisuuDataEachOfKyoka> jisuu)
+        {
+            var week = logic.GetSyuanDateOfWeek(syuanDataOfAll, setting);
+            var ruikeiBase = logic.GetJisuuOfRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
+            var tukiRuikeiBase = logic.GetJisuuOfTukiRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
+            var yotei = logic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), new List<HolidayData>(), syuanWeekList, setting);
+            var grid = logic.GetGridDataOfSyuan(week, kyokaData, yotei, setting, true);
+            jisuu = logic.GetGridDataOfJisuu(dc, grid, ruikeiBase, tukiRuikeiBase, setting);
+            return grid;
+        }
+
+        private static string[] Column(List<JisuuDataEachOfKyoka> jisuu, int kyokaCd)
+        {
+            return jisuu.Select(q => (string)q.GetPropertyValue("KYOKA_JISUU_" + kyokaCd)).ToArray();
+        }
+
+        [Fact]
+        public void TheTermsWeekListStartsOnTheFirstSchoolDayAndHidesTheDaysBeforeIt()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                LoadWeek(dc, 0);
+
+                Assert.Equal("第1週 4月6日～4月10日", syuanWeekList[0].DISP_DATA);
+                Assert.Equal("第2週 4月11日～4月17日", syuanWeekList[1].DISP_DATA);
+                Assert.Equal("第16週 7月18日～7月20日", syuanWeekList.Last().DISP_DATA);
+                Assert.Equal(new DateTime(2022, 4, 4), setting.WeekDateList[0]);
+                Assert.Equal(new[] { 1, 2 }, setting.InvalidNoOfWeek);
+            }
+        }
+
+        [Fact]
+        public void TheWeeksPlansAndHourTotalsComeFromTheSavedPlans()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                LoadWeek(dc, 1);
+                List<JisuuDataEachOfKyoka> jisuu;
+                var grid = LoadGrid(dc, out jisuu);
+
+                var third = grid.Single(q => q.JIGEN_CD == 3);
+                Assert.Equal("国語/算数", third.GetPropertyValue("YOTEI_KYOKA_NAME_1_1"));
+                Assert.Equal("書写", grid.Single(q => q.JIGEN_CD == 1).GetPropertyValue("YOTEI_KYOKA_NAME_1_2"));
+
+                // 週時数・週実施数・予実差分・学期累計・学期標準時数・学期残数
+                Assert.Equal(new[] { "2 1/2", "1", "-1 1/2", "3 1/2", "34", "30 1/2" }, Column(jisuu, 1));
+                Assert.Equal(new[] { "1 1/2", "0", "-1 1/2", "1 1/2", "0", "-1 1/2" }, Column(jisuu, 3));
+                Assert.Equal("4", jisuu[0].KYOKA_JISUU_99);
+            }
+        }
+    }
+}
