@@ -109,5 +109,58 @@ namespace jalteVo.Tests
                 Assert.Equal("4", jisuu[0].KYOKA_JISUU_99);
             }
         }
+
+        [Fact]
+        public void SavedGridWithThePlanCopiedToTheActualIsReadBackByTheNextLoad()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                LoadWeek(dc, 1);
+                List<JisuuDataEachOfKyoka> jisuu;
+                var grid = LoadGrid(dc, out jisuu);
+                var second = grid.Single(q => q.JIGEN_CD == 2);
+                second.YOTEI_KYOKA_CD_1_3 = 3;
+                second.YOTEI_NAIYO_3 = "かけ算";
+                logic.CopyYoteiToJisseki(ref grid, setting);
+                logic.SetSyuanData(dc, grid, setting);
+                dc.SubmitChanges();
+            }
+
+            using (var dc = new TeacherDataContext())
+            {
+                Assert.Equal("かけ算", dc.SYUAN_DAT.Single(q => q.SYUAN_DATE == new DateTime(2022, 4, 13) && q.JIGEN_CD == 2 && q.YOTEI_OR_JISSEKI_CD == 2).NAIYO);
+
+                LoadWeek(dc, 1);
+                List<JisuuDataEachOfKyoka> jisuu;
+                LoadGrid(dc, out jisuu);
+                Assert.Equal(new[] { "2 1/2", "2 1/2", "0" }, Column(jisuu, 1).Take(3));
+                Assert.Equal(new[] { "2 1/2", "2 1/2", "0" }, Column(jisuu, 3).Take(3));
+            }
+        }
+
+        [Fact]
+        public void MonthlyTotalsCountOnlyTheDaysOfTheWeeksFirstMonth()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 5, 9, 1, 1, 1));
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 5, 10, 1, 1, 1));
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 5, 30, 1, 1, 1));
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 6, 1, 1, 1, 1));
+                dc.JISUU_DAT.InsertOnSubmit(new JISUU_DAT { GAKUNEN_CD = 1, GAKKI_CD = 1, TUKI_CD = 5, KYOKA_CD = 1, JISUU = 12 });
+                dc.SubmitChanges();
+
+                LoadWeek(dc, 0);
+                int index = syuanWeekList.FindIndex(q => q.START_DATE == new DateTime(2022, 5, 30));
+                LoadWeek(dc, index);
+                setting.IsDispTukiRuikei = BOOL_YES_NO.YES;
+                List<JisuuDataEachOfKyoka> jisuu;
+                LoadGrid(dc, out jisuu);
+
+                Assert.Equal("5月累計", jisuu[3].KOUMOKU);
+                // 週時数は週の全日、月累計は5月9日・10日・30日、月標準時数は5月の12時間
+                Assert.Equal(new[] { "2", "3", "12", "9" }, new[] { Column(jisuu, 1)[0], Column(jisuu, 1)[3], Column(jisuu, 1)[4], Column(jisuu, 1)[5] });
+            }
+        }
     }
 }
