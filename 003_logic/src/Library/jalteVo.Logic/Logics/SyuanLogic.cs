@@ -217,7 +217,7 @@ namespace jalteVo.Logic.Logics
 
                         // 選択した学年のデータを表示するため、skyokaCdで纏めする
                         // JISUU_DATで纏めるには「KYOKA_CD」キー以外、値が同じではないため、anonymousTypeでで纏めます
-                        var jisuuGroupingByGakunenKyokaCd = jisuuMaster.GroupBy(x => new { x.GAKUNEN_CD, x.KYOKA_CD }).Select(x => new { Cd1 = x.Key.GAKUNEN_CD, Cd2 = x.Key.KYOKA_CD, Cd3 = selectedTukiCd, JISUU = x.Max(m => m.JISUU) });
+                        var jisuuGroupingByGakunenKyokaCd = jisuuMaster.GroupBy(x => new { x.GAKUNEN_CD, x.KYOKA_CD }).Select(x => new { Cd1 = x.Key.GAKUNEN_CD, Cd2 = x.Key.KYOKA_CD, Cd3 = selectedTukiCd, JISUU = x.Sum(m => m.JISUU) });
 
                         var dateValueForSelectedGakunen = jisuuMaster.FirstOrDefault(q => q.GAKUNEN_CD == selectedGakunenCd);
 
