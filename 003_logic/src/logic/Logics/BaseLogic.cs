@@ -1194,7 +1194,7 @@ namespace jalteVo.Logic.Logics
             {
                 List<HolidayData> lstHoliday = GetHolidayData();
                 DateTime dt = DateTime.Now;
-                int year = dt.Year;
+                int year = selectMonth == 0 ? dt.Year : Int32.Parse(AppConfig.AppSettings.YearOfRelease);
                 if (selectMonth == 0)
                 {
                     //学校用は４月から表示するため
@@ -1207,7 +1207,7 @@ namespace jalteVo.Logic.Logics
                 {
                     if (selectMonth > 15)
                     {
-                        year = dt.Year + 1;
+                        year = year + 1;
                     }
                 }
                 for (int i = 4; i <= 15; i++)
