@@ -1,0 +1,52 @@
+using System.Linq;
+using jalteVo.Data.Entities;
+using jalteVo.Data.TeacherEntities;
+using jalteVo.Logic.Logics;
+using Xunit;
+
+namespace jalteVo.Tests
+{
+    /// <summary>
+    /// 科目の設定画面（SetteiSyuanKyoka）のロジック
+    /// </summary>
+    public class SetteiSyuanKyokaLogicTests : TestDatabase
+    {
+        private readonly SetteiSyuanKyokaLogic logic = new SetteiSyuanKyokaLogic();
+
+        [Fact]
+        public void TheDefaultSubjectsAreSavedWithChangesAndTheSummedSubjectsFollow()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                var setting = NewSetting();
+                var kyokaList = logic.GetSetteiKyokaList(dc, setting, true);
+                Assert.Equal(13, kyokaList.Count);
+                Assert.Equal("国語", kyokaList[0].KYOKA_NAME);
+
+                var grid = logic.GetGridDataOfKyoka(kyokaList, setting);
+                grid.Single(q => q.KYOKA_NAME == "社会").IS_USE = 0;
+                grid.Add(new GridDataOfKyoka { KYOKA_CD = 14, KYOKA_NAME = "書写", KYOKA_TYPE_CD = 1, KYOKA_SUM_CD = 1, ORDERNO = 14, IS_USE = 1 });
+                logic.SetSetteiKyokaList(dc, grid, setting);
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 11, 1, 1, 14));
+                dc.SubmitChanges();
+            }
+
+            using (var dc = new TeacherDataContext())
+            {
+                var setting = NewSetting();
+                var kyokaList = logic.GetSetteiKyokaList(dc, setting, false);
+                Assert.Equal(13, kyokaList.Count);
+                Assert.DoesNotContain(kyokaList, q => q.KYOKA_NAME == "社会");
+                var sum = logic.GetKyokaSumData(logic.GetKyokaDataByNotEmpty(kyokaList));
+                Assert.Equal(new[] { 1, 14 }, sum.Single(q => q.KYOKA_CD == 1).KYOKA_SUM_CD_LIST);
+
+                // 使用済みの科目は削除できない
+                Assert.True(logic.CheckUsedSelectKyokaCd(dc, 14));
+                Assert.False(logic.CheckUsedSelectKyokaCd(dc, 6));
+                logic.RemoveDataEachOfKyoka(dc, 6, setting);
+                dc.SubmitChanges();
+                Assert.Null(dc.KYOKA_SYUAN_DAT.FirstOrDefault(q => q.KYOKA_CD == 6));
+            }
+        }
+    }
+}
