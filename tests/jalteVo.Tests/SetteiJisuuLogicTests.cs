@@ -1,0 +1,55 @@
+using System.Data;
+using System.Linq;
+using jalteVo.Data.TeacherEntities;
+using jalteVo.Logic.Logics;
+using Xunit;
+
+namespace jalteVo.Tests
+{
+    /// <summary>
+    /// 標準時数の設定画面（SetteiJisuu）のロジック
+    /// </summary>
+    public class SetteiJisuuLogicTests : TestDatabase
+    {
+        private readonly SetteiJisuuLogic logic = new SetteiJisuuLogic();
+
+        private DataTable Load(TeacherDataContext dc)
+        {
+            var setting = NewSetting();
+            setting.JissuMasterList = logic.GetJisuuMasterDataOfTuki(setting, false);
+            var kyokaData = logic.GetKyokaDataByNotEmpty(new SetteiSyuanKyokaLogic().GetSetteiKyokaList(dc, setting, false));
+            kyokaData = logic.GetKyokaSumData(kyokaData);
+            return logic.GetGridDataOfJisuu(dc, kyokaData, setting);
+        }
+
+        [Fact]
+        public void MonthlyStandardHoursAreSavedWithTheTermTotalsAndReadBack()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                SaveSubjects(dc);
+                dc.SubmitChanges();
+
+                DataTable dt = Load(dc);
+                Assert.Equal(new object[] { "国語", "算数", "合計" }, dt.Rows.Cast<DataRow>().Select(r => r["KYOKA_NAME"]));
+                DataRow kokugo = dt.Rows[0];
+                kokugo["JISUU_TUKI_1_4"] = "10";
+                kokugo["JISUU_TUKI_1_5"] = "12";
+                kokugo["JISUU_TUKI_2_9"] = "14";
+                logic.SetSetteiJisuuData(dc, dt, NewSetting());
+                dc.SubmitChanges();
+            }
+
+            using (var dc = new TeacherDataContext())
+            {
+                // 学期の合計は TUKI_CD 99 で保存され、週案・月案の標準時数になる
+                Assert.Equal(22, dc.JISUU_DAT.Single(q => q.GAKUNEN_CD == 1 && q.GAKKI_CD == 1 && q.TUKI_CD == 99 && q.KYOKA_CD == 1).JISUU);
+
+                DataTable dt = Load(dc);
+                DataRow kokugo = dt.Rows[0], total = dt.Rows[2];
+                Assert.Equal(new object[] { "10", "22", "14", "36" }, new[] { kokugo["JISUU_TUKI_1_4"], kokugo["JISUU_GAKKI_1"], kokugo["JISUU_GAKKI_2"], kokugo["JISUU_GOKEI"] });
+                Assert.Equal("36", total["JISUU_GOKEI"]);
+            }
+        }
+    }
+}
