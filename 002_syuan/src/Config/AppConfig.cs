@@ -62,6 +62,11 @@ namespace jalteVo.Config
             /// </summary>
             public static string UpdaterFileName { get { return Get("UpdaterFileName"); } }
 
+            /// <summary>
+            /// バージョンアップ情報（XML）の取得先URL
+            /// </summary>
+            public static string VersionupInfoURL { get { return Get("VersionupInfoURL"); } }
+
             private static string _autoBackupPath;
 
             /// <summary>

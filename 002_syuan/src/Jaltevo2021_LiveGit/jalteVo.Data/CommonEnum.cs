@@ -10,6 +10,8 @@ namespace jalteVo.Data.Enums {
 
     #region ボトムナビのイベントタイプ
     public enum BOTTOMNAVI_EVENT_TYPE {
+        SETSERVER = 2,
+        UTIL = 3,
         SAVE = 1,
         CANCEL = 9
     }
@@ -17,6 +19,8 @@ namespace jalteVo.Data.Enums {
 
     #region カーソルの移動方向
     public enum CURSOR_MOVE {
+        FIXED_OPERATION = RIGHT,
+        MONTHLY = DOWN,
         RIGHT = 1,
         DOWN = 2
     }
@@ -47,6 +51,9 @@ namespace jalteVo.Data.Enums {
 
     #region 学級性のタイプ
     public enum GAKKISEI_TYPE {
+        GAKKI_SANGAKKI = GAKKI_TYPE_3,
+        GAKKI_TUKI = GAKKI_TYPE_2,
+        GAKKI_NIGAKKI = NO_SETTING,
         NO_SETTING = 0,
         GAKKI_TYPE_3 = 3,
         GAKKI_TYPE_2 = 2
@@ -64,6 +71,8 @@ namespace jalteVo.Data.Enums {
 
     #region 時限情報の種類
     public enum JIGEN_DATA_TYPE {
+        Gyouji = GETUAN,
+        MORNING_TOU_6TYOSI = DEFAULT,
         DEFAULT = 1,
         GETUAN = 2,
         JIKANWARI = 3
@@ -72,6 +81,7 @@ namespace jalteVo.Data.Enums {
 
     #region 時間割作成の印刷ボタンEvent
     public enum JIKANWARI_PRINT_EVENT_TYPE {
+        EVENT_TYPE__PREVIEW_START = PRINT,
         PRINT = 0,
         SELECT_PRINT_TEMPLATE = 1
     }
@@ -79,6 +89,7 @@ namespace jalteVo.Data.Enums {
 
     #region 教科の使用タイプ
     public enum KYOKA_USE_TYPE {
+        NORMAL = DEFAULT,
         DEFAULT = 1,
         MAIN_SUBJECT = 2,
         OTHER_SUBJECT = 3,
@@ -145,6 +156,11 @@ namespace jalteVo.Data.Enums {
 
     #region 管理画面のナビボタンのEvent
     public enum MANAGEMENT_EVENT_TYPE {
+        UPDATE = UPDATE_SOFTWARE,
+        BACKUP = EXECUTE_BACKUP,
+        RESTORE = RESTORE_BACKUP,
+        AUTO_BACKUP = SETTEI_AUTO_BACKUP,
+        SETTEI_BACKUP = SETTEI_AUTO_BACKUP,
         UPDATE_SOFTWARE = 1,
         EXECUTE_BACKUP = 2,
         RESTORE_BACKUP = 3,
@@ -180,6 +196,9 @@ namespace jalteVo.Data.Enums {
 
     #region 印刷の用紙サイズ列挙型
     public enum PRINT_PAPER_SIZE {
+        A3 = A3SIZE,
+        A4 = A4SIZE,
+        A3E = 4,
         A3SIZE = 1,
         A4SIZE = 2,
         B4SIZE = 3
@@ -203,6 +222,24 @@ namespace jalteVo.Data.Enums {
 
     #region 右ナビ共通イベント
     public enum RIGHTNAVI_COMMON_EVENT_TYPE {
+        UPDATE = SAVE,
+        Print = PRINT,
+        EVT_PRINT = PRINT,
+        OUT_EXCEL = EXCEL,
+        EXPORT_EXCEL = EXCEL,
+        CURSOR_MOVER = CURSOR_MOVE,
+        RIGHT_CURSOR_MOV = CURSOR_MOVE,
+        RIGHT_POSITON_BUILD_JISUU_TYPE = DISP_POSITION_JISUU,
+        PRINT_MODE_CHANGE = DISP_POSITION_JISUU,
+        INITIALIZE_VALUE = INIT_VALUE,
+        STAFF_START = RETURN,
+        RIGHT_DISP_WEEKEND = DISP_WEEKEND,
+        DISPSET_WEEKEND = DISP_WEEKEND,
+        DispWeekend_CHG = DISP_WEEKEND,
+        RIGHT_DISP_TUKIRUIKEI = DISP_TUKI_RUIKEI,
+        DISPSET_TUKIRUIKEI = DISP_TUKI_RUIKEI,
+        RIGHT_DISP_JISSEKI = DISP_JISSEKI,
+        DISPSET_JISSEKI = DISP_JISSEKI,
         SAVE = 1,
         PRINT = 2,
         EXCEL = 3,
@@ -253,7 +290,30 @@ namespace jalteVo.Data.Enums {
         DISP_WEEKEND = 48,
         DISP_TUKI_RUIKEI = 49,
         DISP_JISSEKI = 50,
-        PAST_EXCEL_TO_TANGEN = 51
+        PAST_EXCEL_TO_TANGEN = 51,
+        UNDO = 52,
+        REDO = 53,
+        PRINT_PREVIEW = 54,
+        EVT_SHOW_DESIGNER = 55,
+        CARRYOVER = 56,
+        CARRYOVER_YEAR = 57,
+        CARRYOVER_UNIT = 58,
+        CARRYOVER_GYOJI_YOTEI = 59,
+        CARRYOVER_KYOJIKAN = 60,
+        CARRYOVER_HOIKU_TANAOROSHI = 61,
+        CARRYOVER_HOIKU_YOTEI = 62,
+        CARRYOVER_MAIN_WEEKINFO = 63,
+        CARRYOVER_MAIN_REMARK = 64,
+        CARRYOVER_KORYU_TUKI = 65,
+        CARRYOVER_KORYU_G_INFO = 66,
+        CARRYOVER_NIKKA_TANAOROSHI = 67,
+        CARRYOVER_BIKO = 68,
+        CARRYOVER_FIRSTPAGE = 69,
+        CARRYOVER_LIST = 70,
+        CARRYOVER_JIKANWARI = 71,
+        CARRYOVER_NIKKA = 72,
+        CARRYOVER_SONOTA = 73,
+        CARRYOVER_ALL = 74
     }
     #endregion
 
@@ -292,6 +352,18 @@ namespace jalteVo.Data.Enums {
 
     #region 右ナビ出欠登録
     public enum RIGHTNAVI_SYUAN_EVENT_TYPE {
+        TARGET_MONTH_PREVIEW = SELECT_MONTH,
+        BT_NAVI_MONTH_RBT = SELECT_TODAY,
+        BT_KYOKA_CHANGE = SELECT_KYOKA,
+        Change_KYOKA = SELECT_KYOKA,
+        JIKANWARI_REFRESH = SELECT_KYOKA,
+        BT_CLAER = SELECT_CLEAR,
+        Clear = SELECT_CLEAR,
+        BT_HANEI_JIKANWARI = SELECT_JIKANWARI,
+        BT_NAVI_DISPCLAER_RBT = DISP_SELECT_KYOKA,
+        SelectKyoka_Show = DISP_SELECT_KYOKA,
+        BT_COPY_JIKAWARI_YOTEI_TO_JISSEKI = COPY_YOTEI_TO_JISSEKI,
+        BT_SIDOKEIKAKU = SIDOKEIKAKU_BUNREI,
         SELECT_MONTH = 100,
         SELECT_TODAY = 101,
         SELECT_KYOKA = 102,
@@ -302,7 +374,15 @@ namespace jalteVo.Data.Enums {
         STTEI_START_END_TIME = 107,
         SIDOKEIKAKU_BUNREI = 108,
         PRINT = 109,
-        EXCEL = 110
+        EXCEL = 110,
+        CARRYOVER_YEAR = 111,
+        CARRYOVER_UNIT = 112,
+        CARRYOVER_GYOJIYOTEI = 113,
+        CARRYOVER_KYOJIKAN = 114,
+        CARRYOVER_HOIKU = 115,
+        CARRYOVER_BIKO = 116,
+        CARRYOVER_MAIN = 117,
+        CARRYOVER_LIST = 118
     }
     #endregion
 
@@ -316,21 +396,50 @@ namespace jalteVo.Data.Enums {
         SOFT_KEYBORD = 105,
         SETTEI_KANITAI = 106,
         DOWNLOAD_SERVICE = 107,
-        HITOKOTO_MEMO = 108
+        HITOKOTO_MEMO = 108,
+        GETUBETU_MULTI_ROW_VIEW_100 = 100,
+        GETUBETU_MULTI_ROW_VIEW_ONE_MONTH_100 = 100,
+        GETUBETU_MULTI_ROW_VIEW_KYOKA_SELECT_101 = 101,
+        GETUBETU_MULTI_ROW_VIEW_CLEAR_102 = 102,
+        GETUBETU_MULTI_ROW_VIEW_HANEI_JIKANWARI_103 = 103,
+        TOP_DOWNLOAD_SERVICE_106 = 106,
+        TOP_HITOKOTO_MEMO_107 = 107
     }
     #endregion
 
     #region 右ナビ行事予定
     public enum RIGHTNAVI_YOTEI_EVENT_TYPE {
+        YEAR_REPORT = PRINT_YAER,
+        MONTH_REPORT = PRINT_MONTH,
+        CURRENT_CHANGE = SELECT_MONTH,
+        THISDAY_CHANGE = SELECT_TODAY,
         PRINT_YAER = 100,
         PRINT_MONTH = 101,
         SELECT_MONTH = 102,
-        SELECT_TODAY = 103
+        SELECT_TODAY = 103,
+        CARRYOVER_YEAR = 104,
+        CARRYOVER_UNIT = 105,
+        CARRYOVER_GYOJIYOTEI = 106,
+        CARRYOVER_KYOJIKAN = 107
     }
     #endregion
 
     #region 小ページの設定ページ
     public enum SETTEI_PAGE_CD {
+        INIT_SETTEI = SYUAN,                 //初期設定（週案の設定）
+        COMMON_SYUAN_KAMOKU = SYUAN_KYOKA,
+        COMMON_TEACHER_LIST = TEACHER,
+        COMMON_RECORD_ORDER = JYUNKYO,
+        SINDANBUN_TANGEN = SINDAN_TANGEN,
+        SINDANBUN_KAMOKU = SINDAN_KANTEN,
+        KANTEN_MANEGEMENT = KANITAI,
+        BASE_TIME_WARI = JIKANWARI,
+        BASE_GY0JI_YOTEI = GYOJI_YOTEI,
+        COMMON_START_END_TIME = START_END_TIME,
+        StartNote = DAY_INPUT,
+        COMMON_DATA_LOCK = DATALOCK,
+        COMMON_GAKKO_JOHO = 28,           //学校情報設定
+        SyuanNaiyo = 102,                   //週案（メニューコード）
         SYUAN = 1,                  //出欠設定
         JYUNKYO = 2,                //順教設定
         CLASS = 3,                  //児童情報設定
@@ -415,6 +524,9 @@ namespace jalteVo.Data.Enums {
 
     #region 出欠帳Excel出力の種類の列挙型
     public enum SYUAN_EXCEL_OUTPUT_TYPE {
+        Normal = DEFAULT,
+        HYOUJI = DEFAULT,
+        NOHYOUJI = HOGOSYA,
         DEFAULT = 1,
         HOGOSYA = 2
     }
@@ -422,6 +534,12 @@ namespace jalteVo.Data.Enums {
 
     #region 出欠画面の表示操作の左右切り替え
     public enum SYUAN_LAYOUT_TYPE {
+        LayoutTypeOfDefault = DEFAULT,
+        LayoutTypeOfRIGHT = RIGHT,
+        MAIN_POSITON_BUILD_WEEKEND_MONTH = DEFAULT,
+        DISPLAY = DEFAULT,
+        UNDISPLAY = RIGHT,
+        MONTHLY = DEFAULT,
         DEFAULT = 1,
         RIGHT = 2
     }
@@ -429,6 +547,7 @@ namespace jalteVo.Data.Enums {
 
     #region 出欠画面のモードの列挙型
     public enum SYUAN_MODE {
+        TANNIN = TANIN_MODE,
         TANIN_MODE = 1,
         SENKA_MODE = 2
     }
@@ -436,8 +555,13 @@ namespace jalteVo.Data.Enums {
 
     #region 出欠ページの種類の列挙型
     public enum SYUAN_PAGE_TYPE {
+        WEEK = SYUAN,
+        SyuanDataNotDateOfSyuan = SYUAN,
+        BIWEEK = GETUAN,
+        SYUAN_GETUAN = GETUAN,
         SYUAN = 1,
-        GETUAN = 2
+        GETUAN = 2,
+        SYUAN_DETAIL = 3
     }
     #endregion
 

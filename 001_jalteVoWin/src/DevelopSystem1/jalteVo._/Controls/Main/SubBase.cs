@@ -326,6 +326,35 @@ namespace jalteVo.Win.Controls.Main
 			public int eventValue;
 			public string message;
 		}
+
+		/// <summary>
+		/// NaviEventArgs.eventCommand の値（ナビのイベント列挙型の値）
+		/// </summary>
+		public static class NaviEventCode
+		{
+			/// <summary>左ナビ：学期の変更</summary>
+			public const int SyuanData = (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE;
+			/// <summary>印刷</summary>
+			public const int Print = (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT;
+			/// <summary>Excel出力</summary>
+			public const int Excel = (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL;
+			/// <summary>レイアウト（配置時数）の変更</summary>
+			public const int Syuan = (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_POSITION_JISUU;
+			/// <summary>週末表示の変更</summary>
+			public const int Kyoka = (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_WEEKEND;
+			/// <summary>月累計表示の変更</summary>
+			public const int Hyojunjisu = (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_TUKI_RUIKEI;
+			/// <summary>実績表示の変更</summary>
+			public const int Jisseki = (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_JISSEKI;
+			/// <summary>教科一覧からの教科選択</summary>
+			public const int KyokaList = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SELECT_KYOKA;
+			/// <summary>時間割の反映</summary>
+			public const int ShijiA = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SELECT_JIKANWARI;
+			/// <summary>予定から実績へコピー</summary>
+			public const int ShijiB = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.COPY_YOTEI_TO_JISSEKI;
+			/// <summary>指導計画表の表示</summary>
+			public const int ShijiD = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SIDOKEIKAKU_BUNREI;
+		}
 		#endregion
 
 		protected bool IsEdit;
@@ -519,6 +548,9 @@ namespace jalteVo.Win.Controls.Main
 								RightNaviChanged( sender, args );
 							break;
 						default:
+							// 上記以外のイベントもそのまま画面へ通知する
+							if( RightNaviChanged != null )
+								RightNaviChanged( sender, args );
 							break;
 					}
 					break;
@@ -538,6 +570,9 @@ namespace jalteVo.Win.Controls.Main
 								RightNaviChanged( sender, args );
 							break;
 						default:
+							// 上記以外のイベントもそのまま画面へ通知する
+							if( RightNaviChanged != null )
+								RightNaviChanged( sender, args );
 							break;
 					}
 					break;
@@ -554,6 +589,9 @@ namespace jalteVo.Win.Controls.Main
 								RightNaviChanged( sender, args );
 							break;
 						default:
+							// 上記以外のイベントもそのまま画面へ通知する
+							if( RightNaviChanged != null )
+								RightNaviChanged( sender, args );
 							break;
 					}
 					break;
