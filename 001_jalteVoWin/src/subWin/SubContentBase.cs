@@ -11,7 +11,6 @@ using GrapeCity.ActiveReports.Export.Pdf.Page;
 using GrapeCity.ActiveReports;
 
 using jalteVo.Data.Entities;
-using jalteVo.Data.DbConnect.Linq;
 
 using jalteVo.Win.Forms;
 
@@ -19,12 +18,9 @@ using jalteVo.Win.Controls.Main.Navi;
 using jalteVo.Win.Controls.Main.Sub;
 using jalteVo.Win.Controls.Main.Sub.Elements;
 
-using jalteVo.Data.Common;
 using System.Drawing.Printing;
 using System.Drawing;
 
-using jalteVo.Data.DbConnect.Access;
-using jalteVo.Data.Entities.Views;
 using System.Linq.Expressions;
 using System.Xml.Linq;
 

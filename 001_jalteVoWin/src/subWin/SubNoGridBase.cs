@@ -1,5 +1,4 @@
 using System;
-using jalteVo.Data.DbConnect.Linq;
 using jalteVo.Win.Forms;
 
 namespace jalteVo.Win.Controls.Main

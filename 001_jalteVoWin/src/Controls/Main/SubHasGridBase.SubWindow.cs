@@ -31,6 +31,14 @@ namespace jalteVo.Win.Controls.Main
         {
             get { return this.bf; }
         }
+
+        /// <summary>
+        /// 右下のグリッド（設定画面での呼び名。ugdBottom と同じグリッドです）
+        /// </summary>
+        protected UltraGrid ugdRightB
+        {
+            get { return this.bf; }
+        }
         #endregion
 
         #region 指導計画表サブウィンドウ

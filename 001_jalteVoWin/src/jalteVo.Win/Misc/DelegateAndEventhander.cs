@@ -1,7 +1,6 @@
 using jalteVo.Data.Entities;
 using GrapeCity.ActiveReports.Document;
 using jalteVo.Data.Enums;
-using jalteVo.Win.Common;
 using jalteVo.Win.Controls.Main;
 using System.ComponentModel;
 using System.Drawing;

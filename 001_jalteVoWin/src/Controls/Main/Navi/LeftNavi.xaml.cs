@@ -5,10 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using jalteVo.Logic.Logics;
 using jalteVo.Win.Misc;
-using jalteVo.Data.Domains;
 using jalteVo.Data.Entities;
-using jalteVo.Misc.Common;
-using jalteVo.Win.Controls.Parts;
 using jalteVo.Data;
 using jalteVo.Data.Enums;
 using jalteVo.Logic;
@@ -94,7 +91,7 @@ namespace jalteVo.Win.Controls.Main.Navi
         /// <summary>
         /// ひな形作成、内容作成のときに、使用する
         /// </summary>
-        public Controls.Main.Moduls.BaseUserControls.SubBase UctlSubBody { get; set; }
+        public Controls.Main.SubBase UctlSubBody { get; set; }
         #endregion プロパティ定義
 
         #region 2016、定数定義と変数追加したメソッド

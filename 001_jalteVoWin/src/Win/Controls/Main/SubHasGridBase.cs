@@ -1438,7 +1438,7 @@ namespace jalteVo.Win.Controls.Main
                 }
 
                 // CSV形式を Tab-Separated Values 形式に変更
-                var내역 = new string[array.GetLength(0)];
+                var 내역 = new string[array.GetLength(0)];
                 for (int i = 0; i < array.GetLength(0); i++)
                 {
                     var 행 = new string[array.GetLength(1)];

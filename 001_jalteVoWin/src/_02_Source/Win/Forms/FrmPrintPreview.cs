@@ -10,9 +10,6 @@ using System.Windows.Forms;
 using jalteVo.Config;
 using jalteVo.Data.Constants;
 using jalteVo.Data.Entities;
-using jalteVo.Logic.DataAccess;
-using jalteVo.Logic.Factory;
-using jalteVo.Logic.QuatetoCache;
 
 using GrapeCity.ActiveReports.Document;
 using GrapeCity.ActiveReports.Viewer.Win;

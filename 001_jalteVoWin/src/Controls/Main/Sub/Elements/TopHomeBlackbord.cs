@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using jalteVo.Data.Entities;
 
 namespace jalteVo.Win.Controls.Main.Sub.Elements
 {
@@ -37,11 +41,12 @@ namespace jalteVo.Win.Controls.Main.Sub.Elements
         }
 
         /// <summary>
-        /// 今日の予定を表示します。
+        /// 今日の予定（行事予定と時限ごとの教科・内容）を表示します。
         /// </summary>
-        public void SetTextYoteiOfTody(string yotei)
+        public void SetTextYoteiOfTody(List<TopSyuanDataOfTody> yoteiList)
         {
-            this.txtYoteiOfToday.Text = yotei;
+            this.txtYoteiOfToday.Text = string.Join(Environment.NewLine,
+                yoteiList.Select(q => string.Format("{0} {1} {2}", q.JIGEN_TEXT, q.KYOKA_TEXT, q.NIAYO_TEXT).Trim()));
         }
     }
 }

@@ -16,13 +16,12 @@ using System.Data.Linq;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;
 using jalteVo.Logic;
-using jalteVo.Logic.Enums;
 using jalteVo.Logic.Extensions;
+using jalteVo.Logic.Logics;
 using jalteVo.Data.Enums;
 using jalteVo.Data.Entities;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Data.QuatetoEntities;
-using jalteVo.Data.TargetEntities;
 using jalteVo.Win.Controls.Main;
 using jalteVo.Config;
 using jalteVo.Win;
@@ -769,9 +768,12 @@ namespace jalteVo.Win.Controls.Main
 		/// <param name="memberName">UIコントロールをバインドするオブジェクトのプロパティ</param>
 		protected void BindControl( System.Windows.Forms.Control c, System.Windows.Forms.BindingSource dataSource, string memberName )
 		{
-			Misc.CheckDirtyMethod dirtyMethod = new Misc.CheckDirtyMethod( CheckDirty );
+			jalteVo.Logic.Misc.CheckDirtyMethod dirtyMethod = new jalteVo.Logic.Misc.CheckDirtyMethod( CheckDirty );
 			FormCommonLogic.BindControl( c, dataSource, memberName, dirtyMethod );
 		}
+
+		/// <summary>共通ロジック</summary>
+		private FormCommonLogic FormCommonLogic = new FormCommonLogic();
 
 		bool _dirty;
 		bool _suspendDirtyCheck;

@@ -1,6 +1,4 @@
 using GrapeCity.ActiveReports.Document.Section;
-using jalteVo.Data.AR;
-using jalteVo.Data.Define;
 using jalteVo.Data.Enums;
 using jalteVo.Win.Misc;
 using System;

@@ -1,4 +1,3 @@
-using jalteVo.Common.Function;
 using jalteVo.Config;
 using jalteVo.Data.Entities;
 using jalteVo.Data.Enums;

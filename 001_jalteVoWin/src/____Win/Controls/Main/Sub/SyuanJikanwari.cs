@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinGrid;
 using jalteVo.Data.Enums;
 using jalteVo.Data.Entities;
 using jalteVo.Logic.Logics;
-using jalteVo.Logic.DataSet;
 using jalteVo.Logic.Utils;
 using System.Drawing.Printing;
 using System.Data.SqlServerCe;
@@ -432,7 +431,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                 }
                 catch (SqlCeException exc)
                 {
-                    if (exc.NativeError == (int)DB_EXCEPTION_TYPE.SHARE_ERROR)
+                    if (exc.NativeError == 25035)
                     {
                         if (Util.ShareLockAndThreadSleep(ref shareErrRetryCount, ref sleepTime))
                         {

@@ -4,7 +4,6 @@ using jalteVo.Data;
 using jalteVo.Data.Enums;
 using jalteVo.Win.Misc;
 using jalteVo.Data.Entities;
-using jalteVo.Data.Constracts;
 
 namespace jalteVo.Win.Controls
 {

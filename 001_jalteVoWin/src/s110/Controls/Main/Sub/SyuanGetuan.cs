@@ -14,19 +14,16 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Documents.Excel;
 
-using jalteVo.Data.Const;
 using jalteVo.Data.Constants;
 using jalteVo.Data.Entities;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Logics;
 using jalteVo.Logic.Utils;
-using jalteVo.Win.Controls.Main.Item;
 using jalteVo.Win.Controls.Main.Navi;
 using jalteVo.Win.Forms;
 using jalteVo.Win.Misc;
 using jalteVo.Win.Reports;
-using jalteVo.Win.Utils;
 
 using jalteVo.Config;
 using jalteVo.Data.Enums;
@@ -269,7 +266,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 
                 // 表示制御情報のタイトルの表示
                 _TitleInfoItems = new int[] {
-					(int)TITLE_INFO.GAKUNEN_AND_CLASSNAME
+					(int)SELECT_ITEM_KEY.GAKUNEN_AND_CLASSNAME
 				};
                 UpdateTitle(this.TitleName, this.MakeTitleInfo(this._TitleInfoItems));
 

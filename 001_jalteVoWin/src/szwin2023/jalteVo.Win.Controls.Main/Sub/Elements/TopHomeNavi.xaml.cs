@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using jalteVo.Data.Enums;
-using jalteVo.Logic.Application;
 using jalteVo.Win.Controls.Main.Navi;
 using jalteVo.Win.Misc;
 

@@ -1,4 +1,3 @@
-using jalteVo.Common.Const;
 using jalteVo.Data.Entities;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Logic.Utils;
@@ -297,7 +296,7 @@ namespace jalteVo.Win.Controls.Main.Navi
                         }
                         catch (SqlCeException ex)
                         {
-                            if (ex.NativeError == SystemConst.DB_ERR)
+                            if (ex.NativeError == 25035)
                             {
                                 //ログインユーザーからの参照（共有ロック）されていたら１秒スリープ後、リトライ
                                 if (Util.ShareLockAndThreadSleep(ref n, ref s)) continue;

@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 using System.ComponentModel;
 
 using jalteVo.Config;
-using jalteVo.Config.Loads;
 using jalteVo.Logic.Logics;
 using jalteVo.Logic.Utils;
 using jalteVo.Win.Controls.Main.Navi;
@@ -229,14 +228,14 @@ namespace jalteVo.Win.Controls.Main.Sub {
         /// <returns>Validationの成否</returns>  
         public override bool Validate() {
             try {
-                if (_isEdit) {
+                if (IsEdit) {
                     if (ShowYesNoMessage("データが登録されていません。登録しますか？")) {
                         //SaveDataの結果は関与しない。
                         SaveData();
                     }
                     else { 
                         _quatetoCache.IsValidate = true;
-                        _isEdit = false;
+                        IsEdit = false;
                     }
                 }
                 return true;
@@ -388,7 +387,7 @@ namespace jalteVo.Win.Controls.Main.Sub {
                 selGridName = "";
             }
             _IsBusy = false;
-            _isEdit = false;
+            IsEdit = false;
             return true;
         }
         #endregion グリッド関連
@@ -418,9 +417,9 @@ namespace jalteVo.Win.Controls.Main.Sub {
                 try {
 
                     PreSaveData();
-                    _xelmDataOfYotei = SyuanGyojiYoteiLogic.SetYoteiDataXML(_xelmDataOfYotei, _gridDataOfGyoujiYotei, _CurrentSettingValues);
+                    SyuanGyojiYoteiLogic.SetYoteiDataXML(_xelmDataOfYotei, _gridDataOfGyoujiYotei, _CurrentSettingValues);
                     PreSave();
-                    _isEdit = false;
+                    IsEdit = false;
                     try {
                         ret = SaveXmlData(_xelmDataOfYotei, _xmlPathOfYotei);
                     } catch (Exception ex) {
@@ -472,7 +471,7 @@ namespace jalteVo.Win.Controls.Main.Sub {
         
         private void OnUpdateData(object sender, EventArgs e) {
             //データチェンジのフラグがたっていいたら保存ボタンが効くように
-            if (_isEdit) {
+            if (IsEdit) {
                 if (ShowYesNoMessage("表示されている行事予定の設定を保存しますか？"))
                 {
                     SaveData();
@@ -552,7 +551,7 @@ namespace jalteVo.Win.Controls.Main.Sub {
         private void ugd_AfterCellUpdate(object sender, CellEventArgs e)
         {
             // 行初期化中は、検知しないように修正
-            if (!_IsBusy) { _isEdit = true; }
+            if (!_IsBusy) { IsEdit = true; }
         }
 
         private void ugd_CellChange(object sender, CellEventArgs e)

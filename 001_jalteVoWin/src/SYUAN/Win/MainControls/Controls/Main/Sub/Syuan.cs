@@ -1973,7 +1973,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 		/// </summary>
 		public override void AfterSubControllFilter()
 		{
-			RedirectSettingPage(this._rightNavi);
+			RedirectSettingPage(this._rightNavi, true, true, true);
 		}
 		/// <summary>
 		/// Browse実績グリッド非表示

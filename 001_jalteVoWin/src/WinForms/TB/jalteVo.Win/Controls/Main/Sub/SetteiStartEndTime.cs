@@ -14,26 +14,14 @@ using Infragistics.Shared;
 using System.Data.Linq;
 
 using jalteVo;
-using jalteVo.Common;
-using jalteVo.Common.Exceptions;
 
-using jalteVo.Config.Entities;
-using jalteVo.Common.Util;
-using jalteVo.Common.Messages;
 
 using jalteVo.Data;
-using jalteVo.Data.Linq;
 using jalteVo.Data.Entities;
-using jalteVo.Data.Table;
-using jalteVo.Data.SqlServerCe;
-using jalteVo.Data.BusinessLogic;
 
 using jalteVo.Logic.Logics;
-using jalteVo.Logic.Info;
-using jalteVo.Logic.Report;
 
 using jalteVo.Win;
-using jalteVo.Win.Frame;
 using jalteVo.Win.Controls.Main.Navi;
 
 

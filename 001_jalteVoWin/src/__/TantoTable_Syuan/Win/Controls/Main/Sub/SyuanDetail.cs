@@ -457,7 +457,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                 _CurrentSettingValues.selWeekNo = _quatetoCache.AppRecodeData.selDetailWeekNo;
 
                 _TitleInfoItems = new int[]{
-					(int)TitleInfoItem.NoOfWeek,
+					(int)SELECT_ITEM_KEY.NoOfWeek,
 				};
 
                 UpdateTitle(TitleName, MakeTitleInfo(_TitleInfoItems));
@@ -1273,7 +1273,7 @@ namespace jalteVo.Win.Controls.Main.Sub
             }
             else
             {
-                this.ShowNotifyWarningMessage(messageText: "選択したセルには貼付けることはできません。");
+                this.ShowNotifyWarningMessage(msg: "選択したセルには貼付けることはできません。");
             }
         }
 

@@ -9,7 +9,6 @@ using System.Linq;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule;
 using jalteVo.Data;
-using jalteVo.Data.Contexts;
 using jalteVo.Data.Entities;
 using jalteVo.Logic;
 using jalteVo.Logic.Logics;
@@ -17,7 +16,6 @@ using jalteVo.Logic.Utils;
 using jalteVo.Win.Controls.Main.Navi;
 using jalteVo.Win.Forms;
 using jalteVo.Win.Reports;
-using jalteVo.Win.Utils;
 using jalteVo.Win.Misc;
 
 namespace jalteVo.Win.Controls.Main.Sub
@@ -448,7 +446,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                         PreSave();
 
                         //データベースの更新処理
-                        if ((this.DataContext.SaveChanges()) > 0)
+                        if (base.SaveData())
                         {
                             ReInitialaizeControlOfSave();
                         }
@@ -588,7 +586,7 @@ namespace jalteVo.Win.Controls.Main.Sub
         /// <param name="e"></param>
         private void OnRightNaviChanged(object sender, EventArgs e)
         {
-            switch (((jalteVo.Win.Controls.SubBase.NaviEventArgs)e).eventCommand)
+            switch (((jalteVo.Win.Controls.Main.SubBase.NaviEventArgs)e).eventCommand)
             {
                 case 2: //ヘッダのイベントコマンドが印刷時
                     if (this.IsEdit == false)

@@ -8,12 +8,10 @@ using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using jalteVo.Component;
 using jalteVo.Data.Entities;
 using jalteVo.Logic;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Logics;
-using jalteVo.Logic.Utilities;
 using jalteVo.Win.Controls.Main.Navi;
 using jalteVo.Win.Forms;
 using jalteVo.Win.Misc;
@@ -24,7 +22,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinSchedule;
 using UltraGridUtility;
-using jalteVo.Logic.Loggers;
 
 namespace jalteVo.Win.Controls.Main.Sub {
     /// <summary>
@@ -197,15 +194,15 @@ namespace jalteVo.Win.Controls.Main.Sub {
         /// </summary>
         public override bool Validate() {
             bool result = false;
-            if (this.HasChange) {
+            if (this.IsEdit) {
                 if (ShowYesNoMessage("データが登録されていません。登録しますか？")) {
                     SaveData();
-                    this.HasChange = false;
+                    this.IsEdit = false;
                     result = true;
                 } else {
                     ResetDataContext();
                     _quatetoCache.IsValidate = true;
-                    this.HasChange = false;
+                    this.IsEdit = false;
                     result = false;
                 }
             }
@@ -312,7 +309,7 @@ namespace jalteVo.Win.Controls.Main.Sub {
             switch (args.eventCommand) {
                 
                 case 2: //各種出力ボタン押下
-                    if (!this.HasChange) {
+                    if (!this.IsEdit) {
                         this.Printout();
                         return;
                     }
@@ -397,19 +394,19 @@ namespace jalteVo.Win.Controls.Main.Sub {
 
         private void ugdLeft_AfterCellUpdate(object sender, CellEventArgs e) {
             if (!this._IsBusy) {
-                this.HasChange = true;
+                this.IsEdit = true;
             }
         }
 
         private void uccFromDate_ValueChanged(object sender, EventArgs e) {
             if (!this._IsBusy) {
-                this.HasChange = true;
+                this.IsEdit = true;
             }
         }
 
         private void uccToDate_ValueChanged(object sender, EventArgs e) {
             if (!this._IsBusy) {
-                this.HasChange = true;
+                this.IsEdit = true;
             }
         }
 
