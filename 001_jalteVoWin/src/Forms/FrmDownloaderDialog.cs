@@ -47,12 +47,12 @@ namespace jalteVo.Win.Forms
             this.btnUpdater.Size = new System.Drawing.Size(120, 23);
             this.btnUpdater.Text = "アップデート";
             this.btnUpdater.Enabled = false;
-            this.btnUpdater.Click += (sender, e) => this.Download(VERSIONUP_TYPE.DL_UPDATER);
+            this.btnUpdater.Click += (sender, e) => this.Download(VERSIONUP_TYPE.UPDATER);
             this.btnInstaller.Location = new System.Drawing.Point(140, 136);
             this.btnInstaller.Size = new System.Drawing.Size(120, 23);
             this.btnInstaller.Text = "インストール";
             this.btnInstaller.Enabled = false;
-            this.btnInstaller.Click += (sender, e) => this.Download(VERSIONUP_TYPE.DL_INSTALLER);
+            this.btnInstaller.Click += (sender, e) => this.Download(VERSIONUP_TYPE.INSTALLER);
             this.btnClose.Location = new System.Drawing.Point(332, 136);
             this.btnClose.Size = new System.Drawing.Size(80, 23);
             this.btnClose.Text = "閉じる";

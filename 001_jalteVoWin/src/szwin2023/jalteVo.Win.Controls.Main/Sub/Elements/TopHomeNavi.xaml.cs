@@ -58,25 +58,25 @@ namespace jalteVo.Win.Controls.Main.Sub.Elements
         private void btnUpdateSoftware_Click(object sender, RoutedEventArgs e)
         {
             ManageNaviCommonButtonClick?
-                .Invoke(MANAGEMENT_EVENT_TYPE.UPDATE_SOFTWARE, EditMode.NONE);
+                .Invoke(MANAGEMENT_EVENT_TYPE.UPDATE_SOFTWARE, 0);
         }
 
         private void btnExecuteBackup_Click(object sender, RoutedEventArgs e)
         {
             ManageNaviCommonButtonClick?
-                .Invoke(MANAGEMENT_EVENT_TYPE.EXECUTE_BACKUP, EditMode.NONE);
+                .Invoke(MANAGEMENT_EVENT_TYPE.EXECUTE_BACKUP, 0);
         }
 
         private void btnRestoreBackup_Click(object sender, RoutedEventArgs e)
         {
             ManageNaviCommonButtonClick?
-                .Invoke(MANAGEMENT_EVENT_TYPE.RESTORE_BACKUP, EditMode.NONE);
+                .Invoke(MANAGEMENT_EVENT_TYPE.RESTORE_BACKUP, 0);
         }
 
         private void btnSetteiBackup_Click(object sender, RoutedEventArgs e)
         {
             ManageNaviCommonButtonClick?
-                .Invoke(MANAGEMENT_EVENT_TYPE.SETTEI_BACKUP, EditMode.NONE);
+                .Invoke(MANAGEMENT_EVENT_TYPE.SETTEI_BACKUP, 0);
         }
 
         #endregion Events

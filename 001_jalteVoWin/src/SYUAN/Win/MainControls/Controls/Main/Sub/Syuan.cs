@@ -262,33 +262,33 @@ namespace jalteVo.Win.Controls.Main.Sub
 
 			if (_quatetoCache.AppRecodeData.IsDispWeekend)
 			{
-				_CurrentSettingValues.IsDispWeekend = BOOL_YES_NO.Yes;
+				_CurrentSettingValues.IsDispWeekend = BOOL_YES_NO.YES;
 				this._rightNavi.rbtnDispWeekend_1.IsChecked = true;
 			}
 			else
 			{
-				_CurrentSettingValues.IsDispWeekend = BOOL_YES_NO.No;
+				_CurrentSettingValues.IsDispWeekend = BOOL_YES_NO.NO;
 				this._rightNavi.rbtnDispWeekend_2.IsChecked = true;
 			}
 
 			if (_quatetoCache.AppRecodeData.IsDispTukiRuikei)
 			{
-				_CurrentSettingValues.IsDispTukiRuikei = BOOL_YES_NO.Yes;
+				_CurrentSettingValues.IsDispTukiRuikei = BOOL_YES_NO.YES;
 				this._rightNavi.rbtnDispTukiRuikei_1.IsChecked = true;
 			}
 			else
 			{
-				_CurrentSettingValues.IsDispTukiRuikei = BOOL_YES_NO.No;
+				_CurrentSettingValues.IsDispTukiRuikei = BOOL_YES_NO.NO;
 				this._rightNavi.rbtnDispTukiRuikei_2.IsChecked = true;
 			}
 
 			//実績表示
 			if(_quatetoCache.AppRecodeData.IsDispJisseki){
-				_CurrentSettingValues.IsDispJisseki = BOOL_YES_NO.Yes;
+				_CurrentSettingValues.IsDispJisseki = BOOL_YES_NO.YES;
                 this._rightNavi.rbtnDispJisseki_1.IsChecked = true;
                 this._rightNavi.fncCopyYoteiToJisseki.Visibility = System.Windows.Visibility.Visible;
 			}else{
-				_CurrentSettingValues.IsDispJisseki = BOOL_YES_NO.No;
+				_CurrentSettingValues.IsDispJisseki = BOOL_YES_NO.NO;
 				this._rightNavi.rbtnDispJisseki_2.IsChecked = true;
                 this._rightNavi.fncCopyYoteiToJisseki.Visibility = System.Windows.Visibility.Collapsed;
 			}
@@ -690,7 +690,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 			if (((SubBase.NaviEventArgs)e).eventCommand == SubBase.NaviEventCode.Jisseki)
 			{
 				this._IsBusy = true;
-				_rightNavi.fncCopyYoteiToJisseki.Visibility = _CurrentSettingValues.IsDispJisseki == BOOL_YES_NO.Yes ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+				_rightNavi.fncCopyYoteiToJisseki.Visibility = _CurrentSettingValues.IsDispJisseki == BOOL_YES_NO.YES ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
 				this.SetupGrid();
 				this.ReSetDataSource();
 				this._IsBusy = false;
@@ -724,7 +724,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 			{
 				this.SetupGrid();
 				this.ReSetDataSource();
-				this.PrintCustomInfo.Orientatio = this._CurrentSettingValues.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.LayoutTypeOfDefault ? (int?)PaperOrientation.PAPER_LANDSCAPE : (int?)PaperOrientation.PAPER_PORTRAIT;
+				this.PrintCustomInfo.Orientatio = this._CurrentSettingValues.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.LayoutTypeOfDefault ? (int?)PRINT_ORIENTATIO.LANDSCAPE : (int?)PRINT_ORIENTATIO.PORTRAIT;
 				return;
 			}
 			#endregion
@@ -1564,11 +1564,9 @@ namespace jalteVo.Win.Controls.Main.Sub
 
 				List<GrapeCity.ActiveReports.SectionReport> rptList = new List<GrapeCity.ActiveReports.SectionReport>();
 
-				//実績予定 表示する場合はもう一枚ページを出力
-				int pageLoopCount = _CurrentSettingValues.IsDispJisseki == BOOL_YES_NO.Yes ? 2 : 1;
-
-				RptSyuan report = new RptSyuan(pageLoopCount);
-				report.CreateReport(1, _CurrentSettingValues);
+				//実績予定は RptSyuan2 が予定と同じ帳票に出力する
+				RptSyuan2 report = new RptSyuan2();
+				report.CreateReportObject(this._gridDataOfYotei, this._gridDataOfJisuu, this._noteData, _CurrentSettingValues);
 
 				PageSettings.Landscape = report.PageSettings.Orientation == GrapeCity.ActiveReports.Document.Section.PageOrientation.Landscape;
 				this.SetPageSettings(report, PageSettings);
@@ -1579,21 +1577,6 @@ namespace jalteVo.Win.Controls.Main.Sub
 				}
 				report.DataSource = data;
 				report.Run();
-
-				if (pageLoopCount > 1)
-				{
-					RptSyuan rreport = new RptSyuan(pageLoopCount);
-					rreport.CreateReport(2, _CurrentSettingValues);
-					PageSettings.Landscape = report.PageSettings.Orientation == GrapeCity.ActiveReports.Document.Section.PageOrientation.Landscape;
-					this.SetPageSettings(rreport, PageSettings);
-					if (IsReduce)
-					{
-						SetIsReduce(rreport);
-					}
-					rreport.DataSource = data;
-					rreport.Run();
-					report.Document.Pages.Add(rreport.Document.Pages[0].Clone() as GrapeCity.ActiveReports.Document.Section.Page);
-				}
 				ardoc = report.Document;
 			}
 			catch (System.ApplicationException) // 予定外の例外を捕捉
@@ -1657,7 +1640,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 			if (this._CurrentSettingValues.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.LayoutTypeOfDefault && this._gridDataOfJisuu != null && this._gridDataOfJisuu.Count > 0)
 			{
 				//set invisible 2lines
-				if (_CurrentSettingValues.IsDispJisseki == BOOL_YES_NO.No)
+				if (_CurrentSettingValues.IsDispJisseki == BOOL_YES_NO.NO)
 				{
 					this.ugdBottom.Rows[1].Hidden = true;
 					this.ugdBottom.Rows[2].Hidden = true;
@@ -1678,7 +1661,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 
 			for (int i = 0; i < data.Count(); i++)
 			{
-				if (this._CurrentSettingValues.IsDispJisseki == BOOL_YES_NO.Yes)
+				if (this._CurrentSettingValues.IsDispJisseki == BOOL_YES_NO.YES)
 				{
 					//内容を予定に置き換え
 					data[i].YOTEI_NAME = (data[i].YOTEI_NAME).Replace("内\r\n容", "予\r\n定");
@@ -1764,7 +1747,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 			if (this._CurrentSettingValues.SYUAN_LAYOUT_MODE == SYUAN_LAYOUT_TYPE.LayoutTypeOfDefault && this._gridDataOfJisuu != null && this._gridDataOfJisuu.Count > 0)
 			{
 				//set invisible 2lines
-				if (_CurrentSettingValues.IsDispJisseki == BOOL_YES_NO.No)
+				if (_CurrentSettingValues.IsDispJisseki == BOOL_YES_NO.NO)
 				{
 					this.ugdBottom.Rows[1].Hidden = true;
 					this.ugdBottom.Rows[2].Hidden = true;

@@ -10,7 +10,6 @@ using System.Xml.Linq;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Shared;
 using System.Data.Linq;
 
 using jalteVo;

@@ -16,12 +16,9 @@ using jalteVo.Win.Controls.Main.Navi;
 using jalteVo.Win.Forms;
 using jalteVo.Win.Misc;
 using jalteVo.Win.Reports;
-using Infragistics.Win.FormattedLinkLabel;
-using Infragistics.Win.Layout;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinSchedule;
-using UltraGridUtility;
 
 namespace jalteVo.Win.Controls.Main.Sub {
     /// <summary>
