@@ -16,13 +16,12 @@ using System.Data.Linq;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;
 using jalteVo.Logic;
-using jalteVo.Logic.Enums;
 using jalteVo.Logic.Extensions;
+using jalteVo.Logic.Logics;
 using jalteVo.Data.Enums;
 using jalteVo.Data.Entities;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Data.QuatetoEntities;
-using jalteVo.Data.TargetEntities;
 using jalteVo.Win.Controls.Main;
 using jalteVo.Config;
 using jalteVo.Win;
@@ -326,6 +325,35 @@ namespace jalteVo.Win.Controls.Main
 			public int eventValue;
 			public string message;
 		}
+
+		/// <summary>
+		/// NaviEventArgs.eventCommand の値（ナビのイベント列挙型の値）
+		/// </summary>
+		public static class NaviEventCode
+		{
+			/// <summary>左ナビ：学期の変更</summary>
+			public const int SyuanData = (int)LEFTNAVI_EVENT_TYPE.GAKKI_CHANGE;
+			/// <summary>印刷</summary>
+			public const int Print = (int)RIGHTNAVI_COMMON_EVENT_TYPE.PRINT;
+			/// <summary>Excel出力</summary>
+			public const int Excel = (int)RIGHTNAVI_COMMON_EVENT_TYPE.EXCEL;
+			/// <summary>レイアウト（配置時数）の変更</summary>
+			public const int Syuan = (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_POSITION_JISUU;
+			/// <summary>週末表示の変更</summary>
+			public const int Kyoka = (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_WEEKEND;
+			/// <summary>月累計表示の変更</summary>
+			public const int Hyojunjisu = (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_TUKI_RUIKEI;
+			/// <summary>実績表示の変更</summary>
+			public const int Jisseki = (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISP_JISSEKI;
+			/// <summary>教科一覧からの教科選択</summary>
+			public const int KyokaList = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SELECT_KYOKA;
+			/// <summary>時間割の反映</summary>
+			public const int ShijiA = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SELECT_JIKANWARI;
+			/// <summary>予定から実績へコピー</summary>
+			public const int ShijiB = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.COPY_YOTEI_TO_JISSEKI;
+			/// <summary>指導計画表の表示</summary>
+			public const int ShijiD = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SIDOKEIKAKU_BUNREI;
+		}
 		#endregion
 
 		protected bool IsEdit;
@@ -519,6 +547,9 @@ namespace jalteVo.Win.Controls.Main
 								RightNaviChanged( sender, args );
 							break;
 						default:
+							// 上記以外のイベントもそのまま画面へ通知する
+							if( RightNaviChanged != null )
+								RightNaviChanged( sender, args );
 							break;
 					}
 					break;
@@ -538,6 +569,9 @@ namespace jalteVo.Win.Controls.Main
 								RightNaviChanged( sender, args );
 							break;
 						default:
+							// 上記以外のイベントもそのまま画面へ通知する
+							if( RightNaviChanged != null )
+								RightNaviChanged( sender, args );
 							break;
 					}
 					break;
@@ -554,6 +588,9 @@ namespace jalteVo.Win.Controls.Main
 								RightNaviChanged( sender, args );
 							break;
 						default:
+							// 上記以外のイベントもそのまま画面へ通知する
+							if( RightNaviChanged != null )
+								RightNaviChanged( sender, args );
 							break;
 					}
 					break;
@@ -731,9 +768,12 @@ namespace jalteVo.Win.Controls.Main
 		/// <param name="memberName">UIコントロールをバインドするオブジェクトのプロパティ</param>
 		protected void BindControl( System.Windows.Forms.Control c, System.Windows.Forms.BindingSource dataSource, string memberName )
 		{
-			Misc.CheckDirtyMethod dirtyMethod = new Misc.CheckDirtyMethod( CheckDirty );
+			jalteVo.Logic.Misc.CheckDirtyMethod dirtyMethod = new jalteVo.Logic.Misc.CheckDirtyMethod( CheckDirty );
 			FormCommonLogic.BindControl( c, dataSource, memberName, dirtyMethod );
 		}
+
+		/// <summary>共通ロジック</summary>
+		private FormCommonLogic FormCommonLogic = new FormCommonLogic();
 
 		bool _dirty;
 		bool _suspendDirtyCheck;
