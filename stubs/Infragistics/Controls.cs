@@ -26,6 +26,7 @@ namespace Infragistics.Win.Misc
         public new Appearance Appearance { get => _appearance ?? (_appearance = new Appearance()); set => _appearance = value; }
         public UIElementBorderStyle BorderStyleInner { get; set; }
         public UIElementBorderStyle BorderStyleOuter { get; set; }
+        public new Size Padding { get => new Size(base.Padding.Left, base.Padding.Top); set => base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
     }
 
     public class UltraButton : Button
