@@ -246,15 +246,17 @@ namespace GrapeCity.ActiveReports
                 this.EndPage();
                 this.StartPage();
             }
+            // セクションは見えるコントロールが収まる高さまで伸びる
+            var height = Math.Max(section.Height, section.Controls.Where(c => c.Visible).Select(c => c.Top + c.Height).DefaultIfEmpty(0f).Max());
             var footer = this.Sections.OfType<PageFooter>().FirstOrDefault();
             var bottom = _page.Height - (footer != null && footer.Visible ? footer.Height : 0f);
-            if (_y + section.Height > bottom && _y > _bodyTop)
+            if (_y + height > bottom && _y > _bodyTop)
             {
                 this.EndPage();
                 this.StartPage();
             }
             this.Print(section, _y);
-            _y += section.Height;
+            _y += height;
             if (newPage == NewPage.After || newPage == NewPage.BeforeAfter)
             {
                 this.EndPage();

@@ -53,9 +53,11 @@ namespace Infragistics.Win.Misc
 namespace Infragistics.Win.UltraWinEditors
 {
     /// <summary>チェックボックス（CheckedValue でバインドする）</summary>
-    public class UltraCheckEditor : CheckBox
+    public class UltraCheckEditor : CheckBox, ISupportInitialize
     {
         public object CheckedValue { get => Checked; set => Checked = value is bool b && b; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     /// <summary>コンボボックス（Value は選択中の値、ValueMember があればその項目）</summary>
@@ -102,8 +104,10 @@ namespace Infragistics.Win.UltraWinEditors
     public class UltraNumericEditor : NumericUpDown { }
 
     /// <summary>オプションボタンの組（Items の DataValue を Value に持つ）</summary>
-    public class UltraOptionSet : Control
+    public class UltraOptionSet : Control, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private int _checkedIndex = -1;
         public event EventHandler ValueChanged;
         public ValueListItemsCollection Items { get; } = new ValueListItemsCollection();

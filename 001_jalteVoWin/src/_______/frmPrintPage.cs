@@ -541,6 +541,8 @@ namespace jalteVo.Win.Forms
         /// </summary>
         private void btnPrintRangePage_CheckedChanged(System.Object sender, System.EventArgs e)
         {
+            this.txtStartPage.Enabled = this.btnPrintRangePage.Checked;
+            this.txtEndPage.Enabled = this.btnPrintRangePage.Checked;
         }
 
 

@@ -492,7 +492,7 @@ namespace jalteVo.Win.Reports
 
 
 
-                    var lJissuJisuu = setting.KyokaSumList.Count;
+                    var lJissuJisuu = setting.KyokaSumList.Select(q => q.KYOKA_CD).DefaultIfEmpty().Max();
                     lLeft = lLeft + lTextBox.Width;
                     for (var i = 1; i < 20; i++)
                     {
@@ -575,7 +575,7 @@ namespace jalteVo.Win.Reports
 
                                 if (lJissuJisuu >= j)
                                 {
-                                    lKyokaName = setting.KyokaSumList[j - 1].KYOKA_NAME;
+                                    lKyokaName = setting.KyokaSumList.Where(q => q.KYOKA_CD == j).Select(q => q.KYOKA_NAME).FirstOrDefault() ?? "";
                                 }
 
                                 // 項目内容

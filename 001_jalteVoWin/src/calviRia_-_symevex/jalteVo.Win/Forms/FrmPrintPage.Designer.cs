@@ -440,6 +440,8 @@ namespace jalteVo.Win.Forms
             this.txtEndPage.Size = new System.Drawing.Size(75, 19);
             this.txtEndPage.TabIndex = 4;
             this.txtEndPage.Text = "2";
+            this.txtEndPage.Enter += new System.EventHandler(this.PageRange_Enter);
+            this.txtEndPage.Validating += new System.ComponentModel.CancelEventHandler(this.PrintPageRange_Validating);
             // 
             // txtStartPage
             // 
@@ -450,6 +452,8 @@ namespace jalteVo.Win.Forms
             this.txtStartPage.Size = new System.Drawing.Size(75, 19);
             this.txtStartPage.TabIndex = 3;
             this.txtStartPage.Text = "1";
+            this.txtStartPage.Enter += new System.EventHandler(this.PageRange_Enter);
+            this.txtStartPage.Validating += new System.ComponentModel.CancelEventHandler(this.PrintPageRange_Validating);
             // 
             // btnPrintRangePage
             // 
@@ -460,6 +464,7 @@ namespace jalteVo.Win.Forms
             this.btnPrintRangePage.TabIndex = 2;
             this.btnPrintRangePage.Text = "ページ指定";
             this.btnPrintRangePage.UseVisualStyleBackColor = true;
+            this.btnPrintRangePage.CheckedChanged += new System.EventHandler(this.btnPrintRangePage_CheckedChanged);
             // 
             // btnPrintRangeAll
             // 

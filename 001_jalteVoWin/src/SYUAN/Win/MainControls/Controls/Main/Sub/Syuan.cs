@@ -1566,6 +1566,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 
 				//実績予定は RptSyuan2 が予定と同じ帳票に出力する
 				RptSyuan2 report = new RptSyuan2();
+				this._CurrentSettingValues.SelectedTextOfWeekList = this.cmbSyuNo.Text;
 				report.CreateReportObject(this._gridDataOfYotei, this._gridDataOfJisuu, this._noteData, _CurrentSettingValues);
 
 				PageSettings.Landscape = report.PageSettings.Orientation == GrapeCity.ActiveReports.Document.Section.PageOrientation.Landscape;
