@@ -87,6 +87,10 @@ namespace jalteVo.Tests
                 Assert.Equal("第16週 7月18日～7月20日", syuanWeekList.Last().DISP_DATA);
                 Assert.Equal(new DateTime(2022, 4, 4), setting.WeekDateList[0]);
                 Assert.Equal(new[] { 1, 2 }, setting.InvalidNoOfWeek);
+
+                // 学期末の週は、終業日（7月20日水曜）の後の曜日が入力できない
+                LoadWeek(dc, syuanWeekList.Count - 1);
+                Assert.Equal(new[] { 4, 5, 6, 7 }, setting.InvalidNoOfWeek);
             }
         }
 
@@ -135,6 +139,84 @@ namespace jalteVo.Tests
                 LoadGrid(dc, out jisuu);
                 Assert.Equal(new[] { "2 1/2", "2 1/2", "0" }, Column(jisuu, 1).Take(3));
                 Assert.Equal(new[] { "2 1/2", "2 1/2", "0" }, Column(jisuu, 3).Take(3));
+            }
+        }
+
+        [Fact]
+        public void SharedAndMorningPeriodsCountAsFractionsOfAnHour()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                dc.SYUAN_DAT.DeleteAllOnSubmit(dc.SYUAN_DAT.ToList());
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 11, 0, 1, 1));                          // 朝の時間：1/3
+                var three = Plan(2022, 4, 11, 4, 1, 1, 3);                                        // 国語・算数・書写で 1/3 ずつ
+                three.KYOKA_CD_3 = 14;
+                dc.SYUAN_DAT.InsertOnSubmit(three);
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 12, 5, 1, 3, 1));                       // 算数・国語で 1/2 ずつ
+                dc.SubmitChanges();
+
+                LoadWeek(dc, 1);
+                List<JisuuDataEachOfKyoka> jisuu;
+                LoadGrid(dc, out jisuu);
+
+                Assert.Equal(new[] { "1 1/2", "-1 1/2" }, new[] { Column(jisuu, 1)[0], Column(jisuu, 1)[2] });
+                Assert.Equal(new[] { "5/6", "-5/6" }, new[] { Column(jisuu, 3)[0], Column(jisuu, 3)[2] });
+                Assert.Equal("2 1/3", jisuu[0].KYOKA_JISUU_99);
+            }
+        }
+
+        [Fact]
+        public void ASaturdayCountsOnlyAsASchoolDayOfTheEventScheduleAndAHolidayNeverCounts()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 13, 1, 1, 3));          // 水：祝日にする
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 16, 1, 1, 3));          // 土：学校公開日
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 17, 1, 1, 3));          // 日
+                dc.SubmitChanges();
+
+                LoadWeek(dc, 1);
+                var xelm = new XElement("root", new XElement("UserData",
+                    new XAttribute("YOTEI_DAT", new DateTime(2022, 4, 16).ToString()), new XAttribute("NAIYO", "学校公開日"), new XAttribute("KYUJITU_FLG", "0")));
+                var holidays = new List<HolidayData> { new HolidayData { HOLIDAY_DATE = new DateTime(2022, 4, 13), HOLIDAY_NAME = "開校記念日" } };
+                var yotei = logic.GetGridDataOfGyoujiYoteiXML(xelm, holidays, syuanWeekList, setting);
+                var grid = logic.GetGridDataOfSyuan(logic.GetSyuanDateOfWeek(syuanDataOfAll, setting), kyokaData, yotei, setting, true);
+
+                Assert.Equal(new[] { "開校記念日", "学校公開日" }, new[] { yotei.NAIYO_3, yotei.NAIYO_6 });
+                // 算数：月2・月3の 1 1/2 に、土曜の 1 を足す（祝日と日曜は数えない）
+                Assert.Equal("2 1/2", logic.GetJisuuOfYoteiOrJisseki(grid, YOTEI_OR_JISSEKI.YOTEI, setting).KYOKA_JISUU_3);
+            }
+        }
+
+        [Fact]
+        public void InATwoTermYearTheSummerHolidayIsLeftOutOfTheWeeksAndTheCumulativeTotal()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 7, 25, 1, 1, 1));          // 夏休み中
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 9, 1, 1, 1, 1));
+                dc.SubmitChanges();
+
+                setting = null;
+                LoadWeek(dc, 0);
+                setting.GakkiseiCd = 2;
+                setting.GakkiCd = 4;
+                syuanWeekList = logic.GetSyuanWeekList(gakkiSettingList, setting);
+
+                // 前期は 4月6日～10月7日、夏休み（7月21日～8月31日）の週は週の一覧にない
+                Assert.DoesNotContain(syuanWeekList, q => q.START_DATE == new DateTime(2022, 8, 1));
+                int index = syuanWeekList.FindIndex(q => q.START_DATE == new DateTime(2022, 8, 29));
+                Assert.Equal("第17週 8月29日～9月4日", syuanWeekList[index].DISP_DATA);
+
+                setting.SelectedIndexOfWeekList = index;
+                setting.WeekDateList = logic.GetDateOfWeek(syuanWeekList, setting);
+                setting.InvalidNoOfWeek = logic.GetInvalidNoOfWeek(syuanWeekList, gakkiSettingList, setting);
+                Assert.Equal(new[] { 1, 2, 3 }, setting.InvalidNoOfWeek);
+
+                // 前期累計：その週より前の4月の 4 1/2 時間（夏休み中の7月25日は数えない）と、その週の9月1日
+                List<JisuuDataEachOfKyoka> jisuu;
+                LoadGrid(dc, out jisuu);
+                Assert.Equal(new[] { "1", "4 1/2" }, new[] { Column(jisuu, 1)[0], Column(jisuu, 1)[3] });
             }
         }
 
