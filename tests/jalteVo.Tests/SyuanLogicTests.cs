@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using jalteVo.Data.Entities;
@@ -7,6 +8,7 @@ using jalteVo.Data.Enums;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Logics;
+using Infragistics.Documents.Excel;
 using Xunit;
 
 namespace jalteVo.Tests
@@ -22,6 +24,7 @@ namespace jalteVo.Tests
         private List<GakkiStartEndData> gakkiSettingList;
         private List<SyuanWeekData> syuanWeekList;
         private List<SyuanData> syuanDataOfAll;
+        private GridDataOfYotei gridDataOfYotei;
 
         public SyuanLogicTests()
         {
@@ -64,7 +67,7 @@ namespace jalteVo.Tests
             var week = logic.GetSyuanDateOfWeek(syuanDataOfAll, setting);
             var ruikeiBase = logic.GetJisuuOfRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
             var tukiRuikeiBase = logic.GetJisuuOfTukiRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
-            var yotei = logic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), new List<HolidayData>(), syuanWeekList, setting);
+            var yotei = gridDataOfYotei = logic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), new List<HolidayData>(), syuanWeekList, setting);
             var grid = logic.GetGridDataOfSyuan(week, kyokaData, yotei, setting, true);
             jisuu = logic.GetGridDataOfJisuu(dc, grid, ruikeiBase, tukiRuikeiBase, setting);
             return grid;
@@ -140,6 +143,41 @@ namespace jalteVo.Tests
                 Assert.Equal(new[] { "2 1/2", "2 1/2", "0" }, Column(jisuu, 1).Take(3));
                 Assert.Equal(new[] { "2 1/2", "2 1/2", "0" }, Column(jisuu, 3).Take(3));
             }
+        }
+
+        [Fact]
+        public void TheWeeksPlanAndTotalsAreWrittenIntoTheShippedWeeklyExcelTemplate()
+        {
+            string outPath = Path.Combine(dir, "週案.xls");
+            List<ExcelPlotData> schema;
+            using (var dc = new TeacherDataContext())
+            {
+                LoadWeek(dc, 1);
+                List<JisuuDataEachOfKyoka> jisuu;
+                var grid = LoadGrid(dc, out jisuu);
+                var noteData = logic.GetDataOfNote(dc, setting);
+                setting.TextOfSelectedWeek = syuanWeekList[1].DISP_DATA;
+
+                // ExcelOutPutToDefault の順
+                var excel = new ExportExcelLogic();
+                excel.TEMPLATE_FILE_NAME = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "週報テンプレート.xls");
+                excel.ACTIVE_SHEET_NAME = excel.GetActiveSheetNameByStatus(setting);
+                excel.SHEET_RENAME = "週案_" + logic.ToSyuanWeekKikan(gridDataOfYotei);
+                Assert.True(excel.LoadExcelBook());
+                schema = excel.GetSchemaData();
+                excel.SetDataSource(logic.GetExcelData(schema, gridDataOfYotei, grid, jisuu, noteData, setting));
+                Assert.True(excel.ExportExcel(outPath, setting));
+            }
+
+            var sheet = Workbook.Load(outPath).Worksheets[0];
+            Func<string, object> cell = key =>
+            {
+                var plot = schema.Single(q => q.DATA_COLUMN_KEY == key);
+                return sheet.Rows[plot.POINT_ROW].Cells[plot.POINT_COL].Value;
+            };
+            Assert.Equal("週案_4月11日～4月17日", sheet.Name);
+            Assert.Equal(new object[] { "第2週 4月11日～4月17日", "4月11日（月）", "国語/算数", "国語", "2 1/2", "" },
+                new[] { cell("SYUAN_TEXT"), cell("WEEK_DAY_1"), cell("YOTEI_KYOKA_4_1_1"), cell("HEAD_KYOKA_JISUU_1"), cell("KYOKA_JISUU_1_1"), cell("HEAD_KYOKA_JISUU_3") });
         }
 
         [Fact]

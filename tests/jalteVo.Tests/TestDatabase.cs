@@ -21,6 +21,8 @@ namespace jalteVo.Tests
 
         protected TestDatabase()
         {
+            // 曜日名などは、プログラムが動く日本語の環境で書式化する
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
             Directory.CreateDirectory(dir);
             DataBase.SetTeacherDatabaseFileName(Path.Combine(dir, "TeacherSyuan2022.sdf"));
             DataBase.CreateDatabaseIfMissing(DataBase.GetTeacherDatabaseFileName(), "TeacherSyuan2022.sql");
