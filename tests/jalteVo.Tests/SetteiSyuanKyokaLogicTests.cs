@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
 using jalteVo.Data.Entities;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Logic.Logics;
@@ -24,7 +26,19 @@ namespace jalteVo.Tests
                 Assert.Equal("国語", kyokaList[0].KYOKA_NAME);
 
                 var grid = logic.GetGridDataOfKyoka(kyokaList, setting);
-                grid.Single(q => q.KYOKA_NAME == "社会").IS_USE = 0;
+
+                // 画面の SetupGrid・LoadGridData と同じ順で列を作り、グリッドで「社会」を利用しないに変える
+                using (var ugdLeft = new UltraGrid())
+                {
+                    logic.SetScaleOfGrid(setting);
+                    UltraGridBand band = ugdLeft.DisplayLayout.Bands[0];
+                    logic.AddDataColumnOfKyoka(band, null, false, false);
+                    logic.SetColumnValueList(ugdLeft);
+                    ugdLeft.DataSource = new BindingSource(grid, null);
+                    Assert.True(band.Columns["KYOKA_CD"].Hidden);
+                    Assert.Equal("国語", band.Columns["KYOKA_SUM_CD"].ValueList.FindByDataValue(1).DisplayText);
+                    ugdLeft.Rows.Single(q => (string)q.Cells["KYOKA_NAME"].Value == "社会").Cells["IS_USE"].Value = (byte)0;
+                }
                 grid.Add(new GridDataOfKyoka { KYOKA_CD = 14, KYOKA_NAME = "書写", KYOKA_TYPE_CD = 1, KYOKA_SUM_CD = 1, ORDERNO = 14, IS_USE = 1 });
                 logic.SetSetteiKyokaList(dc, grid, setting);
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 11, 1, 1, 14));

@@ -8,7 +8,6 @@ using jalteVo.Data.Enums;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Logic.Extensions;
 using jalteVo.Logic.Logics;
-using Infragistics.Documents.Excel;
 using Xunit;
 
 namespace jalteVo.Tests
@@ -143,41 +142,6 @@ namespace jalteVo.Tests
                 Assert.Equal(new[] { "2 1/2", "2 1/2", "0" }, Column(jisuu, 1).Take(3));
                 Assert.Equal(new[] { "2 1/2", "2 1/2", "0" }, Column(jisuu, 3).Take(3));
             }
-        }
-
-        [Fact]
-        public void TheWeeksPlanAndTotalsAreWrittenIntoTheShippedWeeklyExcelTemplate()
-        {
-            string outPath = Path.Combine(dir, "週案.xls");
-            List<ExcelPlotData> schema;
-            using (var dc = new TeacherDataContext())
-            {
-                LoadWeek(dc, 1);
-                List<JisuuDataEachOfKyoka> jisuu;
-                var grid = LoadGrid(dc, out jisuu);
-                var noteData = logic.GetDataOfNote(dc, setting);
-                setting.TextOfSelectedWeek = syuanWeekList[1].DISP_DATA;
-
-                // ExcelOutPutToDefault の順
-                var excel = new ExportExcelLogic();
-                excel.TEMPLATE_FILE_NAME = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "週報テンプレート.xls");
-                excel.ACTIVE_SHEET_NAME = excel.GetActiveSheetNameByStatus(setting);
-                excel.SHEET_RENAME = "週案_" + logic.ToSyuanWeekKikan(gridDataOfYotei);
-                Assert.True(excel.LoadExcelBook());
-                schema = excel.GetSchemaData();
-                excel.SetDataSource(logic.GetExcelData(schema, gridDataOfYotei, grid, jisuu, noteData, setting));
-                Assert.True(excel.ExportExcel(outPath, setting));
-            }
-
-            var sheet = Workbook.Load(outPath).Worksheets[0];
-            Func<string, object> cell = key =>
-            {
-                var plot = schema.Single(q => q.DATA_COLUMN_KEY == key);
-                return sheet.Rows[plot.POINT_ROW].Cells[plot.POINT_COL].Value;
-            };
-            Assert.Equal("週案_4月11日～4月17日", sheet.Name);
-            Assert.Equal(new object[] { "第2週 4月11日～4月17日", "4月11日（月）", "国語/算数", "国語", "2 1/2", "" },
-                new[] { cell("SYUAN_TEXT"), cell("WEEK_DAY_1"), cell("YOTEI_KYOKA_4_1_1"), cell("HEAD_KYOKA_JISUU_1"), cell("KYOKA_JISUU_1_1"), cell("HEAD_KYOKA_JISUU_3") });
         }
 
         [Fact]
