@@ -38,6 +38,11 @@ namespace jalteVo.Config
             public static string TeacherDBName { get { return Get("TeacherDBName"); } }
 
             /// <summary>
+            /// データベースファイルを置くフォルダ（実行ファイルのフォルダからの相対パス）
+            /// </summary>
+            public static string DataFolder { get { return Get("DataFolder"); } }
+
+            /// <summary>
             /// ユーザーデータのフォルダ名
             /// </summary>
             public static string UserDataFileDirName { get { return Get("UserDataFileDirName"); } }

@@ -204,6 +204,7 @@ namespace jalteVo.Win.Controls.Main
             switch (pageCd)
             {
                 case SETTEI_PAGE_CD.SYUAN:
+                case SETTEI_PAGE_CD.COMMON_GAKKO_JOHO:
                     page = new MainRightNaviSetteiBase("SetteiSyuan", this._uctlLeftNavi);
                     break;
                 case SETTEI_PAGE_CD.SYUAN_KYOKA:

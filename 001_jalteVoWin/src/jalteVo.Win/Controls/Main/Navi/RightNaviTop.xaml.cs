@@ -64,7 +64,7 @@ namespace jalteVo.Win.Controls.Main.Navi
         {
             if (RightNaviChangeTopMenu != null)
             {
-                RightNaviChangeTopMenu("TopJikanwari");
+                RightNaviChangeTopMenu("SyuanJikanwari");
             }
         }
 
@@ -72,7 +72,7 @@ namespace jalteVo.Win.Controls.Main.Navi
         {
             if (RightNaviChangeTopMenu != null)
             {
-                RightNaviChangeTopMenu("TopSyuan");
+                RightNaviChangeTopMenu("Syuan");
             }
         }
 
@@ -80,7 +80,7 @@ namespace jalteVo.Win.Controls.Main.Navi
         {
             if (RightNaviChangeTopMenu != null)
             {
-                RightNaviChangeTopMenu("TopGyojiYotei");
+                RightNaviChangeTopMenu("SyuanGyojiYotei");
             }
         }
 
