@@ -105,11 +105,12 @@ namespace jalteVo.Logic.Utils
         #region パス
 
         /// <summary>
-        /// インストールフォルダの一つ上（db、reports、ユーザーデータの各フォルダを置く所）を戻します。
+        /// インストールフォルダの一つ上（db、reports、ユーザーデータ、backup の各フォルダを置く所）を戻します。
+        /// インストールフォルダは実行中のプログラムのフォルダ（AppDomain の BaseDirectory。exe では Application.StartupPath と同じ）。
         /// </summary>
-        private static string GetBaseDirectory()
+        public static string GetBaseDirectory()
         {
-            string dir = Path.GetDirectoryName(Application.StartupPath);
+            string dir = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
             return dir.EndsWith(Path.DirectorySeparatorChar.ToString()) ? dir : dir + Path.DirectorySeparatorChar;
         }
 
@@ -238,6 +239,19 @@ namespace jalteVo.Logic.Utils
                 zip.AlternateEncodingUsage = ZipOption.AsNecessary;
                 zip.AddDirectory(folderPath);
                 zip.Save(zipFilePath);
+            }
+        }
+
+        /// <summary>
+        /// ZIPファイルをフォルダに展開します（同名のファイルは上書き）。
+        /// </summary>
+        /// <param name="zipFilePath">展開するZIPファイル</param>
+        /// <param name="folderPath">展開先のフォルダ</param>
+        public static void ZipExtract(string zipFilePath, string folderPath)
+        {
+            using (ZipFile zip = ZipFile.Read(zipFilePath))
+            {
+                zip.ExtractAll(folderPath, ExtractExistingFileAction.OverwriteSilently);
             }
         }
 

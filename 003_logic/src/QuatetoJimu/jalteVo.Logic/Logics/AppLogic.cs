@@ -225,7 +225,7 @@ namespace jalteVo.Logic.Logics
         {
             bool ret = true;
 
-            string baseDir = Path.GetFullPath(Application.StartupPath + "\\..\\");
+            string baseDir = Util.GetBaseDirectory();
             string dbDir = Util.GetUserDbPath();
             string reportsDir = Util.GetUserReportPath();
             string BackupSettingDir = Util.GetUserSettingPath();
@@ -248,7 +248,7 @@ namespace jalteVo.Logic.Logics
 
                     if (Directory.Exists(backUpDir + item))
                     {
-                        Util.CopyDirectory(backUpDir + item, tempPath + "\\" + item, true);
+                        Util.CopyDirectory(backUpDir + item, Path.Combine(tempPath, item), true);
                     }
                 }
 
@@ -301,7 +301,7 @@ namespace jalteVo.Logic.Logics
         {
             bool ret = true;
 
-            string baseDir = Path.GetFullPath(Application.StartupPath + "\\..\\");
+            string baseDir = Util.GetBaseDirectory();
             string dbDir = Util.GetUserDbPath();
             string reportsDir = Util.GetUserReportPath();
             string BackupSettingDir = Util.GetUserSettingPath();
@@ -335,7 +335,7 @@ namespace jalteVo.Logic.Logics
                     }
                     else if (Directory.Exists(backUpDir + item))
                     {
-                        Util.CopyDirectory(backUpDir + item, tempPath + "\\" + item, true);
+                        Util.CopyDirectory(backUpDir + item, Path.Combine(tempPath, item), true);
                     }
                 }
 
@@ -433,7 +433,7 @@ namespace jalteVo.Logic.Logics
         {
             bool ret = true;
 
-            string baseDir = Path.GetFullPath(Application.StartupPath + "\\..\\");
+            string baseDir = Util.GetBaseDirectory();
             string dbDir = Util.GetUserDbPath();
             string reportsDir = Util.GetUserReportPath();
             string BackupSettingDir = Util.GetUserSettingPath();
@@ -442,7 +442,7 @@ namespace jalteVo.Logic.Logics
 
             try
             {
-                ZipLib.fnExtract(backupFilePath, tempPath);
+                Util.ZipExtract(backupFilePath, tempPath);
 
                 if (!Directory.Exists(tempPath))
                 {
@@ -461,7 +461,7 @@ namespace jalteVo.Logic.Logics
                     }
                 }
 
-                if (Directory.Exists(Path.Combine(tempPath, "db")) && !File.Exists(tempPath + "\\db\\" + AppConfig.AppSettings.TeacherDBName))
+                if (Directory.Exists(Path.Combine(tempPath, "db")) && !File.Exists(Path.Combine(tempPath, "db", AppConfig.AppSettings.TeacherDBName)))
                 {
                     //バージョンが古く帳票フォルダからのリストアになったため
                     MessageBox.Show(__OLD_DB_ERR,
@@ -479,9 +479,9 @@ namespace jalteVo.Logic.Logics
                                         item == AppConfig.AppSettings.TeacherDBName ? BackupSettingDir : baseDir);
                     if (restoreDir == null) restoreDir = baseDir;
 
-                    if (Directory.Exists(tempPath + "\\" + item))
+                    if (Directory.Exists(Path.Combine(tempPath, item)))
                     {
-                        Util.CopyDirectory(tempPath + "\\" + item, restoreDir + item, true, escapeList); //除外リストを渡す
+                        Util.CopyDirectory(Path.Combine(tempPath, item), restoreDir + item, true, escapeList); //除外リストを渡す
                     }
                 }
             }
@@ -509,7 +509,7 @@ namespace jalteVo.Logic.Logics
                 string sourceFullName = AppConfig.AppSettings.TeacherDBName;
                 string[] fileNames = sourceFullName.Split('.');
                 string sourcePath = Util.GetEasyInstallDatabasePath(AppConfig.AppSettings.TeacherDBName, "db");
-                string backupPath = (AppConfig.AppSettings.AutoBackupPath.Right(1) == "\\" ? AppConfig.AppSettings.AutoBackupPath : AppConfig.AppSettings.AutoBackupPath + "\\");
+                string backupPath = (AppConfig.AppSettings.AutoBackupPath.Right(1) == Path.DirectorySeparatorChar.ToString() ? AppConfig.AppSettings.AutoBackupPath : AppConfig.AppSettings.AutoBackupPath + Path.DirectorySeparatorChar);
                 //ファイル名変更
                 for (int i = 1; i < 1000; i++)
                 {
@@ -536,7 +536,7 @@ namespace jalteVo.Logic.Logics
             filename = string.Format(filename, AppConfig.AppSettings.AppFolderName.Trim(), DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("HHmmss"));
 
             string[] restoreLists = new string[] { "db", AppConfig.AppSettings.UserDataFileDirName };//MD フォルダ名を変えた時のため
-            string savePath = Path.GetFullPath(Application.StartupPath + "\\..\\backup\\");
+            string savePath = Path.Combine(Util.GetBaseDirectory(), "backup");
 
             if (BackupDataAuto(Path.Combine(AppConfig.AppSettings.AutoBackupPath, filename), savePath, restoreLists))
             { 
@@ -629,7 +629,7 @@ namespace jalteVo.Logic.Logics
 
                 string sourceFullName = AppConfig.AppSettings.TeacherDBName;
                 string[] fileNames = sourceFullName.Split('.');
-                string searchFile = fileNames[0].Replace(AppConfig.AppSettings.YearOfRelease, "backup") + "*.dat";
+                string searchFile = fileNames[0].Replace(AppConfig.AppSettings.YearOfRelease, "Backup") + "*.dat";
 
                 string[] saveFiles = System.IO.Directory.GetFiles(backUpPath, searchFile);
 
@@ -668,7 +668,7 @@ namespace jalteVo.Logic.Logics
                 List<jalteVo.Data.Entities.ConfigInfo> ciDatas = ciLogic.GetConfigInfoList();
                 jalteVo.Data.Entities.ConfigInfo ciData = ciDatas.FirstOrDefault(q => q.KEY_NAME == "BACKUP_PATH");
 
-                string fullPath = Path.GetFullPath(Application.StartupPath + "\\..\\backup\\");
+                string fullPath = Path.Combine(Util.GetBaseDirectory(), "backup");
                 string backupPath = (ciData != null ? ciData.KEY_VALUE : fullPath);
                 if (!System.IO.Directory.Exists(backupPath))
                 {

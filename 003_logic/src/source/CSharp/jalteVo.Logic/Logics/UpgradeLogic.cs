@@ -145,9 +145,12 @@ namespace jalteVo.Logic.Logics
 
         /// <summary>
         /// 自動アップグレードを行う
+        /// 設定（VersionupInfoURL）のアップグレードXMLのバージョンが、設定情報（AUTO_UPGRADE_VERSION）より新しいかを確認する
         /// </summary>
-        public void AutoUpgrade(List<ConfigInfo> cfgInfo)
+        /// <returns>新しいバージョンがある場合は true</returns>
+        public bool AutoUpgrade(List<ConfigInfo> cfgInfo)
         {
+            return GetUpgradeSoftVersion(GetUpgradeXML(AppConfig.AppSettings.VersionupInfoURL)) > GetCurrentSoftVersion(cfgInfo);
         }
 
         /// <summary>
