@@ -43,8 +43,18 @@ namespace jalteVo.Win
                 appLogic.AutoBackUpByZip();
             }
 
-            // 自動アップグレード（更新の確認）
-            new UpgradeLogic().AutoUpgrade(QuatetoCache.GetInstance().ConfigInfoList);
+            // 自動アップグレード（更新の確認）：新しい版があればダウンロード画面を出す。取得先が読めない時は起動を続ける
+            try
+            {
+                if (new UpgradeLogic().AutoUpgrade(QuatetoCache.GetInstance().ConfigInfoList))
+                {
+                    new FrmDownloaderDialog().ShowDialog();
+                }
+            }
+            catch (Exception ex)
+            {
+                jalteVo.Logic.Utils.Util.WriteTraceLog("更新の確認に失敗しました。[Program::Main]", ex);
+            }
 
             RunMainWindow();
         }

@@ -373,7 +373,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                     //p バックアップ対象ファイルをセットする
                     var sourceFiles = new[] { "db", AppConfig.AppSettings.UserDataFileDirName };
                 
-                    string getFileForClass = System.IO.Path.GetFullPath(Application.StartupPath + @"\..\backup\");
+                    string getFileForClass = System.IO.Path.Combine(jalteVo.Logic.Utils.Util.GetBaseDirectory(), "backup");
                     string fileName = jalteVo.Logic.Utils.Util.GetSaveFileName(
                             getFileForClass, onlyFileName, ".zip",
                             "BackUpファイル(*.zip)|*.zip|すべてのファイル(*.*)|*.*");
@@ -413,7 +413,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                 //データベースの復元
                 this.openFileDialog.RestoreDirectory = true;
                 //バックアップフォルダをセットする
-                string getFileForClass = System.IO.Path.GetFullPath(Application.StartupPath + @"\..\backup\");
+                string getFileForClass = System.IO.Path.Combine(jalteVo.Logic.Utils.Util.GetBaseDirectory(), "backup");
                 this.openFileDialog.InitialDirectory = getFileForClass;
                 DialogResult result = this.openFileDialog.ShowDialog(this);
                 if (result == DialogResult.OK)
@@ -474,7 +474,7 @@ namespace jalteVo.Win.Controls.Main.Sub
             {
                 List<ConfigInfo> all = ConfigInfoLogic.GetConfigInfoList();
                 ConfigInfo autoPath = all.FirstOrDefault(q => q.KEY_NAME == "BACKUP_PATH");
-                string path = System.IO.Path.GetFullPath(Application.StartupPath + @"\..\backup\");
+                string path = System.IO.Path.Combine(jalteVo.Logic.Utils.Util.GetBaseDirectory(), "backup");
                 string file = (autoPath != null) ? autoPath.KEY_VALUE : path;
                 if (System.IO.Directory.Exists(file) == false)
                 {
