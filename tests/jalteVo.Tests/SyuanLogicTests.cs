@@ -246,5 +246,30 @@ namespace jalteVo.Tests
                 Assert.Equal(new[] { "2", "3", "12", "9" }, new[] { Column(jisuu, 1)[0], Column(jisuu, 1)[3], Column(jisuu, 1)[4], Column(jisuu, 1)[5] });
             }
         }
+
+        [Fact]
+        public void TheHomeBlackboardListsTodaysEventAndThePlannedSubjectsOfEachPeriod()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                DateTime today = DateTime.Today;
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(today.Year, today.Month, today.Day, 2, 1, 1, 14));
+                dc.SubmitChanges();
+                dc.SYUAN_DAT.Single(q => q.SYUAN_DATE == today).NAIYO = "音読";
+                dc.SubmitChanges();
+
+                // ホーム画面の SeDtDateToBlakBord の順
+                var setting = NewSetting();
+                setting.KyokaList = new SetteiSyuanKyokaLogic().GetSetteiKyokaList(dc, setting, false);
+                var xelm = new XElement("root", new XElement("UserData",
+                    new XAttribute("YOTEI_DAT", today.ToString()), new XAttribute("NAIYO", "避難訓練"), new XAttribute("KYUJITU_FLG", "0")));
+                var lines = logic.GetTodaySyuanString(dc, xelm, setting);
+
+                Assert.Equal("避難訓練", lines[0].NIAYO_TEXT);
+                var second = lines.Single(q => q.NIAYO_TEXT == "音読");
+                Assert.Equal("国語／書写", second.KYOKA_TEXT);
+                Assert.All(lines.Skip(1).Where(q => q != second), q => Assert.Equal("", q.NIAYO_TEXT));
+            }
+        }
     }
 }
