@@ -246,5 +246,33 @@ namespace jalteVo.Tests
                 Assert.Equal(new[] { "2", "3", "12", "9" }, new[] { Column(jisuu, 1)[0], Column(jisuu, 1)[3], Column(jisuu, 1)[4], Column(jisuu, 1)[5] });
             }
         }
+
+        [Fact]
+        public void StandardHoursWithoutSavedHoursComeFromTheMasterRowsOfTheGradeAndTerm()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                LoadWeek(dc, 1);
+                // GetJisuuMasterDataOfTuki(setting, true) の形：月の行（学期 -1）が先、学期の合計（月 99）が後
+                setting.JissuMasterList = new List<JisuuData>
+                {
+                    new JisuuData { GAKUNEN_CD = 3, GAKKI_CD = -1, TUKI_CD = 4, KYOKA_CD = 3, JISUU = 15 },
+                    new JisuuData { GAKUNEN_CD = 1, GAKKI_CD = -1, TUKI_CD = 4, KYOKA_CD = 3, JISUU = 8 },
+                    new JisuuData { GAKUNEN_CD = 3, GAKKI_CD = 1, TUKI_CD = 99, KYOKA_CD = 3, JISUU = 65 },
+                    new JisuuData { GAKUNEN_CD = 1, GAKKI_CD = 1, TUKI_CD = 99, KYOKA_CD = 3, JISUU = 48 },
+                    new JisuuData { GAKUNEN_CD = 1, GAKKI_CD = 2, TUKI_CD = 99, KYOKA_CD = 3, JISUU = 54 },
+                    new JisuuData { GAKUNEN_CD = 1, GAKKI_CD = 3, TUKI_CD = 99, KYOKA_CD = 3, JISUU = 34 },
+                };
+
+                // 1年1学期：国語は保存した 34、算数は1年1学期のマスタ、年間は3学期の和、月は1年4月のマスタ
+                var term = logic.GetHyojyunJisuu(dc, setting);
+                Assert.Equal(new[] { "34", "48" }, new[] { term.KYOKA_JISUU_1, term.KYOKA_JISUU_3 });
+                setting.GakkiCd = 9;
+                Assert.Equal("136", logic.GetHyojyunJisuu(dc, setting).KYOKA_JISUU_3);
+                setting.GakkiCd = 1;
+                setting.IsDispTukiRuikei = BOOL_YES_NO.YES;
+                Assert.Equal("8", logic.GetHyojyunJisuu(dc, setting).KYOKA_JISUU_3);
+            }
+        }
     }
 }

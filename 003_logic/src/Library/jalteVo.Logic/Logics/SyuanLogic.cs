@@ -188,7 +188,7 @@ namespace jalteVo.Logic.Logics
                             {
                                 JISUU_DAT jisuu = jisuuList.FirstOrDefault(q => q.KYOKA_CD == kyoka.KYOKA_CD);
 
-                                JisuuData masterData = setting.JissuMasterList.FirstOrDefault(q => q.KYOKA_CD == kyoka.KYOKA_CD);
+                                JisuuData masterData = setting.JissuMasterList.FirstOrDefault(q => q.GAKUNEN_CD == selectedGakunenCd && q.GAKKI_CD == gakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD);
 
                                 if (jisuu != null)
                                 {
@@ -267,7 +267,7 @@ namespace jalteVo.Logic.Logics
                             foreach (KyokaData kyoka in setting.KyokaList.OrderBy(o => o.KYOKA_CD).ToList())
                             {
                                 IEnumerable<JISUU_DAT> jisuu = jisuuList.Where(q => q.KYOKA_CD == kyoka.KYOKA_CD);
-                                IEnumerable<JisuuData> masterData = setting.JissuMasterList.Where(q => q.KYOKA_CD == kyoka.KYOKA_CD);
+                                IEnumerable<JisuuData> masterData = setting.JissuMasterList.Where(q => q.GAKUNEN_CD == selectedGakunenCd && q.TUKI_CD == curTukiCd && q.KYOKA_CD == kyoka.KYOKA_CD);
 
                                 int data = 0;
 
