@@ -306,10 +306,10 @@ namespace jalteVo.Tests
                 var jisuu = syuanLogic.GetGridDataOfJisuu(dc, syuan, ruikeiBase, ruikeiBase, setting);
                 var note = syuanLogic.GetDataOfNote(dc, setting);
 
-                // UpdatePreview：テンプレート（reports フォルダ）を選んで印刷データを流す
-                string rpx = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "reports"), "*.rpx").Single();
-                setting.TextOfSelectedWeek = syuanWeekList[1].DISP_DATA;
+                // テンプレートの一覧（reports フォルダ）から選び、UpdatePreview で印刷データを流す
                 var printLogic = new SyuanPrintOfJikanwariLogic();
+                string rpx = printLogic.GetDataOfPrintInfo().Single().RPX_PATH;
+                setting.TextOfSelectedWeek = syuanWeekList[1].DISP_DATA;
                 printLogic.SetStartEndTimeData(times);
                 DataTable data = printLogic.GetPrintOfJikanwariData(new[] { rpx }, yotei, syuan, jisuu, note, setting);
                 var rpt = new RptPrintBase();
