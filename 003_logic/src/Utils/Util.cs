@@ -145,7 +145,7 @@ namespace jalteVo.Logic.Utils
         /// <param name="dirName">データベースのフォルダ名</param>
         public static string GetEasyInstallDatabasePath(string fileName, string dirName)
         {
-            return Path.Combine(Path.Combine(GetUserDbPath(), dirName), fileName);
+            return Path.Combine(GetUserDbPath(), dirName, fileName);
         }
 
         /// <summary>
@@ -154,8 +154,7 @@ namespace jalteVo.Logic.Utils
         public static string GetUserAutoBackupRotate()
         {
             List<ConfigInfo> configList = QuatetoCache.GetInstance().ConfigInfoList;
-            ConfigInfo item = configList == null ? null : configList.FirstOrDefault(q => q.KEY_NAME == "BACKUP_ROTATE");
-            return item == null ? null : item.KEY_VALUE;
+            return configList == null ? null : new Logics.ConfigInfoLogic().GetValue("BACKUP_ROTATE", configList);
         }
 
         #endregion
