@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Document;
 using GrapeCity.ActiveReports.Export.Pdf.Section;
 
@@ -13,13 +16,8 @@ namespace jalteVo.Tests
     /// </summary>
     public abstract class ReportTestBase : TestDatabase, IDisposable
     {
+        /// <summary>TestDatabase が日本語の書式にする前のカルチャ（終わりに戻す）</summary>
         private readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-
-        /// <summary>日本語の Windows と同じ日付・曜日の書式で印刷する</summary>
-        protected ReportTestBase()
-        {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("ja-JP");
-        }
 
         public new void Dispose()
         {
@@ -27,8 +25,16 @@ namespace jalteVo.Tests
             base.Dispose();
         }
 
-        /// <summary>PDF に出力し、pdftotext で読んだ文字を返す</summary>
-        protected string PdfText(SectionDocument document, string pdfSaveName)
+        /// <summary>帳票にデータを渡して実行し、PDF に出力して印刷された行を返す</summary>
+        protected List<string> Print(SectionReport report, object data, string pdfSaveName)
+        {
+            report.DataSource = data;
+            report.Run();
+            return PdfLines(report.Document, pdfSaveName);
+        }
+
+        /// <summary>PDF に出力し、pdftotext で読んだ行（空白を詰める）を返す</summary>
+        protected List<string> PdfLines(SectionDocument document, string pdfSaveName)
         {
             string pdf = Path.Combine(dir, pdfSaveName + ".pdf");
             PdfExport export = new PdfExport();
@@ -43,7 +49,7 @@ namespace jalteVo.Tests
             {
                 string text = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
-                return text;
+                return text.Split('\n').Select(l => string.Join(" ", l.Split(new[] { ' ', '\f', '\r' }, StringSplitOptions.RemoveEmptyEntries))).ToList();
             }
         }
     }

@@ -35,10 +35,7 @@ namespace jalteVo.Tests
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 11, 2, 1, 3));          // 月2：算数
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 12, 1, 1, 14));         // 火1：書写（国語に集計）
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 9, 5, 1, 1, 3));           // 2学期：算数
-                for (int gakki = 1; gakki <= 3; gakki++)
-                {
-                    dc.JISUU_DAT.InsertOnSubmit(new JISUU_DAT { GAKUNEN_CD = 1, GAKKI_CD = gakki, TUKI_CD = 99, KYOKA_CD = 1, JISUU = 30 + gakki });
-                }
+                SaveTermHours(dc);
                 dc.SubmitChanges();
             }
         }
@@ -65,12 +62,6 @@ namespace jalteVo.Tests
             setting.InvalidNoOfWeek = syuanLogic.GetInvalidNoOfWeek(syuanWeekList, gakkiSettingList, setting);
             setting.SyuNo = syuanLogic.GetSyuNo(syuanWeekList, index);
             return syuanWeekList;
-        }
-
-        /// <summary>印刷された行（空白を詰める）</summary>
-        private static List<string> Lines(string text)
-        {
-            return text.Split('\n').Select(l => string.Join(" ", l.Split(new[] { ' ', '\f', '\r' }, StringSplitOptions.RemoveEmptyEntries))).ToList();
         }
 
         [Fact]
@@ -100,9 +91,7 @@ namespace jalteVo.Tests
                 DataTable data = syuanLogic.GetDefaultPrintData(yotei, syuan, jisuu, note, setting);
                 var report = new RptSyuan2();
                 report.CreateReportObject(yotei, jisuu, note, setting);
-                report.DataSource = data;
-                report.Run();
-                var lines = Lines(PdfText(report.Document, "週案"));
+                var lines = Print(report, data, "週案");
 
                 Assert.Contains("1年2組 山田 検印", lines);
                 Assert.Contains("第2週 4月11日～4月17日", lines);
@@ -155,7 +144,7 @@ namespace jalteVo.Tests
                 rpt.DataSource = getuan;
                 rpt.Run();
                 rpt.Document.Pages[0].Overlay((Page)rptJisuu.Document.Pages[0].Clone());
-                var lines = Lines(PdfText(rpt.Document, "月案"));
+                var lines = PdfLines(rpt.Document, "月案");
 
                 Assert.Equal(PageOrientation.Landscape, rpt.Document.Pages[0].Orientation);
                 Assert.Contains(lines, l => l.StartsWith("1年2組 4月の時間割 国語 2 0 -2 2 96 94"));
@@ -181,10 +170,8 @@ namespace jalteVo.Tests
                 DataTable syukei = new SyuanSyukeiLogic().GetGridDataOfShukei(dc, setting.KyokaSumList, syuanDataOfAll, setting);
                 var report = new RptSyuanSyukei();
                 report.CreateReportObject(setting.KyokaSumList, setting);
-                report.DataSource = syukei;
                 report.PageSettings.Orientation = PageOrientation.Landscape;
-                report.Run();
-                var lines = Lines(PdfText(report.Document, "集計"));
+                var lines = Print(report, syukei, "集計");
 
                 Assert.Contains("週案集計表 1年2組 山田", lines);
                 Assert.Contains("国語 算数 合計", lines);
@@ -219,11 +206,9 @@ namespace jalteVo.Tests
             var tb = logic.GetGridDataOfGyojiYoteiOfYear(logic.GetYoteiDataOfYearXML(xelm, year, setting), year, setting);
             var rptYear = new RptGyojiYoteiOfYear();
             rptYear.CreateReportObject(nendo, setting);
-            rptYear.DataSource = tb;
             rptYear.PageSettings.PaperKind = System.Drawing.Printing.PaperKind.A3;
             rptYear.PageSettings.Orientation = PageOrientation.Landscape;
-            rptYear.Run();
-            var lines = Lines(PdfText(rptYear.Document, "年間行事予定表"));
+            var lines = Print(rptYear, tb, "年間行事予定表");
 
             Assert.Contains(lines, l => l.StartsWith("2022年度 年 間 行 事 予 定 表"));
             Assert.Contains("日付 ４月 5月 ６月 ７月 ８月 ９月 日付 １０月 １１月 １２月 １月 ２月 ３月 日付", lines);
@@ -232,10 +217,8 @@ namespace jalteVo.Tests
             // PreviewPrint（月）
             var rptMonth = new RptGyojiYoteiOfMonth();
             rptMonth.CreateReportObject(nendo, setting);
-            rptMonth.DataSource = grid;
             rptMonth.PageSettings.Orientation = PageOrientation.Default;
-            rptMonth.Run();
-            lines = Lines(PdfText(rptMonth.Document, "月行事予定表"));
+            lines = Print(rptMonth, grid, "月行事予定表");
 
             Assert.Contains("2022年度 5 月 行 事 予 定 表", lines);
             Assert.Contains("16 月 運動会", lines);
@@ -263,11 +246,9 @@ namespace jalteVo.Tests
                 setting.SelectedTextOfWeekList = logic.GetJikanwariSetData(dc, setting).Single().DISP_STRING;
                 var rpt = new RptSyuanJikanwari();
                 rpt.CreateReportObject(setting);
-                rpt.DataSource = grid;
                 rpt.PageSettings.Margins.Top = 0.5f;
                 rpt.PageSettings.Margins.Bottom = 0.25f;
-                rpt.Run();
-                var lines = Lines(PdfText(rpt.Document, "時間割"));
+                var lines = Print(rpt, grid, "時間割");
 
                 Assert.Contains("国語 専科 山田", lines);
                 Assert.Contains("時間割1", lines);
@@ -316,12 +297,10 @@ namespace jalteVo.Tests
                 using (var reader = new XmlTextReader(rpx))
                 {
                     rpt.LoadLayout(reader);
-                    rpt.DataSource = data;
                     rpt.PageSettings.Margins.Top = 0.15f;
                     rpt.PageSettings.Margins.Bottom = 0.00f;
                 }
-                rpt.Run(false);
-                var lines = Lines(PdfText(rpt.Document, "児童用時間割印刷"));
+                var lines = Print(rpt, data, "児童用時間割印刷");
 
                 Assert.Contains("じかんわり", lines);
                 Assert.Contains("2 第2週 4月11日～4月17日", lines);

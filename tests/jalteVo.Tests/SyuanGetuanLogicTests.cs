@@ -33,10 +33,7 @@ namespace jalteVo.Tests
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 11, 3, 1, 1, 3));
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 12, 1, 1, 14));
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 5, 9, 1, 1, 1));           // 5月（月の時数には入らない）
-                for (int gakki = 1; gakki <= 3; gakki++)
-                {
-                    dc.JISUU_DAT.InsertOnSubmit(new JISUU_DAT { GAKUNEN_CD = 1, GAKKI_CD = gakki, TUKI_CD = 99, KYOKA_CD = 1, JISUU = 30 + gakki });
-                }
+                SaveTermHours(dc);
                 dc.SubmitChanges();
             }
         }

@@ -23,10 +23,7 @@ namespace jalteVo.Tests
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 5, 9, 1, 1, 14));
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 8, 1, 1, 1, 1));       // 夏休み（学期外）
                 dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 9, 5, 1, 1, 3));
-                for (int gakki = 1; gakki <= 3; gakki++)
-                {
-                    dc.JISUU_DAT.InsertOnSubmit(new JISUU_DAT { GAKUNEN_CD = 1, GAKKI_CD = gakki, TUKI_CD = 99, KYOKA_CD = 1, JISUU = 30 + gakki });
-                }
+                SaveTermHours(dc);
                 dc.SubmitChanges();
 
                 // InitializeLoadData・LoadGridData の順

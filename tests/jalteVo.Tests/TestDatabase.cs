@@ -61,6 +61,15 @@ namespace jalteVo.Tests
             dc.KYOKA_SYUAN_DAT.InsertOnSubmit(new KYOKA_SYUAN_DAT { KYOKA_CD = 14, KYOKA_NAME = "書写", KYOKA_TYPE_CD = 1, KYOKA_SUM_CD = 1, ORDERNO = 3, IS_USE = 1 });
         }
 
+        /// <summary>標準時数の設定画面が保存する1年国語の学期の時数（31・32・33、学期の合計は TUKI_CD 99）</summary>
+        protected void SaveTermHours(TeacherDataContext dc)
+        {
+            for (int gakki = 1; gakki <= 3; gakki++)
+            {
+                dc.JISUU_DAT.InsertOnSubmit(new JISUU_DAT { GAKUNEN_CD = 1, GAKKI_CD = gakki, TUKI_CD = 99, KYOKA_CD = 1, JISUU = 30 + gakki });
+            }
+        }
+
         /// <summary>週案の１コマ</summary>
         protected static SYUAN_DAT Plan(int y, int m, int d, int jigen, int yoteiOrJisseki, int? kyoka1, int? kyoka2 = null)
         {

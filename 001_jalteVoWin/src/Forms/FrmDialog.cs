@@ -25,7 +25,7 @@ namespace jalteVo.Win.Forms
             this.utbOK.Text = "OK";
             this.utbOK.Size = new System.Drawing.Size(75, 23);
             this.utbOK.DialogResult = DialogResult.OK;
-            this.utbOK.Click += new EventHandler(this.OnOkClick);
+            this.utbOK.Click += new EventHandler(this.utbOK_Click);
             this.utbCancel.Name = "utbCancel";
             this.utbCancel.Text = "キャンセル";
             this.utbCancel.Size = new System.Drawing.Size(75, 23);
@@ -40,11 +40,6 @@ namespace jalteVo.Win.Forms
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.ResumeLayout(false);
-        }
-
-        private void OnOkClick(object sender, EventArgs e)
-        {
-            this.utbOK_Click(sender, e);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using System.Windows.Forms.Integration;
 using jalteVo.Data.Enums;
 using jalteVo.Win.Controls.Main.Navi;
 using jalteVo.Win.Misc;
@@ -90,6 +91,31 @@ namespace jalteVo.Win.Controls.Main
 
             // 左ナビのイベントを本体画面へ送る
             leftNavi.UctlSubBody = this._uctlSubBody;
+        }
+
+        /// <summary>
+        /// 右ナビを ElementHost に載せて本体画面を読み込み、右ナビ共通のイベントをつなぎます。
+        /// </summary>
+        /// <param name="uctlContent">本体画面のクラス名</param>
+        /// <param name="rightNavi">右ナビ</param>
+        protected void HostRightNaviAndContent<TRight>(string uctlContent, TRight rightNavi)
+            where TRight : RightNaviBase
+        {
+            this.SuspendLayout();
+
+            //WPFをホストするElementHostの作成と配置
+            ElementHost nvHost = new ElementHost();
+            nvHost.Dock = DockStyle.Fill;
+            nvHost.Child = rightNavi;
+            this.pnlMainRight.Controls.Add(nvHost);
+
+            this.SwitchToContentBodyPage(uctlContent, this._uctlLeftNavi, rightNavi);
+
+            this.ResumeLayout();
+
+            rightNavi.OnValidateUpdate += this.uctlRightNavi_ValidateUpdate;
+            rightNavi.RightNaviCommonButtonClick += this.uctlRightNavi_CommonButtonClick;
+            rightNavi.SetteiPageButtonClick += this.uctlRightNavi_SetteiPageButtonClick;
         }
         #endregion
 
@@ -191,6 +217,22 @@ namespace jalteVo.Win.Controls.Main
             }
             finally
             {
+                this.IsBusyRightNavi = false;
+            }
+        }
+
+        /// <summary>
+        /// 右NAVIイベント転送処理
+        /// </summary>
+        protected void uctlRightNavi_PrivateButtonClick<T>(T eventType, int value)
+        {
+            if (!this.IsBusyRightNavi)
+            {
+                this.IsBusyRightNavi = true;
+
+                //右Naviのボタンが押下された時のイベントを本体画面へ送る
+                this._uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
+
                 this.IsBusyRightNavi = false;
             }
         }
