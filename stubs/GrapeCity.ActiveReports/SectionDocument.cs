@@ -82,13 +82,11 @@ namespace GrapeCity.ActiveReports.Document.Section
     public enum VerticalTextAlignment
     {
         Top,
-        Middle,
-        Bottom
+        Middle
     }
 
     public enum WrapMode
     {
-        WordWrap,
         NoWrap
     }
 
@@ -301,8 +299,7 @@ namespace GrapeCity.ActiveReports.Document.Section
             var lineHeight = size * 1.2f / 72f;
             var valign = SectionReportModel.TextBox.ParseEnum(DDCssLib.Css.Get(style, "vertical-align"), VerticalTextAlignment.Top);
             var align = SectionReportModel.TextBox.ParseEnum(DDCssLib.Css.Get(style, "text-align"), TextAlignment.Left);
-            var y = area.Y + (valign == VerticalTextAlignment.Middle ? (area.Height - lines.Count * lineHeight) / 2f
-                : valign == VerticalTextAlignment.Bottom ? area.Height - lines.Count * lineHeight : 0f);
+            var y = area.Y + (valign == VerticalTextAlignment.Middle ? (area.Height - lines.Count * lineHeight) / 2f : 0f);
             var color = SectionReportModel.TextBox.ParseColor(DDCssLib.Css.Get(style, "color"));
             foreach (var line in lines)
             {

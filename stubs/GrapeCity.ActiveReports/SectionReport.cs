@@ -1,10 +1,9 @@
 // Stand-in for GrapeCity.ActiveReports.SectionReport: a report built from sections. Run() runs the report's
-// own code in the engine's order (ReportStart, DataInitialize, per record FetchData, each section's Format
-// and BeforePrint, page header and footer on each page, ReportEnd) and leaves the pages in Document.
+// own code in the engine's order (ReportStart, per record of the DataSource each section's Format,
+// page header and footer on each page) and leaves the pages in Document.
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
@@ -49,34 +48,6 @@ namespace GrapeCity.ActiveReports
     }
 
     /// <summary>
-    /// フィールド（現在のレコードの値）
-    /// </summary>
-    public class Field
-    {
-        public string Name { get; set; }
-
-        public object Value { get; set; }
-    }
-
-    /// <summary>
-    /// フィールドの一覧（名前で引く）
-    /// </summary>
-    public class FieldCollection : KeyedCollection<string, Field>
-    {
-        public Field Add(string name)
-        {
-            var field = new Field { Name = name };
-            this.Add(field);
-            return field;
-        }
-
-        protected override string GetKeyForItem(Field item)
-        {
-            return item.Name;
-        }
-    }
-
-    /// <summary>
     /// セクションレポート
     /// </summary>
     public class SectionReport : Component, ISupportInitialize
@@ -86,6 +57,7 @@ namespace GrapeCity.ActiveReports
         private Page _page;
         private float _y;
         private float _bodyTop;
+        private object _record;
 
         #endregion
 
@@ -108,27 +80,9 @@ namespace GrapeCity.ActiveReports
         /// <summary>DataTable・DataView・オブジェクトの一覧</summary>
         public object DataSource { get; set; }
 
-        public FieldCollection Fields { get; } = new FieldCollection();
-
         public SectionDocument Document { get; }
 
         public event EventHandler ReportStart;
-
-        public event EventHandler DataInitialize;
-
-        public event FetchEventHandler FetchData;
-
-        public event EventHandler ReportEnd;
-
-        public delegate void FetchEventHandler(object sender, FetchEventArgs eArgs);
-
-        /// <summary>
-        /// FetchData の引数（EOF を false にするとレコードがある）
-        /// </summary>
-        public class FetchEventArgs : EventArgs
-        {
-            public bool EOF { get; set; } = true;
-        }
 
         public static float CmToInch(float cm)
         {
@@ -156,9 +110,9 @@ namespace GrapeCity.ActiveReports
             this.Document.Printer.PaperWidth = this.PageSettings.PaperWidth;
             this.Document.Printer.PaperHeight = this.PageSettings.PaperHeight;
             _page = null;
+            _record = null;
 
             this.ReportStart?.Invoke(this, EventArgs.Empty);
-            this.DataInitialize?.Invoke(this, EventArgs.Empty);
 
             foreach (var section in this.Sections.OfType<ReportHeader>())
             {
@@ -174,30 +128,7 @@ namespace GrapeCity.ActiveReports
                 var list = this.DataSource is IListSource ? ((IListSource)this.DataSource).GetList() : (IEnumerable)this.DataSource;
                 foreach (var record in list)
                 {
-                    foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(record))
-                    {
-                        (this.Fields.Contains(property.Name) ? this.Fields[property.Name] : this.Fields.Add(property.Name))
-                            .Value = property.GetValue(record);
-                    }
-                    var args = new FetchEventArgs { EOF = false };
-                    this.FetchData?.Invoke(this, args);
-                    if (args.EOF)
-                    {
-                        break;
-                    }
-                    this.Place(detail);
-                }
-            }
-            else if (this.FetchData != null)
-            {
-                while (true)
-                {
-                    var args = new FetchEventArgs();
-                    this.FetchData(this, args);
-                    if (args.EOF)
-                    {
-                        break;
-                    }
+                    _record = record;
                     this.Place(detail);
                 }
             }
@@ -217,8 +148,6 @@ namespace GrapeCity.ActiveReports
             {
                 this.EndPage();
             }
-
-            this.ReportEnd?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -240,12 +169,6 @@ namespace GrapeCity.ActiveReports
             {
                 return;
             }
-            var newPage = (section as Detail)?.NewPage ?? NewPage.None;
-            if ((newPage == NewPage.Before || newPage == NewPage.BeforeAfter) && _y > _bodyTop)
-            {
-                this.EndPage();
-                this.StartPage();
-            }
             // セクションは見えるコントロールが収まる高さまで伸びる
             var height = Math.Max(section.Height, section.Controls.Where(c => c.Visible).Select(c => c.Top + c.Height).DefaultIfEmpty(0f).Max());
             var footer = this.Sections.OfType<PageFooter>().FirstOrDefault();
@@ -257,7 +180,7 @@ namespace GrapeCity.ActiveReports
             }
             this.Print(section, _y);
             _y += height;
-            if (newPage == NewPage.After || newPage == NewPage.BeforeAfter)
+            if ((section as Detail)?.NewPage == NewPage.After)
             {
                 this.EndPage();
             }
@@ -270,9 +193,10 @@ namespace GrapeCity.ActiveReports
         {
             foreach (var textBox in section.Controls.OfType<TextBox>())
             {
-                if (!string.IsNullOrEmpty(textBox.DataField) && this.Fields.Contains(textBox.DataField))
+                var field = string.IsNullOrEmpty(textBox.DataField) || _record == null ? null : TypeDescriptor.GetProperties(_record)[textBox.DataField];
+                if (field != null)
                 {
-                    var value = this.Fields[textBox.DataField].Value;
+                    var value = field.GetValue(_record);
                     textBox.Value = value;
                     textBox.Text = value == null || value is DBNull ? "" : Convert.ToString(value, CultureInfo.CurrentCulture);
                 }
@@ -284,11 +208,10 @@ namespace GrapeCity.ActiveReports
         /// </summary>
         private void Print(Section section, float top)
         {
-            section.OnBeforePrint();
             var normal = this.StyleSheet.FirstOrDefault(r => r.Name == "Normal")?.Style ?? "";
             foreach (var control in section.Controls.Where(c => c.Visible))
             {
-                _page.Controls.Add(control.PrintCopy(0f, top, normal));
+                _page.Controls.Add(control.PrintCopy(top, normal));
             }
         }
 
@@ -341,35 +264,29 @@ namespace GrapeCity.ActiveReports
         public void LoadLayout(XmlReader reader)
         {
             var layout = XDocument.Load(reader).Root;
-            this.Sections.Clear();
-            this.PrintWidth = Twips(layout, "PrintWidth", this.PrintWidth);
+            this.PrintWidth = Twips(layout, "PrintWidth");
             foreach (var element in layout.Descendants("Section"))
             {
-                var type = Type.GetType("GrapeCity.ActiveReports.SectionReportModel." + (string)element.Attribute("Type"));
-                var section = (Section)Activator.CreateInstance(type ?? typeof(Detail));
-                section.Name = (string)element.Attribute("Name");
-                section.Height = Twips(element, "Height", 0f);
+                var section = (Section)Activator.CreateInstance(Type.GetType("GrapeCity.ActiveReports.SectionReportModel." + (string)element.Attribute("Type")));
+                section.Height = Twips(element, "Height");
                 foreach (var item in element.Elements("Control"))
                 {
-                    var kind = (string)item.Attribute("Type");
-                    ARControl control = kind == "AR.Label" ? new Label { Text = (string)item.Attribute("Text"), Style = (string)item.Attribute("Style") }
-                        : kind == "AR.Shape" ? (ARControl)new Shape()
-                        : new TextBox { Text = (string)item.Attribute("Text"), Style = (string)item.Attribute("Style"), DataField = (string)item.Attribute("DataField") };
-                    control.Name = (string)item.Attribute("Name");
-                    control.Left = Twips(item, "Left", 0f);
-                    control.Top = Twips(item, "Top", 0f);
-                    control.Width = Twips(item, "Width", 0f);
-                    control.Height = Twips(item, "Height", 0f);
+                    var style = (string)item.Attribute("Style");
+                    ARControl control = (string)item.Attribute("Type") == "AR.Label" ? new Label { Text = (string)item.Attribute("Text"), Style = style }
+                        : (ARControl)new TextBox { Style = style, DataField = (string)item.Attribute("DataField") };
+                    control.Left = Twips(item, "Left");
+                    control.Top = Twips(item, "Top");
+                    control.Width = Twips(item, "Width");
+                    control.Height = Twips(item, "Height");
                     section.Controls.Add(control);
                 }
                 this.Sections.Add(section);
             }
         }
 
-        private static float Twips(XElement element, string name, float defaultValue)
+        private static float Twips(XElement element, string name)
         {
-            var attribute = element.Attribute(name);
-            return attribute == null ? defaultValue : float.Parse(attribute.Value, CultureInfo.InvariantCulture) / 1440f;
+            return (float)element.Attribute(name) / 1440f;
         }
 
         #endregion

@@ -36,10 +36,9 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         /// <summary>
         /// 印刷された時点の写し（ページ上の位置に置く）
         /// </summary>
-        internal virtual ARControl PrintCopy(float left, float top, string baseStyle)
+        internal virtual ARControl PrintCopy(float top, string baseStyle)
         {
             var copy = (ARControl)this.MemberwiseClone();
-            copy.Left += left;
             copy.Top += top;
             return copy;
         }
@@ -72,40 +71,26 @@ namespace GrapeCity.ActiveReports.SectionReportModel
 
         public Color BackColor
         {
-            get { return ParseColor(Css.Get(this.Style, "background-color")); }
             set { this.Style = Css.Set(this.Style, "background-color", value.IsEmpty ? null : ColorTranslator.ToHtml(value)); }
         }
 
         public TextAlignment Alignment
         {
-            get { return ParseEnum(Css.Get(this.Style, "text-align"), TextAlignment.Left); }
             set { this.Style = Css.Set(this.Style, "text-align", value.ToString().ToLowerInvariant()); }
         }
 
         public VerticalTextAlignment VerticalAlignment
         {
-            get { return ParseEnum(Css.Get(this.Style, "vertical-align"), VerticalTextAlignment.Top); }
             set { this.Style = Css.Set(this.Style, "vertical-align", value.ToString().ToLowerInvariant()); }
         }
 
         public WrapMode WrapMode
         {
-            get { return ParseEnum(Css.Get(this.Style, "ddo-wrap-mode"), WrapMode.WordWrap); }
             set { this.Style = Css.Set(this.Style, "ddo-wrap-mode", value.ToString().ToLowerInvariant()); }
         }
 
         public Font Font
         {
-            get
-            {
-                var family = Css.Get(this.Style, "font-family");
-                if (family == null && Css.Get(this.Style, "font-size") == null)
-                {
-                    return null;
-                }
-                var bold = Css.Get(this.Style, "font-weight") == "bold";
-                return new Font(family ?? "MS UI Gothic", Css.Size(this.Style), bold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Point);
-            }
             set
             {
                 if (value == null)
@@ -118,9 +103,9 @@ namespace GrapeCity.ActiveReports.SectionReportModel
             }
         }
 
-        internal override ARControl PrintCopy(float left, float top, string baseStyle)
+        internal override ARControl PrintCopy(float top, string baseStyle)
         {
-            var copy = (TextBox)base.PrintCopy(left, top, baseStyle);
+            var copy = (TextBox)base.PrintCopy(top, baseStyle);
             copy._border = _border.Clone();
             copy.Style = baseStyle + "; " + this.Style;
             return copy;
@@ -156,9 +141,9 @@ namespace GrapeCity.ActiveReports.SectionReportModel
 
         public string HyperLink { get; set; }
 
-        internal override ARControl PrintCopy(float left, float top, string baseStyle)
+        internal override ARControl PrintCopy(float top, string baseStyle)
         {
-            var copy = (Label)base.PrintCopy(left, top, baseStyle);
+            var copy = (Label)base.PrintCopy(top, baseStyle);
             copy.Style = baseStyle + "; " + this.Style;
             return copy;
         }
@@ -223,9 +208,7 @@ namespace GrapeCity.ActiveReports.SectionReportModel
     public enum NewPage
     {
         None,
-        Before,
-        After,
-        BeforeAfter
+        After
     }
 
     /// <summary>
@@ -244,17 +227,9 @@ namespace GrapeCity.ActiveReports.SectionReportModel
         /// <summary>データを設定した後、配置の前</summary>
         public event EventHandler Format;
 
-        /// <summary>ページに配置した後、印刷の前</summary>
-        public event EventHandler BeforePrint;
-
         internal void OnFormat()
         {
             this.Format?.Invoke(this, EventArgs.Empty);
-        }
-
-        internal void OnBeforePrint()
-        {
-            this.BeforePrint?.Invoke(this, EventArgs.Empty);
         }
     }
 

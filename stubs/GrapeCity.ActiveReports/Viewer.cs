@@ -198,15 +198,7 @@ namespace GrapeCity.Viewer.Common
 {
     public struct Size
     {
-        public Size(double width, double height)
-        {
-            this.Width = width;
-            this.Height = height;
-        }
-
-        public double Width { get; }
-
-        public double Height { get; }
+        public Size(double width, double height) { }
     }
 }
 

@@ -13,7 +13,7 @@ namespace System.Data.SqlServerCe
 
         public SqlCeCommand() { }
 
-        public SqlCeCommand(string commandText, SqlCeConnection connection = null)
+        public SqlCeCommand(string commandText, SqlCeConnection connection)
         {
             this.CommandText = commandText;
             this.Connection = connection;
@@ -37,16 +37,10 @@ namespace System.Data.SqlServerCe
             set { Connection = (SqlCeConnection)value; }
         }
 
-        public new SqlCeTransaction Transaction
-        {
-            get { return transaction; }
-            set { transaction = value; inner.Transaction = value == null ? null : value.Inner; }
-        }
-
         protected override DbTransaction DbTransaction
         {
             get { return transaction; }
-            set { Transaction = (SqlCeTransaction)value; }
+            set { transaction = (SqlCeTransaction)value; inner.Transaction = transaction == null ? null : transaction.Inner; }
         }
 
         protected override DbParameterCollection DbParameterCollection { get { return inner.Parameters; } }
@@ -69,9 +63,7 @@ namespace System.Data.SqlServerCe
             catch (SqliteException ex) { throw new SqlCeException(ex); }
         }
 
-        public new SqlCeDataReader ExecuteReader() { return ExecuteReader(CommandBehavior.Default); }
-
-        public new SqlCeDataReader ExecuteReader(CommandBehavior behavior) { return (SqlCeDataReader)ExecuteDbDataReader(behavior); }
+        public new SqlCeDataReader ExecuteReader() { return (SqlCeDataReader)ExecuteDbDataReader(CommandBehavior.Default); }
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
         {

@@ -54,17 +54,13 @@ namespace System.Data.SqlServerCe
 
         public override void ChangeDatabase(string databaseName) { throw new NotSupportedException(); }
 
-        public new SqlCeTransaction BeginTransaction() { return (SqlCeTransaction)BeginDbTransaction(IsolationLevel.Unspecified); }
-
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
         {
             try { return new SqlCeTransaction(this, Inner.BeginTransaction()); }
             catch (SqliteException ex) { throw new SqlCeException(ex); }
         }
 
-        public new SqlCeCommand CreateCommand() { return new SqlCeCommand { Connection = this }; }
-
-        protected override DbCommand CreateDbCommand() { return CreateCommand(); }
+        protected override DbCommand CreateDbCommand() { return new SqlCeCommand { Connection = this }; }
 
         protected override void Dispose(bool disposing)
         {

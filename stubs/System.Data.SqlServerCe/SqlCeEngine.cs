@@ -5,15 +5,13 @@ namespace System.Data.SqlServerCe
 {
     public sealed class SqlCeEngine : IDisposable
     {
-        public SqlCeEngine() { }
+        private readonly string connectionString;
 
-        public SqlCeEngine(string connectionString) { this.LocalConnectionString = connectionString; }
-
-        public string LocalConnectionString { get; set; }
+        public SqlCeEngine(string connectionString) { this.connectionString = connectionString; }
 
         public void CreateDatabase()
         {
-            string file = new SqlCeConnection(LocalConnectionString).DataSource;
+            string file = new SqlCeConnection(connectionString).DataSource;
             if (IO.File.Exists(file)) throw new SqlCeException("The database file already exists: " + file, 25114);
             SqliteConnection.CreateFile(file);
         }

@@ -1,7 +1,6 @@
 // Stand-in for System.Data.SqlServerCe.SqlCeProviderFactory: the DbProviderFactory that LINQ to SQL looks up
 // under the invariant name System.Data.SqlServerCe.3.5 (app.config system.data/DbProviderFactories).
 using System.Data.Common;
-using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
@@ -10,11 +9,5 @@ namespace System.Data.SqlServerCe
         public static readonly SqlCeProviderFactory Instance = new SqlCeProviderFactory();
 
         public override DbConnection CreateConnection() { return new SqlCeConnection(); }
-
-        public override DbCommand CreateCommand() { return new SqlCeCommand(); }
-
-        public override DbParameter CreateParameter() { return new SqliteParameter(); }
-
-        public override DbConnectionStringBuilder CreateConnectionStringBuilder() { return new DbConnectionStringBuilder(); }
     }
 }

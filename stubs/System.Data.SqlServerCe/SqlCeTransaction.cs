@@ -15,8 +15,6 @@ namespace System.Data.SqlServerCe
             this.Inner = inner;
         }
 
-        public new SqlCeConnection Connection { get { return connection; } }
-
         protected override DbConnection DbConnection { get { return connection; } }
 
         public override IsolationLevel IsolationLevel { get { return Inner.IsolationLevel; } }
