@@ -4,12 +4,11 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-    public enum ToolTipImage { Default, None, Info, Warning, Error }
+    public enum ToolTipImage { Default, Info, Warning, Error }
 
     /// <summary>文字を編集するエディター（グリッドのセル編集中の EditorResolved）</summary>
     public class EditorWithText
@@ -22,8 +21,7 @@ namespace Infragistics.Win.Misc
 {
     public class UltraLabel : Label
     {
-        private Appearance _appearance;
-        public new Appearance Appearance { get => _appearance ?? (_appearance = new Appearance()); set => _appearance = value; }
+        public Appearance Appearance { get; set; } = new Appearance();
         public UIElementBorderStyle BorderStyleInner { get; set; }
         public UIElementBorderStyle BorderStyleOuter { get; set; }
         public new Size Padding { get => new Size(base.Padding.Left, base.Padding.Top); set => base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
@@ -31,8 +29,7 @@ namespace Infragistics.Win.Misc
 
     public class UltraButton : Button
     {
-        private Appearance _appearance;
-        public new Appearance Appearance { get => _appearance ?? (_appearance = new Appearance()); set => _appearance = value; }
+        public Appearance Appearance { get; set; } = new Appearance();
         public Appearance HotTrackAppearance { get; set; }
     }
 
@@ -98,7 +95,6 @@ namespace Infragistics.Win.UltraWinEditors
                 ValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
-        public DateTime DateTime { get => _value is DateTime d ? d : DateTime.MinValue; set => Value = value; }
     }
 
     public class UltraNumericEditor : NumericUpDown { }
@@ -124,12 +120,10 @@ namespace Infragistics.Win.UltraWinEditors
             set { if (_checkedIndex == value) return; _checkedIndex = value; ValueChanged?.Invoke(this, EventArgs.Empty); }
         }
 
-        public ValueListItem CheckedItem => _checkedIndex >= 0 && _checkedIndex < Items.Count ? Items[_checkedIndex] : null;
-
         public object Value
         {
-            get => CheckedItem?.DataValue;
-            set => CheckedIndex = Items.ToList().FindIndex(i => Equals(i.DataValue, value) || i.DataValue?.ToString() == value?.ToString());
+            get => _checkedIndex >= 0 && _checkedIndex < Items.Count ? Items[_checkedIndex].DataValue : null;
+            set => CheckedIndex = Items.FindIndex(i => Equals(i.DataValue, value) || i.DataValue?.ToString() == value?.ToString());
         }
     }
 
@@ -147,7 +141,6 @@ namespace Infragistics.Win.UltraWinEditors
         public event EventHandler ValueChanged;
         public new UIElementBorderStyle BorderStyle { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
-        public object Value { get => Text; set => Text = value?.ToString() ?? ""; }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); ValueChanged?.Invoke(this, e); }
     }
 }
@@ -186,7 +179,6 @@ namespace Infragistics.Win.UltraWinToolTip
     {
         private readonly System.Collections.Generic.Dictionary<Control, UltraToolTipInfo> _infos = new System.Collections.Generic.Dictionary<Control, UltraToolTipInfo>();
         private readonly ToolTip _tip = new ToolTip();
-        public UltraToolTipManager() { }
         public UltraToolTipManager(IContainer container) { container?.Add(this); }
         public Control ContainingControl { get; set; }
         public UltraToolTipInfo GetUltraToolTip(Control control) => _infos.TryGetValue(control, out var i) ? i : null;

@@ -67,7 +67,6 @@ namespace Infragistics.Documents.Excel
         internal WorksheetCollection(Workbook workbook) { _workbook = workbook; }
         public int Count => _workbook.Book.NumberOfSheets;
         public Worksheet this[int index] => new Worksheet(_workbook, _workbook.Book.GetSheetAt(index));
-        public Worksheet this[string name] => new Worksheet(_workbook, _workbook.Book.GetSheet(name));
         public Worksheet Add(string name) => new Worksheet(_workbook, _workbook.Book.CreateSheet(name));
         public void RemoveAt(int index) => _workbook.Book.RemoveSheetAt(index);
         public IEnumerator<Worksheet> GetEnumerator()
@@ -148,7 +147,6 @@ namespace Infragistics.Documents.Excel
         private readonly WorksheetRow _row;
         internal WorksheetCell(WorksheetRow row, int columnIndex) { _row = row; ColumnIndex = columnIndex; }
         public int ColumnIndex { get; }
-        public int RowIndex => _row.Index;
 
         public object Value
         {
@@ -191,7 +189,6 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
     /// <summary>グリッドの表示中の列と行をシートへ書き出す</summary>
     public class UltraGridExcelExporter : Component
     {
-        public UltraGridExcelExporter() { }
         public UltraGridExcelExporter(IContainer container) { container?.Add(this); }
 
         /// <summary>先頭シート（無ければ作る）の startRow 行・startColumn 列から、見出し行と表示中の行を書く</summary>

@@ -10,7 +10,6 @@ namespace Infragistics.Win.UltraWinDataSource
 {
     public class UltraDataSource : Component, IListSource, ISupportInitialize
     {
-        public UltraDataSource() { }
         public UltraDataSource(IContainer container) { container?.Add(this); }
         public UltraDataBand Band { get; } = new UltraDataBand();
         public void BeginInit() { }

@@ -60,7 +60,7 @@ namespace Infragistics.Win.UltraWinGrid
     public enum RowArea { Cell, RowSelector }
     public enum SortIndicator { None, Ascending, Descending }
     /// <summary>フィルター条件の比較演算子</summary>
-    public enum FilterComparisionOperator { Equals, NotEquals, Contains }
+    public enum FilterComparisionOperator { Equals }
     #endregion
 
     #region グリッド
@@ -68,10 +68,8 @@ namespace Infragistics.Win.UltraWinGrid
     public class UltraGrid : Control, ISupportInitialize
     {
         private object _dataSource;
-        private string _dataMember;
         private UltraGridRow _activeRow;
         private UltraGridCell _activeCell;
-        private int _updating;
 
         public UltraGrid()
         {
@@ -90,8 +88,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>データソース。設定すると列・行を作り直し InitializeLayout、InitializeRow を発生させる</summary>
         public object DataSource { get => _dataSource; set { _dataSource = value; DisplayLayout.Bind(); } }
-        public string DataMember { get => _dataMember; set { _dataMember = value; DisplayLayout.Bind(); } }
-        public void SetDataBinding(object dataSource, string dataMember) { _dataMember = dataMember; DataSource = dataSource; }
 
         /// <summary>アクティブ行（BeforeRowDeactivate で取り消せる）</summary>
         public UltraGridRow ActiveRow
@@ -104,7 +100,6 @@ namespace Infragistics.Win.UltraWinGrid
                 if (value != null) BeforeRowActivate?.Invoke(this, new RowEventArgs(value));
                 _activeRow = value;
                 if (_activeCell != null && _activeCell.Row != value) _activeCell = null;
-                AfterRowActivate?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -136,15 +131,12 @@ namespace Infragistics.Win.UltraWinGrid
             return e.Cancel;
         }
 
-        public bool IsUpdating => _updating > 0;
-        public void BeginUpdate() => _updating++;
-        public void EndUpdate() { if (_updating > 0) _updating--; }
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
         public void BeginInit() { }
         public void EndInit() { }
         public void SuspendSummaryUpdates() { }
         public void ResumeSummaryUpdates(bool recalculate) { }
-        /// <summary>編集中の値をデータソースへ確定する（値は即時に書き込まれるので編集状態を終えるだけ）</summary>
-        public void UpdateData() { if (_activeCell != null && _activeCell.IsInEditMode) _activeCell.ExitEdit(); }
 
         public bool PerformAction(UltraGridAction action) => PerformAction(action, false, false);
 
@@ -161,9 +153,6 @@ namespace Infragistics.Win.UltraWinGrid
                 case UltraGridAction.ExitEditMode:
                 case UltraGridAction.CommitRow:
                     if (cell == null || !cell.IsInEditMode) return false;
-                    var e = new BeforeExitEditModeEventArgs(false);
-                    BeforeExitEditMode?.Invoke(this, e);
-                    if (e.Cancel) return false;
                     cell.ExitEdit(); return true;
                 case UltraGridAction.AboveCell:
                 case UltraGridAction.PageUpCell:
@@ -193,23 +182,20 @@ namespace Infragistics.Win.UltraWinGrid
         public event CellEventHandler CellChange;
         public event ClickCellEventHandler ClickCell;
         public event CellEventHandler ClickCellButton;
-        public event DoubleClickCellEventHandler DoubleClickCell;
         public event DoubleClickRowEventHandler DoubleClickRow;
         public event EventHandler AfterCellActivate;
-        public event EventHandler AfterRowActivate;
         public event CancelableCellEventHandler BeforeCellActivate;
         public event CancelEventHandler BeforeCellDeactivate;
         public event RowEventHandler BeforeRowActivate;
         public event CancelEventHandler BeforeRowDeactivate;
         public event CancelEventHandler BeforeEnterEditMode;
-        public event BeforeExitEditModeEventHandler BeforeExitEditMode;
         public event CellEventHandler AfterCellListCloseUp;
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
         public event ColScrollRegionEventHandler AfterColRegionScroll;
         public event RowScrollRegionEventHandler AfterRowRegionScroll;
         public event AfterHeaderCheckStateChangedEventHandler AfterHeaderCheckStateChanged;
 
-        internal void OnInitializeLayout() => InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
+        internal void OnInitializeLayout() => InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs());
         internal void OnInitializeRow(UltraGridRow row, bool reInitialize) => InitializeRow?.Invoke(this, new InitializeRowEventArgs(row, reInitialize));
         internal bool OnBeforeCellUpdate(UltraGridCell cell, object newValue)
         {
@@ -220,30 +206,20 @@ namespace Infragistics.Win.UltraWinGrid
         internal void OnAfterCellUpdate(UltraGridCell cell) => AfterCellUpdate?.Invoke(this, new CellEventArgs(cell));
         internal void OnCellChange(UltraGridCell cell) => CellChange?.Invoke(this, new CellEventArgs(cell));
         internal void OnHeaderCheckStateChanged(UltraGridColumn column) => AfterHeaderCheckStateChanged?.Invoke(this, new AfterHeaderCheckStateChangedEventArgs(column));
-        internal bool OnBeforeRowsDeleted(UltraGridRow[] rows)
+        internal bool OnBeforeRowsDeleted()
         {
-            var e = new BeforeRowsDeletedEventArgs(rows);
+            var e = new BeforeRowsDeletedEventArgs();
             BeforeRowsDeleted?.Invoke(this, e);
             return !e.Cancel;
         }
         internal void OnColScroll(ColScrollRegion r) => AfterColRegionScroll?.Invoke(this, new ColScrollRegionEventArgs(r));
         internal void OnRowScroll(RowScrollRegion r) => AfterRowRegionScroll?.Invoke(this, new RowScrollRegionEventArgs(r));
-
-        /// <summary>セルのクリック（ClickCell、ボタン列なら ClickCellButton を発生させる）</summary>
-        public void PerformClickCell(UltraGridCell cell)
-        {
-            ActiveCell = cell;
-            ClickCell?.Invoke(this, new ClickCellEventArgs(cell));
-            if (cell.Column.Style == ColumnStyle.Button || cell.Column.Style == ColumnStyle.EditButton)
-                ClickCellButton?.Invoke(this, new CellEventArgs(cell));
-        }
         #endregion
     }
 
     /// <summary>グリッドの表示レイアウト（バンド・既定設定・値リスト）</summary>
     public class UltraGridLayout
     {
-        private Appearance _appearance;
         private IBindingList _boundList;
 
         internal UltraGridLayout(UltraGrid grid)
@@ -257,7 +233,7 @@ namespace Infragistics.Win.UltraWinGrid
         public BandsCollection Bands { get; }
         internal RowsCollection Rows { get; }
         public UltraGridOverride Override { get; } = new UltraGridOverride();
-        public Appearance Appearance { get => _appearance ?? (_appearance = new Appearance()); set => _appearance = value; }
+        public Appearance Appearance { get; set; } = new Appearance();
         public GroupByBox GroupByBox { get; } = new GroupByBox();
         public ValueListsCollection ValueLists { get; } = new ValueListsCollection();
         public EmptyRowSettings EmptyRowSettings { get; } = new EmptyRowSettings();
@@ -292,7 +268,7 @@ namespace Infragistics.Win.UltraWinGrid
             IList list = null;
             if (ds != null)
             {
-                var raw = ListBindingHelper.GetList(ds, Grid.DataMember);
+                var raw = ListBindingHelper.GetList(ds);
                 band.BindColumns(ListBindingHelper.GetListItemProperties(raw));
                 list = raw as IList ?? (raw as IEnumerable)?.Cast<object>().ToList() ?? new List<object> { raw };
             }
@@ -318,12 +294,11 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>既定の表示・操作設定（レイアウト全体またはバンド単位）</summary>
     public class UltraGridOverride
     {
-        private Appearance _header, _cell, _row, _rowSelector, _hotTrackRow;
-        public Appearance HeaderAppearance { get => _header ?? (_header = new Appearance()); set => _header = value; }
-        public Appearance CellAppearance { get => _cell ?? (_cell = new Appearance()); set => _cell = value; }
-        public Appearance RowAppearance { get => _row ?? (_row = new Appearance()); set => _row = value; }
-        public Appearance RowSelectorAppearance { get => _rowSelector ?? (_rowSelector = new Appearance()); set => _rowSelector = value; }
-        public Appearance HotTrackRowAppearance { get => _hotTrackRow ?? (_hotTrackRow = new Appearance()); set => _hotTrackRow = value; }
+        public Appearance HeaderAppearance { get; set; } = new Appearance();
+        public Appearance CellAppearance { get; set; } = new Appearance();
+        public Appearance RowAppearance { get; set; } = new Appearance();
+        public Appearance RowSelectorAppearance { get; set; } = new Appearance();
+        public Appearance HotTrackRowAppearance { get; set; } = new Appearance();
         public Appearance ActiveCellAppearance { get; set; }
         public Appearance ActiveRowAppearance { get; set; }
         public Appearance CardAreaAppearance { get; set; }
@@ -418,15 +393,9 @@ namespace Infragistics.Win.UltraWinGrid
 
     #region バンド・列
     /// <summary>バンドの集合（先頭のバンドは常にある）</summary>
-    public class BandsCollection : IEnumerable<UltraGridBand>
+    public class BandsCollection : List<UltraGridBand>
     {
-        private readonly List<UltraGridBand> _bands = new List<UltraGridBand>();
-        internal BandsCollection(UltraGridLayout layout) { _bands.Add(new UltraGridBand(layout, 0)); }
-        public int Count => _bands.Count;
-        public UltraGridBand this[int index] => _bands[index];
-        public UltraGridBand this[string key] => _bands.First(b => b.Key == key);
-        public IEnumerator<UltraGridBand> GetEnumerator() => _bands.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal BandsCollection(UltraGridLayout layout) { Add(new UltraGridBand(layout, 0)); }
     }
 
     /// <summary>バンド（列の定義と並べ替え・フィルター）</summary>
@@ -443,7 +412,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridLayout Layout { get; }
         public int Index { get; }
-        public string Key { get; set; } = "";
         public bool Hidden { get; set; }
         public ColumnsCollection Columns { get; }
         public SortedColumnsCollection SortedColumns { get; }
@@ -495,40 +463,32 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>列の集合（キーまたは位置で引く）</summary>
-    public class ColumnsCollection : IEnumerable<UltraGridColumn>
+    public class ColumnsCollection : List<UltraGridColumn>
     {
-        private readonly List<UltraGridColumn> _cols = new List<UltraGridColumn>();
         internal ColumnsCollection(UltraGridBand band) { Band = band; }
         public UltraGridBand Band { get; }
-        public int Count => _cols.Count;
-        public UltraGridColumn this[int index] => _cols[index];
-        public UltraGridColumn this[string key] => _cols.FirstOrDefault(c => c.Key == key) ?? throw new ArgumentException("Key not found: " + key, nameof(key));
-        public object[] All => _cols.Cast<object>().ToArray();
-        public bool Exists(string key) => _cols.Any(c => c.Key == key);
-        public bool Contains(UltraGridColumn column) => _cols.Contains(column);
+        public UltraGridColumn this[string key] => this.FirstOrDefault(c => c.Key == key) ?? throw new ArgumentException("Key not found: " + key, nameof(key));
+        public object[] All => this.Cast<object>().ToArray();
+        public bool Exists(string key) => this.Any(c => c.Key == key);
         public UltraGridColumn Add(string key) => Add(key, key);
 
         /// <summary>非バインド列を追加する</summary>
         public UltraGridColumn Add(string key, string caption)
         {
             if (Exists(key)) throw new ArgumentException("Key already exists: " + key, nameof(key));
-            var col = new UltraGridColumn(Band, key) { Index = _cols.Count };
+            var col = new UltraGridColumn(Band, key) { Index = Count };
             col.Header.Caption = caption;
-            col.Header.VisiblePosition = _cols.Count;
-            _cols.Add(col);
+            col.Header.VisiblePosition = Count;
+            Add(col);
             return col;
         }
 
-        public void CopyTo(UltraGridColumn[] array, int index) => _cols.CopyTo(array, index);
-        internal IEnumerable<UltraGridColumn> VisibleColumns() => _cols.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition);
-        public IEnumerator<UltraGridColumn> GetEnumerator() => _cols.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal IEnumerable<UltraGridColumn> VisibleColumns() => this.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition);
     }
 
     /// <summary>列（バインド列はデータソースの項目を読み書きする）</summary>
     public class UltraGridColumn
     {
-        private Appearance _cellAppearance;
         private Type _dataType;
 
         internal UltraGridColumn(UltraGridBand band, string key)
@@ -542,10 +502,9 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridBand Band { get; }
         public string Key { get; }
         public int Index { get; internal set; }
-        public bool IsBound => Property != null;
         public ColumnHeader Header { get; }
         public Type DataType { get => _dataType ?? Property?.PropertyType ?? typeof(string); set => _dataType = value; }
-        public Appearance CellAppearance { get => _cellAppearance ?? (_cellAppearance = new Appearance()); set => _cellAppearance = value; }
+        public Appearance CellAppearance { get; set; } = new Appearance();
         public Activation CellActivation { get; set; }
         public ValueList ValueList { get; set; }
         public bool Hidden { get; set; }
@@ -609,12 +568,11 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>列見出し</summary>
     public class ColumnHeader
     {
-        private Appearance _appearance;
         internal ColumnHeader(UltraGridColumn column) { Column = column; }
         public UltraGridColumn Column { get; }
         public string Caption { get; set; }
         public int VisiblePosition { get; set; }
-        public Appearance Appearance { get => _appearance ?? (_appearance = new Appearance()); set => _appearance = value; }
+        public Appearance Appearance { get; set; } = new Appearance();
         public TextOrientationInfo TextOrientation { get; set; }
         public HeaderCheckBoxAlignment CheckBoxAlignment { get; set; }
         public HeaderCheckBoxVisibility CheckBoxVisibility { get; set; }
@@ -641,7 +599,6 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly UltraGridBand _band;
         private readonly List<UltraGridColumn> _cols = new List<UltraGridColumn>();
         internal SortedColumnsCollection(UltraGridBand band) { _band = band; }
-        public int Count => _cols.Count;
         public UltraGridColumn this[string key] => _cols.First(c => c.Key == key);
         public bool Exists(string key) => _cols.Any(c => c.Key == key);
         public void Add(string key, bool descending)
@@ -683,23 +640,12 @@ namespace Infragistics.Win.UltraWinGrid
         public FilterCondition Add(FilterComparisionOperator op, object compareValue) { var c = new FilterCondition(op, compareValue); Add(c); return c; }
     }
 
-    /// <summary>フィルター条件</summary>
+    /// <summary>フィルター条件（値が文字列として等しい）</summary>
     public class FilterCondition
     {
-        public FilterCondition(FilterComparisionOperator op, object compareValue) { ComparisionOperator = op; CompareValue = compareValue; }
-        public FilterComparisionOperator ComparisionOperator { get; }
+        public FilterCondition(FilterComparisionOperator op, object compareValue) { CompareValue = compareValue; }
         public object CompareValue { get; }
-        internal bool Matches(object value)
-        {
-            var a = value == DBNull.Value ? null : value?.ToString();
-            var b = CompareValue?.ToString();
-            switch (ComparisionOperator)
-            {
-                case FilterComparisionOperator.NotEquals: return a != b;
-                case FilterComparisionOperator.Contains: return a != null && b != null && a.Contains(b);
-                default: return a == b;
-            }
-        }
+        internal bool Matches(object value) => (value == DBNull.Value ? null : value?.ToString()) == CompareValue?.ToString();
     }
     #endregion
 
@@ -776,7 +722,6 @@ namespace Infragistics.Win.UltraWinGrid
     public class UltraGridRow
     {
         private CellsCollection _cells;
-        private Appearance _appearance;
 
         internal UltraGridRow(RowsCollection parent, object listObject)
         {
@@ -788,20 +733,15 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridBand Band => ParentCollection.Band;
         public object ListObject { get; }
         public int Index => ParentCollection.IndexOf(this);
-        public int ListIndex => ParentCollection.List?.IndexOf(ListObject) ?? -1;
         public CellsCollection Cells => _cells ?? (_cells = new CellsCollection(this));
-        public Appearance Appearance { get => _appearance ?? (_appearance = new Appearance()); set => _appearance = value; }
         public bool Hidden { get; set; }
         public bool Selected { get; set; }
         public Activation Activation { get; set; }
-        public int Height { get; set; }
         public bool Expanded { get; set; }
-        public object Tag { get; set; }
         public UltraGridRow ParentRow => null;
         public bool IsDataRow => true;
         public bool IsFilterRow => false;
         public bool IsDeleted { get; private set; }
-        public bool IsActiveRow => Band.Layout.Grid.ActiveRow == this;
         /// <summary>いずれかの列フィルターに合わない</summary>
         public bool IsFilteredOut => Band.ColumnFilters.Any(f => !f.Passes(Cells[f.Column]));
 
@@ -825,7 +765,7 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Delete()
         {
             var grid = Band.Layout.Grid;
-            if (!grid.OnBeforeRowsDeleted(new[] { this })) return false;
+            if (!grid.OnBeforeRowsDeleted()) return false;
             if (grid.ActiveRow == this) grid.ActiveRow = null;
             IsDeleted = true;
             ParentCollection.RemoveRow(this);
@@ -849,7 +789,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridCell this[int index] => this[_row.Band.Columns[index]];
         public UltraGridCell this[string key] => this[_row.Band.Columns[key]];
         public UltraGridCell this[UltraGridColumn column] => _cells.TryGetValue(column, out var c) ? c : (_cells[column] = new UltraGridCell(_row, column));
-        public bool Exists(string key) => _row.Band.Columns.Exists(key);
         public IEnumerator<UltraGridCell> GetEnumerator() => _row.Band.Columns.Select(c => this[c]).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -857,7 +796,6 @@ namespace Infragistics.Win.UltraWinGrid
     /// <summary>セル（バインド列の値は行の項目を読み書きし、非バインド列の値はセルが持つ）</summary>
     public class UltraGridCell
     {
-        private Appearance _appearance;
         private object _unboundValue;
         private Activation? _activation;
         private EditorWithText _editor;
@@ -866,13 +804,11 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridRow Row { get; }
         public UltraGridColumn Column { get; }
-        public UltraGridBand Band => Row.Band;
-        public Appearance Appearance { get => _appearance ?? (_appearance = new Appearance()); set => _appearance = value; }
+        public Appearance Appearance { get; set; } = new Appearance();
         /// <summary>セルの操作可否（セルに設定が無ければ行と列のうち制限の強いほう）</summary>
         public Activation Activation { get => _activation ?? (Activation)Math.Max((int)Row.Activation, (int)Column.CellActivation); set => _activation = value; }
         public ValueList ValueList { get; set; }
         public bool Hidden { get; set; }
-        public object Tag { get; set; }
         public bool IsInEditMode { get; private set; }
         public bool Selected { get; set; }
 
@@ -959,11 +895,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class RowScrollbarUIElement : UIElement { }
 
     #region イベント引数・デリゲート
-    public class InitializeLayoutEventArgs : EventArgs
-    {
-        public InitializeLayoutEventArgs(UltraGridLayout layout) { Layout = layout; }
-        public UltraGridLayout Layout { get; }
-    }
+    public class InitializeLayoutEventArgs : EventArgs { }
     public class InitializeRowEventArgs : EventArgs
     {
         public InitializeRowEventArgs(UltraGridRow row, bool reInitialize) { Row = row; ReInitialize = reInitialize; }
@@ -1000,15 +932,9 @@ namespace Infragistics.Win.UltraWinGrid
     }
     public class BeforeRowsDeletedEventArgs : CancelEventArgs
     {
-        public BeforeRowsDeletedEventArgs(UltraGridRow[] rows) { Rows = rows; }
-        public UltraGridRow[] Rows { get; }
         public bool DisplayPromptMsg { get; set; } = true;
     }
-    public class BeforeExitEditModeEventArgs : CancelEventArgs
-    {
-        public BeforeExitEditModeEventArgs(bool cancellingEditOperation) { CancellingEditOperation = cancellingEditOperation; }
-        public bool CancellingEditOperation { get; }
-    }
+    public class BeforeExitEditModeEventArgs : CancelEventArgs { }
     public class ColScrollRegionEventArgs : EventArgs
     {
         public ColScrollRegionEventArgs(ColScrollRegion region) { ColScrollRegion = region; }
@@ -1031,11 +957,9 @@ namespace Infragistics.Win.UltraWinGrid
     public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
     public delegate void CancelableCellEventHandler(object sender, CancelableCellEventArgs e);
     public delegate void BeforeCellUpdateEventHandler(object sender, BeforeCellUpdateEventArgs e);
-    public delegate void DoubleClickCellEventHandler(object sender, DoubleClickCellEventArgs e);
     public delegate void DoubleClickRowEventHandler(object sender, DoubleClickRowEventArgs e);
     public delegate void RowEventHandler(object sender, RowEventArgs e);
     public delegate void BeforeRowsDeletedEventHandler(object sender, BeforeRowsDeletedEventArgs e);
-    public delegate void BeforeExitEditModeEventHandler(object sender, BeforeExitEditModeEventArgs e);
     public delegate void ColScrollRegionEventHandler(object sender, ColScrollRegionEventArgs e);
     public delegate void RowScrollRegionEventHandler(object sender, RowScrollRegionEventArgs e);
     public delegate void AfterHeaderCheckStateChangedEventHandler(object sender, AfterHeaderCheckStateChangedEventArgs e);
