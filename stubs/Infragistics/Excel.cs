@@ -67,7 +67,6 @@ namespace Infragistics.Documents.Excel
         internal WorksheetCollection(Workbook workbook) { _workbook = workbook; }
         public int Count => _workbook.Book.NumberOfSheets;
         public Worksheet this[int index] => new Worksheet(_workbook, _workbook.Book.GetSheetAt(index));
-        public Worksheet Add(string name) => new Worksheet(_workbook, _workbook.Book.CreateSheet(name));
         public void RemoveAt(int index) => _workbook.Book.RemoveSheetAt(index);
         public IEnumerator<Worksheet> GetEnumerator()
         {
@@ -146,7 +145,7 @@ namespace Infragistics.Documents.Excel
     {
         private readonly WorksheetRow _row;
         internal WorksheetCell(WorksheetRow row, int columnIndex) { _row = row; ColumnIndex = columnIndex; }
-        public int ColumnIndex { get; }
+        private int ColumnIndex { get; }
 
         public object Value
         {
@@ -194,7 +193,7 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
         /// <summary>先頭シート（無ければ作る）の startRow 行・startColumn 列から、見出し行と表示中の行を書く</summary>
         public Workbook Export(UltraGrid grid, Workbook workbook, int startRow, int startColumn)
         {
-            var sheet = workbook.Worksheets.Count > 0 ? workbook.Worksheets[0] : workbook.Worksheets.Add("Sheet1");
+            var sheet = workbook.Worksheets.Count > 0 ? workbook.Worksheets[0] : new Worksheet(workbook, workbook.Book.CreateSheet("Sheet1"));
             var cols = grid.DisplayLayout.Bands[0].Columns.VisibleColumns().ToList();
             for (var c = 0; c < cols.Count; c++)
                 sheet.Rows[startRow].Cells[startColumn + c].Value = cols[c].Header.Caption;

@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.Win.UltraWinMaskedEdit: the mask display mode the grid columns set.
 namespace Infragistics.Win.UltraWinMaskedEdit
 {
-    public enum MaskMode { Raw, IncludeBoth }
+    public enum MaskMode { IncludeBoth }
 }

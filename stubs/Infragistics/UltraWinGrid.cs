@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinGrid
     public enum RowSelectorNumberStyle { Default, ListIndex, RowIndex, VisibleIndex }
     public enum LabelPosition { Default, None, Left, Top, LabelOnly, LabelIsInMergedCell }
     public enum MultiCellSelectionMode { Default, Standard, Snaking }
-    public enum Nullable { Automatic, Null, Nothing }
+    public enum Nullable { Null, Nothing }
     public enum ColumnStyle { Default, Edit, EditButton, Button, CheckBox, Date, DateWithoutDropDown, DropDown, DropDownList }
     public enum FilterOperandStyle { Default, Combo }
     public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
@@ -57,7 +57,7 @@ namespace Infragistics.Win.UltraWinGrid
     public enum HeaderCheckBoxSynchronization { Default, None, RowsCollection }
     public enum ColumnAutoSizeMode { Default, None }
     public enum ButtonDisplayStyle { Default, Always }
-    public enum RowArea { Cell, RowSelector }
+    public enum RowArea { RowSelector }
     public enum SortIndicator { None, Ascending, Descending }
     /// <summary>フィルター条件の比較演算子</summary>
     public enum FilterComparisionOperator { Equals }
@@ -410,7 +410,7 @@ namespace Infragistics.Win.UltraWinGrid
             ColumnFilters = new ColumnFiltersCollection(this);
         }
 
-        public UltraGridLayout Layout { get; }
+        internal UltraGridLayout Layout { get; }
         public int Index { get; }
         public bool Hidden { get; set; }
         public ColumnsCollection Columns { get; }
@@ -558,7 +558,8 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (value == null || value == DBNull.Value) return "";
             var vl = valueList ?? ValueList;
-            var item = vl?.FindByDataValue(value);
+            // データ値に対応する項目（値が等しいか文字列として等しいもの）
+            var item = vl?.ValueListItems.FirstOrDefault(i => Equals(i.DataValue, value) || i.DataValue?.ToString() == value.ToString());
             if (item != null) return item.DisplayText;
             if (!string.IsNullOrEmpty(Format) && value is IFormattable f) return f.ToString(Format, FormatInfo);
             return value.ToString();
@@ -731,7 +732,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public RowsCollection ParentCollection { get; }
         public UltraGridBand Band => ParentCollection.Band;
-        public object ListObject { get; }
+        internal object ListObject { get; }
         public int Index => ParentCollection.IndexOf(this);
         public CellsCollection Cells => _cells ?? (_cells = new CellsCollection(this));
         public bool Hidden { get; set; }

@@ -96,14 +96,6 @@ namespace Infragistics.Win
         public string Key { get; set; }
         public ValueListDisplayStyle DisplayStyle { get; set; }
         public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
-
-        /// <summary>データ値に対応する項目（値が等しいか文字列として等しいもの）</summary>
-        public ValueListItem FindByDataValue(object value)
-        {
-            if (value == DBNull.Value) value = null;
-            return ValueListItems.FirstOrDefault(i => Equals(i.DataValue, value)
-                || (i.DataValue != null && value != null && i.DataValue.ToString() == value.ToString()));
-        }
     }
 
     /// <summary>キー付き値リストの集合</summary>

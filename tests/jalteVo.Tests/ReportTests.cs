@@ -104,8 +104,8 @@ namespace jalteVo.Tests
                 Assert.Contains("国語 算数", lines);
                 Assert.Contains("週時数 2 1", lines);
                 Assert.Contains("学期累計 2 1", lines);
-                Assert.Contains("学期標準時数 31 0", lines);
-                Assert.Contains("学期残数 29 -1", lines);
+                Assert.Contains("学期標準時数 31 48", lines);
+                Assert.Contains("学期残数 29 47", lines);
             }
         }
 
@@ -148,7 +148,7 @@ namespace jalteVo.Tests
 
                 Assert.Equal(PageOrientation.Landscape, rpt.Document.Pages[0].Orientation);
                 Assert.Contains(lines, l => l.StartsWith("1年2組 4月の時間割 国語 2 0 -2 2 96 94"));
-                Assert.Contains("算数 1 0 -1 2 0 -2", lines);
+                Assert.Contains("算数 1 0 -1 2 136 134", lines);
                 Assert.Contains("日付 曜日 1 2 3 4 5 6 行事予定", lines);
                 Assert.Contains("11日 月曜日 国語 算数", lines);
                 Assert.Contains("12日 火曜日 書写", lines);
@@ -179,8 +179,8 @@ namespace jalteVo.Tests
                 Assert.Contains("９月 0 1 1", lines);
                 Assert.Contains("1学期 2 1 3", lines);
                 Assert.Contains("年間 2 2 4", lines);
-                Assert.Contains("標準時数 96 0 96", lines);
-                Assert.Contains("残数 94 -2 92", lines);
+                Assert.Contains("標準時数 96 136 232", lines);
+                Assert.Contains("残数 94 134 228", lines);
             }
         }
 

@@ -42,13 +42,13 @@ namespace jalteVo.Tests
 
             using (var dc = new TeacherDataContext())
             {
-                // 学期の合計は TUKI_CD 99 で保存され、週案・月案の標準時数になる
-                Assert.Equal(22, dc.JISUU_DAT.Single(q => q.GAKUNEN_CD == 1 && q.GAKKI_CD == 1 && q.TUKI_CD == 99 && q.KYOKA_CD == 1).JISUU);
+                // 学期の合計は TUKI_CD 99 で保存され、週案・月案の標準時数になる（6月・7月は master_jisuu_tuki.xml の 36・22）
+                Assert.Equal(80, dc.JISUU_DAT.Single(q => q.GAKUNEN_CD == 1 && q.GAKKI_CD == 1 && q.TUKI_CD == 99 && q.KYOKA_CD == 1).JISUU);
 
                 DataTable dt = Load(dc);
                 DataRow kokugo = dt.Rows[0], total = dt.Rows[2];
-                Assert.Equal(new object[] { "10", "22", "14", "36" }, new[] { kokugo["JISUU_TUKI_1_4"], kokugo["JISUU_GAKKI_1"], kokugo["JISUU_GAKKI_2"], kokugo["JISUU_GOKEI"] });
-                Assert.Equal("36", total["JISUU_GOKEI"]);
+                Assert.Equal(new object[] { "10", "80", "104", "260" }, new[] { kokugo["JISUU_TUKI_1_4"], kokugo["JISUU_GAKKI_1"], kokugo["JISUU_GAKKI_2"], kokugo["JISUU_GOKEI"] });
+                Assert.Equal("396", total["JISUU_GOKEI"]);
             }
         }
     }

@@ -36,7 +36,7 @@ namespace jalteVo.Tests
                     logic.SetColumnValueList(ugdLeft);
                     ugdLeft.DataSource = new BindingSource(grid, null);
                     Assert.True(band.Columns["KYOKA_CD"].Hidden);
-                    Assert.Equal("国語", band.Columns["KYOKA_SUM_CD"].ValueList.FindByDataValue(1).DisplayText);
+                    Assert.Equal("国語", ugdLeft.Rows[0].Cells["KYOKA_SUM_CD"].Text);
                     ugdLeft.Rows.Single(q => (string)q.Cells["KYOKA_NAME"].Value == "社会").Cells["IS_USE"].Value = (byte)0;
                 }
                 grid.Add(new GridDataOfKyoka { KYOKA_CD = 14, KYOKA_NAME = "書写", KYOKA_TYPE_CD = 1, KYOKA_SUM_CD = 1, ORDERNO = 14, IS_USE = 1 });

@@ -111,7 +111,7 @@ namespace jalteVo.Tests
 
                 // 週時数・週実施数・予実差分・学期累計・学期標準時数・学期残数
                 Assert.Equal(new[] { "2 1/2", "1", "-1 1/2", "3 1/2", "34", "30 1/2" }, Column(jisuu, 1));
-                Assert.Equal(new[] { "1 1/2", "0", "-1 1/2", "1 1/2", "0", "-1 1/2" }, Column(jisuu, 3));
+                Assert.Equal(new[] { "1 1/2", "0", "-1 1/2", "1 1/2", "48", "46 1/2" }, Column(jisuu, 3));
                 Assert.Equal("4", jisuu[0].KYOKA_JISUU_99);
             }
         }
@@ -278,17 +278,6 @@ namespace jalteVo.Tests
             using (var dc = new TeacherDataContext())
             {
                 LoadWeek(dc, 1);
-                // GetJisuuMasterDataOfTuki(setting, true) の形：月の行（学期 -1）が先、学期の合計（月 99）が後
-                setting.JissuMasterList = new List<JisuuData>
-                {
-                    new JisuuData { GAKUNEN_CD = 3, GAKKI_CD = -1, TUKI_CD = 4, KYOKA_CD = 3, JISUU = 15 },
-                    new JisuuData { GAKUNEN_CD = 1, GAKKI_CD = -1, TUKI_CD = 4, KYOKA_CD = 3, JISUU = 8 },
-                    new JisuuData { GAKUNEN_CD = 3, GAKKI_CD = 1, TUKI_CD = 99, KYOKA_CD = 3, JISUU = 65 },
-                    new JisuuData { GAKUNEN_CD = 1, GAKKI_CD = 1, TUKI_CD = 99, KYOKA_CD = 3, JISUU = 48 },
-                    new JisuuData { GAKUNEN_CD = 1, GAKKI_CD = 2, TUKI_CD = 99, KYOKA_CD = 3, JISUU = 54 },
-                    new JisuuData { GAKUNEN_CD = 1, GAKKI_CD = 3, TUKI_CD = 99, KYOKA_CD = 3, JISUU = 34 },
-                };
-
                 // 1年1学期：国語は保存した 34、算数は1年1学期のマスタ、年間は3学期の和、月は1年4月のマスタ
                 var term = logic.GetHyojyunJisuu(dc, setting);
                 Assert.Equal(new[] { "34", "48" }, new[] { term.KYOKA_JISUU_1, term.KYOKA_JISUU_3 });

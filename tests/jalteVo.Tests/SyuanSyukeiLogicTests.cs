@@ -50,8 +50,8 @@ namespace jalteVo.Tests
                 Assert.Equal(new[] { "2 1/2", "1/2", "3" }, row("1学期"));
                 Assert.Equal(new[] { "0", "1", "1" }, row("2学期"));
                 Assert.Equal(new[] { "2 1/2", "1 1/2", "4" }, row("年間"));
-                Assert.Equal(new[] { "96", "0", "96" }, row("標準時数"));
-                Assert.Equal(new[] { "93 1/2", "-1 1/2", "92" }, row("残数"));
+                Assert.Equal(new[] { "96", "136", "232" }, row("標準時数"));
+                Assert.Equal(new[] { "93 1/2", "134 1/2", "228" }, row("残数"));
             }
         }
     }

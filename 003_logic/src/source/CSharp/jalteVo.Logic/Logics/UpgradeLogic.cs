@@ -166,10 +166,10 @@ namespace jalteVo.Logic.Logics
             //要求リソースの入力ストリーム取得
             try
             {
-                Stream stream = wc.OpenRead(url);
+                using Stream stream = wc.OpenRead(url);
                 //文字コードは固定
                 System.Text.Encoding enc = System.Text.Encoding.UTF8;
-                StreamReader reader = new StreamReader(stream, enc);
+                using StreamReader reader = new StreamReader(stream, enc);
                 //XMLデータの読み込み
                 string strElm = reader.ReadToEnd();
                 if (strElm == "")
@@ -201,8 +201,8 @@ namespace jalteVo.Logic.Logics
             WebClient wc = new WebClient();
             try
             {
-                Stream stream = wc.OpenRead(url);
-                StreamReader reader = new StreamReader(stream, enc);
+                using Stream stream = wc.OpenRead(url);
+                using StreamReader reader = new StreamReader(stream, enc);
                 //XMLデータの読み込み
                 strElm = reader.ReadToEnd();
 
