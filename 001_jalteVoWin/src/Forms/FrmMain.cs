@@ -54,7 +54,6 @@ namespace jalteVo.Win.Forms
             this._uctlMain.UpdateTopNaviTitleDo += this.uctlMain_UpdateTopNaviTitle;
             this._uctlMain.ChangeMenuDo += this._uctlTopNavi.ChangeMainMenuAndSubMenu;
             this._uctlMain.DispKyokaSetteiMenu += this._uctlTopNavi.SetDispKyokaSetteiMenu;
-            this._uctlMain.HeaderTitleChanged += this.uctlMain_HeaderTitleChanged;
 
             this.Load += this.FrmMain_Load;
         }
@@ -90,14 +89,6 @@ namespace jalteVo.Win.Forms
         private void uctlMain_UpdateTopNaviTitle()
         {
             this._uctlTopNavi.SetTeacherName(this._quatetoCache.TEACHER_NAME);
-        }
-
-        /// <summary>
-        /// ヘッダタイトルをウィンドウのタイトルに表示する
-        /// </summary>
-        private void uctlMain_HeaderTitleChanged(string msg)
-        {
-            this.Text = AppConfig.AppSettings.ProductName + "　" + msg;
         }
         #endregion
     }

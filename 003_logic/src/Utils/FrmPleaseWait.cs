@@ -8,6 +8,9 @@ namespace jalteVo.Logic.Utils
     /// </summary>
     public class FrmPleaseWait : Form
     {
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
         public FrmPleaseWait()
         {
             Label lblMessage = new Label();
@@ -16,7 +19,7 @@ namespace jalteVo.Logic.Utils
             lblMessage.TextAlign = ContentAlignment.MiddleCenter;
 
             this.Controls.Add(lblMessage);
-            this.Text = "はなまる週案";
+            this.Text = jalteVo.Config.AppConfig.AppSettings.ProductName;
             this.ClientSize = new Size(320, 80);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.StartPosition = FormStartPosition.CenterScreen;
