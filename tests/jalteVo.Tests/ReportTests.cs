@@ -147,9 +147,12 @@ namespace jalteVo.Tests
                 var lines = PdfLines(rpt.Document, "月案");
 
                 Assert.Equal(PageOrientation.Landscape, rpt.Document.Pages[0].Orientation);
-                Assert.Contains(lines, l => l.StartsWith("1年2組 4月の時間割 国語 2 0 -2 2 96 94"));
+                // 検印欄と見出しの行に時数集計表は重ならない。表はその下から始まり、同じ高さの月案の行と並んで読まれる
+                Assert.Contains("検印", lines);
+                Assert.Contains("1年2組 4月の時間割", lines);
+                Assert.Contains("日付 曜日 1 2 3 4 5 6 行事予定 月間時 月間実 予実差 年間累 年間標 年間残", lines);
+                Assert.Contains("1日 金曜日 国語 2 0 -2 2 96 94", lines);
                 Assert.Contains("算数 1 0 -1 2 0 -2", lines);
-                Assert.Contains("日付 曜日 1 2 3 4 5 6 行事予定", lines);
                 Assert.Contains("11日 月曜日 国語 算数", lines);
                 Assert.Contains("12日 火曜日 書写", lines);
                 Assert.Contains("30日 土曜日", lines);

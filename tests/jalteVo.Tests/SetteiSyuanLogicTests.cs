@@ -61,5 +61,17 @@ namespace jalteVo.Tests
                 Assert.Equal(new[] { 0, 1, 2, 8, 3, 4, 5, 6, 7 }, logic.GetJigenData().Select(q => q.JIGEN_ID));
             }
         }
+
+        [Fact]
+        public void TheDefaultTwoTermDatesDoNotOverlap()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                var gakkiList = logic.GetGakkiSettingList(dc);
+                var zenki = gakkiList.Single(q => q.GAKKI_CD == 4);
+                var koki = gakkiList.Single(q => q.GAKKI_CD == 5);
+                Assert.Equal(koki.START_DATE.AddDays(-1), zenki.END_DATE);
+            }
+        }
     }
 }

@@ -105,5 +105,28 @@ namespace jalteVo.Tests
                 Assert.Equal("2", Column(jisuu, 3)[0]);
             }
         }
+
+        [Fact]
+        public void TheMonthShowsAndSavesThePlannedSubjectWhenTheActualIsStoredFirst()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 13, 1, 2, 3));          // 実績：算数（先に保存）
+                dc.SubmitChanges();
+                dc.SYUAN_DAT.InsertOnSubmit(Plan(2022, 4, 13, 1, 1, 1));          // 予定：国語
+                dc.SubmitChanges();
+
+                List<JisuuDataEachOfKyoka> jisuu;
+                DataTable dt = Load(dc, out jisuu);
+                Assert.Equal("国語", dt.Rows[12]["JIGEN_KYOKA_NAME_1"]);
+                logic.SetSyuanGetuanData(dc, dt, NewSetting());
+                dc.SubmitChanges();
+            }
+
+            using (var dc = new TeacherDataContext())
+            {
+                Assert.Equal(1, dc.SYUAN_DAT.Single(q => q.SYUAN_DATE == new DateTime(2022, 4, 13) && q.JIGEN_CD == 1 && q.YOTEI_OR_JISSEKI_CD == 1).KYOKA_CD_1);
+            }
+        }
     }
 }

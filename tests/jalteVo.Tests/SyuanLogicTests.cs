@@ -145,6 +145,40 @@ namespace jalteVo.Tests
         }
 
         [Fact]
+        public void NotesOfTheLastWeekOfTheSecondTermAndTheFirstWeekOfTheThirdStayApart()
+        {
+            var texts = new[] { "終業式", "始業式の準備" };
+            int[] syuNos;
+            using (var dc = new TeacherDataContext())
+            {
+                // 学期を保存していない（既定の学期：2学期は9月1日～12月26日、3学期は1月8日から）
+                dc.GAKKI_SETTING_DAT.DeleteAllOnSubmit(dc.GAKKI_SETTING_DAT.ToList());
+                dc.SubmitChanges();
+                setting = NewSetting();
+                setting.GakkiCd = 9;                                              // 年間
+                gakkiSettingList = logic.GetGakkiSettingList(dc);
+                syuanWeekList = logic.GetSyuanWeekList(gakkiSettingList, setting);
+                syuNos = new[] { new DateTime(2022, 12, 26), new DateTime(2023, 1, 8) }
+                    .Select(end => logic.GetSyuNo(syuanWeekList, syuanWeekList.FindIndex(q => q.END_DATE == end))).ToArray();
+
+                // 週ごとに、備考を読んで書き、保存する（SetupGrid・SaveData の順）
+                for (int i = 0; i < syuNos.Length; i++)
+                {
+                    setting.SyuNo = syuNos[i];
+                    var note = logic.GetDataOfNote(dc, setting);
+                    note[0].NAIYO = texts[i];
+                    logic.SetSyuanOfNote(dc, note, setting);
+                    dc.SubmitChanges();
+                }
+            }
+
+            using (var dc = new TeacherDataContext())
+            {
+                Assert.Equal(texts, syuNos.Select(syuNo => { setting.SyuNo = syuNo; return logic.GetDataOfNote(dc, setting)[0].NAIYO; }));
+            }
+        }
+
+        [Fact]
         public void SharedAndMorningPeriodsCountAsFractionsOfAnHour()
         {
             using (var dc = new TeacherDataContext())

@@ -59,6 +59,32 @@ namespace jalteVo.Tests
         }
 
         [Fact]
+        public void AUnitOfTheShippedTeachingPlanListsEachOfItsAims()
+        {
+            DataBase.SetMainDatabaseFileName(Path.Combine(dir, "JalteVo2022.sdf"));
+            using (var hc = new QuatetoDataContext())
+            using (var dc = new TeacherDataContext())
+            {
+                SaveSubjects(dc);
+                var setting = NewSetting();
+                new SetteiSyuanLogic().SetJyunkyoSettingData(dc, new List<JyunkyoData> { new JyunkyoData { KYOKA_CD = 3, JYUNKYO_CD = 1 } }, setting);
+                dc.SubmitChanges();
+
+                // InitializeLoadData の順に、1年算数（教科書「標準」）の単元と目標を読む
+                var logic = new SyuanSidokeikakuLogic();
+                setting.KyokaCd = 3;
+                setting.KyokaJyunkyoList = new SetteiSyuanLogic().GetKyokaJyunkyoData(dc, setting);
+                setting.KyokaList = logic.GetKyokaDataByNotEmpty(new SetteiSyuanKyokaLogic().GetSetteiKyokaList(dc, setting));
+                setting.KyokaListOfShido = logic.GetKyokaDataBySidokekaku(setting.KyokaList, setting);
+                var sidokeikaku = logic.GetSidokeikakuData(hc, setting);
+                var tangen = logic.GetTangenDataOfSidokeikaku(sidokeikaku, new List<TangenData>(), setting);
+
+                Assert.Equal("4月予定　第1単元", tangen[0].DISP_TANGEN_NAME);
+                Assert.Equal(new[] { "4 かずをかぞえる", "6 学習の見通しをもつ" }, logic.GetMokuhyoDataOfSidokeikaku(sidokeikaku, tangen[0]).Select(q => q.NAIYO));
+            }
+        }
+
+        [Fact]
         public void TheDetailedDayIsSavedWithoutTouchingTheOtherDaysOfTheWeek()
         {
             using (var dc = new TeacherDataContext())

@@ -27,6 +27,9 @@ namespace jalteVo.Win.Reports
         /// <summary>行の高さ（インチ）</summary>
         private static readonly float ROW_HEIGHT = CmToInch(0.5f);
 
+        /// <summary>月案のページヘッダー（検印欄）の高さ（インチ）：表はその下から始める</summary>
+        private const float HEADER_HEIGHT = 0.6889764F;
+
         private Detail detail;
 
         private CurrentSettingValues _setting;
@@ -54,7 +57,7 @@ namespace jalteVo.Win.Reports
         }
 
         /// <summary>
-        /// データの時数の種類と設定の教科から、表を印刷エリアの右上に作ります。
+        /// データの時数の種類と設定の教科から、表を印刷エリアの右上（月案のページヘッダーの下）に作ります。
         /// </summary>
         private void RptSyuanGetuanJisuu_ReportStart(object sender, EventArgs e)
         {
@@ -78,13 +81,13 @@ namespace jalteVo.Win.Reports
             // 見出し行（時数の種類）
             for (int i = 0; i < types.Count; i++)
             {
-                this.AddCell("JISUU_TYPE_NAME_" + types[i], left + NAME_WIDTH + VALUE_WIDTH * i, 0f, VALUE_WIDTH);
+                this.AddCell("JISUU_TYPE_NAME_" + types[i], left + NAME_WIDTH + VALUE_WIDTH * i, HEADER_HEIGHT, VALUE_WIDTH);
             }
 
             // 教科ごとの行
             for (int row = 0; row < kyokaCds.Count; row++)
             {
-                float top = ROW_HEIGHT * (row + 1);
+                float top = HEADER_HEIGHT + ROW_HEIGHT * (row + 1);
                 string kyoka = kyokaCds[row].ToString();
                 this.AddCell("JISUU_KYOKA_NAME_" + kyoka, left, top, NAME_WIDTH);
                 for (int i = 0; i < types.Count; i++)
@@ -92,7 +95,7 @@ namespace jalteVo.Win.Reports
                     this.AddCell("JISUU_VALUE_" + types[i] + "_" + kyoka, left + NAME_WIDTH + VALUE_WIDTH * i, top, VALUE_WIDTH);
                 }
             }
-            this.detail.Height = ROW_HEIGHT * (kyokaCds.Count + 1);
+            this.detail.Height = HEADER_HEIGHT + ROW_HEIGHT * (kyokaCds.Count + 1);
         }
 
         /// <summary>

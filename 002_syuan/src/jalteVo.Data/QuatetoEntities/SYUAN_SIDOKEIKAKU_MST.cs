@@ -42,7 +42,7 @@ namespace jalteVo.Data.QuatetoEntities
         /// <summary>
         /// 時数
         /// </summary>
-        [Column(CanBeNull = false)]
+        [Column(IsPrimaryKey = true)]
         public int JISUU_CD { get; set; }
 
         /// <summary>

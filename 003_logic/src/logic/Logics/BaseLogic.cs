@@ -626,7 +626,7 @@ namespace jalteVo.Logic.Logics
                             GakkiStartEndData dat4 = new GakkiStartEndData();
                             dat4.GAKKI_CD = 4;
                             dat4.START_DATE = new DateTime(nextYear, 4, 1);
-                            dat4.END_DATE = new DateTime(nextYear, 10, 14);
+                            dat4.END_DATE = new DateTime(nextYear, 10, 10);
                             interval = dat4.END_DATE - dat4.START_DATE;
                             dat4.SYU_COUNT = GetSyuanWeekNumber(dat4.START_DATE, interval.Days);
                             lstSet.Add(dat4);
@@ -1088,8 +1088,7 @@ namespace jalteVo.Logic.Logics
             try
             {
 
-                intervalDays++;
-                bool sunday = ((DayOfWeek)startDate.DayOfWeek).ToString("d") == "1";
+                intervalDays += 1 + ((int)startDate.DayOfWeek + 6) % 7; //開始週の月曜日から数える
                 if (intervalDays < 7)
                 {
                     result = 1;
@@ -1098,7 +1097,7 @@ namespace jalteVo.Logic.Logics
                 {
                     result = intervalDays / 7;
                     bool surplus = intervalDays % 7 > 0;
-                    if (!sunday || surplus)
+                    if (surplus)
                     {
                         result++;
                     }

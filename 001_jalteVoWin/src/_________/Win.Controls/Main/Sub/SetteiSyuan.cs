@@ -682,7 +682,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                                 this._leftNavi.UpdateTopNaviTitle();
 
                                 this._orgGakisei = (int)this.uoptGakkisei.Value;
-                                this._orgSyuanMode = (int)this.uopSyuanMode.Value;
+                                this.OrgSyuanMode = (int)this.uopSyuanMode.Value;
 
                                 this._leftNavi.SetDispKyokaSetteiMenu();
                                 this._leftNavi.InitializeOfTanninOrSenkaMode();
@@ -1020,7 +1020,6 @@ namespace jalteVo.Win.Controls.Main.Sub
         protected RightNaviSettei _rightNavi;
         private List<GakkiStartEndData> _gakkiList = new List<GakkiStartEndData>();
         private int _orgGakisei = -1;
-        private int _orgSyuanMode = -1;
 
         #endregion
 

@@ -822,7 +822,7 @@ namespace jalteVo.Logic.Logics
                             string kyokaCd = "";
                             if (valid == true)
                             {
-                                SyuanData syuanItem = syuanDataOfMonth.FirstOrDefault(q => (q.SYUAN_DATE == tmpOfMonth && q.JIGEN_CD == jigenCd));
+                                SyuanData syuanItem = syuanDataOfMonth.FirstOrDefault(q => (q.SYUAN_DATE == tmpOfMonth && q.JIGEN_CD == jigenCd && q.YOTEI_OR_JISSEKI == (int)YOTEI_OR_JISSEKI.YOTEI));
                                 if (syuanItem != null)
                                 {
                                     //時限の観点名と観点コードを取得する
