@@ -682,7 +682,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                                 this._leftNavi.UpdateTopNaviTitle();
 
                                 this._orgGakisei = (int)this.uoptGakkisei.Value;
-                                this._orgSyuanMode = (int)this.uopSyuanMode.Value;
+                                this.OrgSyuanMode = (int)this.uopSyuanMode.Value;
 
                                 this._leftNavi.SetDispKyokaSetteiMenu();
                                 this._leftNavi.InitializeOfTanninOrSenkaMode();
