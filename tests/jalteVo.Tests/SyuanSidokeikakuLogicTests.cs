@@ -17,49 +17,8 @@ namespace jalteVo.Tests
     /// </summary>
     public class SyuanSidokeikakuLogicTests : TestDatabase
     {
-        private static SYUAN_SIDOKEIKAKU_MST Unit(int order, int tuki, int jisuu, string tangen, string naiyo)
-        {
-            return new SYUAN_SIDOKEIKAKU_MST { KYOKA_CD = 3, GAKUNEN_CD = 1, JYUNKYO_CD = 2, ORDERNO = order, TUKI_CD = tuki, JISUU_CD = jisuu, TANGEN_NAME = tangen, NAIYO = naiyo };
-        }
-
         [Fact]
-        public void TheTextbooksUnitsAndTheTeachersOwnUnitsAreListedByMonthWithTheirAims()
-        {
-            DataBase.SetMainDatabaseFileName(Path.Combine(dir, "JalteVo2022.sdf"));
-            using (var hc = new QuatetoDataContext())
-            using (var dc = new TeacherDataContext())
-            {
-                hc.JYUNKYO_MST.InsertOnSubmit(new JYUNKYO_MST { JYUNKYO_CD = 2, JYUNKYO_NAME = "新しい算数" });
-                hc.SYUAN_SIDOKEIKAKU_MST.InsertOnSubmit(Unit(1, 4, 4, "なかまづくりとかず", "ものの集まりを数える"));
-                hc.SYUAN_SIDOKEIKAKU_MST.InsertOnSubmit(Unit(2, 5, 6, "いくつといくつ", "数の合成と分解"));
-                hc.SubmitChanges();
-                SaveSubjects(dc);
-                dc.KYOKA_JYUNKYO_DAT.InsertOnSubmit(new KYOKA_JYUNKYO_DAT { KYOKA_CD = 3, JYUNKYO_CD = 2 });
-                dc.SubmitChanges();
-
-                // InitializeLoadData の順
-                var logic = new SyuanSidokeikakuLogic();
-                var tangenLogic = new SetteiTangenLogic();
-                var setting = NewSetting();
-                setting.KyokaCd = 3;
-                setting.KyokaJyunkyoList = new SetteiSyuanLogic().GetKyokaJyunkyoData(dc, setting);
-                setting.KyokaList = logic.GetKyokaDataByNotEmpty(new SetteiSyuanKyokaLogic().GetSetteiKyokaList(dc, setting));
-                setting.KyokaListOfShido = logic.GetKyokaDataBySidokekaku(setting.KyokaList, setting);
-                var sidokeikaku = logic.GetSidokeikakuData(hc, setting);
-                var xelm = new XElement("root");
-                setting.KyokaName = "算数";
-                tangenLogic.SetTangenDataXML(xelm, new List<TangenData> { new TangenData { GAKUNEN_CD = 1, KYOKA_NAME = "算数", TUKI_CD = 5, TANGEN_NAME = "かずあそび", ORDERNO = 1 } }, setting);
-                var custom = tangenLogic.GetTangenDataOfUserXML(xelm, setting);
-
-                var tangen = logic.GetTangenDataOfSidokeikaku(sidokeikaku, custom, setting);
-                Assert.Equal(new[] { "4月予定　なかまづくりとかず", "5月予定　いくつといくつ", "5月予定　かずあそび" }, tangen.Select(q => q.DISP_TANGEN_NAME));
-                Assert.Equal(1, logic.GetIndexOfTangenByTukiCd(tangen, 5));
-                Assert.Equal("6 数の合成と分解", logic.GetMokuhyoDataOfSidokeikaku(sidokeikaku, tangen[1]).Single().NAIYO);
-            }
-        }
-
-        [Fact]
-        public void AUnitOfTheShippedTeachingPlanListsEachOfItsAims()
+        public void TheShippedUnitsAndTheTeachersOwnUnitsAreListedByMonthWithEachOfTheirAims()
         {
             DataBase.SetMainDatabaseFileName(Path.Combine(dir, "JalteVo2022.sdf"));
             using (var hc = new QuatetoDataContext())
@@ -72,14 +31,20 @@ namespace jalteVo.Tests
 
                 // InitializeLoadData の順に、1年算数（教科書「標準」）の単元と目標を読む
                 var logic = new SyuanSidokeikakuLogic();
+                var tangenLogic = new SetteiTangenLogic();
                 setting.KyokaCd = 3;
                 setting.KyokaJyunkyoList = new SetteiSyuanLogic().GetKyokaJyunkyoData(dc, setting);
                 setting.KyokaList = logic.GetKyokaDataByNotEmpty(new SetteiSyuanKyokaLogic().GetSetteiKyokaList(dc, setting));
                 setting.KyokaListOfShido = logic.GetKyokaDataBySidokekaku(setting.KyokaList, setting);
                 var sidokeikaku = logic.GetSidokeikakuData(hc, setting);
-                var tangen = logic.GetTangenDataOfSidokeikaku(sidokeikaku, new List<TangenData>(), setting);
+                var xelm = new XElement("root");
+                setting.KyokaName = "算数";
+                tangenLogic.SetTangenDataXML(xelm, new List<TangenData> { new TangenData { GAKUNEN_CD = 1, KYOKA_NAME = "算数", TUKI_CD = 5, TANGEN_NAME = "かずあそび", ORDERNO = 1 } }, setting);
+                var custom = tangenLogic.GetTangenDataOfUserXML(xelm, setting);
 
-                Assert.Equal("4月予定　第1単元", tangen[0].DISP_TANGEN_NAME);
+                var tangen = logic.GetTangenDataOfSidokeikaku(sidokeikaku, custom, setting);
+                Assert.Equal(new[] { "4月予定　第1単元", "5月予定　第2単元", "5月予定　かずあそび", "6月予定　第3単元" }, tangen.Select(q => q.DISP_TANGEN_NAME));
+                Assert.Equal(1, logic.GetIndexOfTangenByTukiCd(tangen, 5));
                 Assert.Equal(new[] { "4 かずをかぞえる", "6 学習の見通しをもつ" }, logic.GetMokuhyoDataOfSidokeikaku(sidokeikaku, tangen[0]).Select(q => q.NAIYO));
             }
         }
