@@ -70,7 +70,7 @@ namespace jalteVo.Tests
             var week = logic.GetSyuanDateOfWeek(syuanDataOfAll, setting);
             var ruikeiBase = logic.GetJisuuOfRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
             var tukiRuikeiBase = logic.GetJisuuOfTukiRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
-            yotei = logic.GetGridDataOfGyoujiYoteiXML(yoteiXml, new List<HolidayData>(), syuanWeekList, setting);
+            yotei = logic.GetGridDataOfGyoujiYoteiXML(yoteiXml, logic.GetHolidayData(), syuanWeekList, setting);
             grid = logic.GetGridDataOfSyuan(week, kyokaData, yotei, setting, true);
             jisuu = logic.GetGridDataOfJisuu(dc, grid, ruikeiBase, tukiRuikeiBase, setting);
             logic.CreateGridFormatOfJisuuByLayout(jisuu, setting);

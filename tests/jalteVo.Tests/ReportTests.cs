@@ -80,7 +80,7 @@ namespace jalteVo.Tests
                 var syuanDataOfAll = syuanLogic.GetSyuanDateOfAll(dc, setting);
                 var ruikeiBase = syuanLogic.GetJisuuOfRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
                 var tukiRuikeiBase = syuanLogic.GetJisuuOfTukiRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
-                var yotei = syuanLogic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), new List<HolidayData>(), syuanWeekList, setting);
+                var yotei = syuanLogic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), syuanLogic.GetHolidayData(), syuanWeekList, setting);
                 var syuan = syuanLogic.GetGridDataOfSyuan(syuanLogic.GetSyuanDateOfWeek(syuanDataOfAll, setting), kyokaData, yotei, setting, true);
                 var jisuu = syuanLogic.GetGridDataOfJisuu(dc, syuan, ruikeiBase, tukiRuikeiBase, setting);
                 var note = syuanLogic.GetDataOfNote(dc, setting);
@@ -285,7 +285,7 @@ namespace jalteVo.Tests
                 setting.JissuMasterList = syuanLogic.GetJisuuMasterData(setting);
                 var syuanDataOfAll = syuanLogic.GetSyuanDateOfAll(dc, setting);
                 var ruikeiBase = syuanLogic.GetJisuuOfRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
-                var yotei = syuanLogic.GetGridDataOfGyoujiYotei(dc, new List<HolidayData>(), syuanWeekList, setting);
+                var yotei = syuanLogic.GetGridDataOfGyoujiYotei(dc, syuanLogic.GetHolidayData(), syuanWeekList, setting);
                 var syuan = syuanLogic.GetGridDataOfSyuan(syuanLogic.GetSyuanDateOfWeek(syuanDataOfAll, setting), kyokaData, yotei, setting, false);
                 var jisuu = syuanLogic.GetGridDataOfJisuu(dc, syuan, ruikeiBase, ruikeiBase, setting);
                 var note = syuanLogic.GetDataOfNote(dc, setting);

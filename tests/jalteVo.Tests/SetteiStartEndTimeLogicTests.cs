@@ -57,7 +57,7 @@ namespace jalteVo.Tests
                 setting.SelectedIndexOfWeekList = 1;
                 setting.WeekDateList = syuanLogic.GetDateOfWeek(weekList, setting);
                 setting.InvalidNoOfWeek = syuanLogic.GetInvalidNoOfWeek(weekList, gakkiSettingList, setting);
-                var yotei = syuanLogic.GetGridDataOfGyoujiYotei(dc, new List<HolidayData>(), weekList, setting);
+                var yotei = syuanLogic.GetGridDataOfGyoujiYotei(dc, syuanLogic.GetHolidayData(), weekList, setting);
                 var syuan = syuanLogic.GetGridDataOfSyuan(syuanLogic.GetSyuanDateOfWeek(syuanDataOfAll, setting), kyokaData, yotei, setting, false);
 
                 var printLogic = new SyuanPrintOfJikanwariLogic();

@@ -58,7 +58,7 @@ namespace jalteVo.Tests
                 setting.SelectedIndexOfWeekList = 1;
                 setting.WeekDateList = syuanLogic.GetDateOfWeek(weekList, setting);
                 setting.InvalidNoOfWeek = syuanLogic.GetInvalidNoOfWeek(weekList, gakkiSettingList, setting);
-                var yotei = syuanLogic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), new List<HolidayData>(), weekList, setting);
+                var yotei = syuanLogic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), syuanLogic.GetHolidayData(), weekList, setting);
                 var syuan = syuanLogic.GetGridDataOfSyuan(new List<SyuanData>(), setting.KyokaList, yotei, setting, true);
                 syuanLogic.PastDataOfJikanwari(logic.GetJikanwariData(dc, setting), ref syuan, setting);
 

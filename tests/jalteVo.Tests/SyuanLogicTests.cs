@@ -66,7 +66,7 @@ namespace jalteVo.Tests
             var week = logic.GetSyuanDateOfWeek(syuanDataOfAll, setting);
             var ruikeiBase = logic.GetJisuuOfRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
             var tukiRuikeiBase = logic.GetJisuuOfTukiRuikeiBase(syuanDataOfAll, syuanWeekList, gakkiSettingList, setting);
-            var yotei = gridDataOfYotei = logic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), new List<HolidayData>(), syuanWeekList, setting);
+            var yotei = gridDataOfYotei = logic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), logic.GetHolidayData(), syuanWeekList, setting);
             var grid = logic.GetGridDataOfSyuan(week, kyokaData, yotei, setting, true);
             jisuu = logic.GetGridDataOfJisuu(dc, grid, ruikeiBase, tukiRuikeiBase, setting);
             return grid;

@@ -72,7 +72,7 @@ namespace jalteVo.Tests
                 setting.WeekDateList = logic.GetDateOfWeek(weekList, setting);
                 setting.InvalidNoOfWeek = logic.GetInvalidNoOfWeek(weekList, gakkiSettingList, setting);
                 setting.selWeekNo = 2;      // 火曜日の詳細
-                var yotei = logic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), new List<HolidayData>(), weekList, setting);
+                var yotei = logic.GetGridDataOfGyoujiYoteiXML(new XElement("root"), logic.GetHolidayData(), weekList, setting);
                 var grid = logic.GetGridDataOfSyuanBySel(logic.GetSyuanDateOfWeek(syuanDataOfAll, setting), kyokaData, yotei, setting);
 
                 Assert.Equal("書写", grid.Single(q => q.JIGEN_CD == 1).YOTEI_KYOKA_NAME_1_2);
