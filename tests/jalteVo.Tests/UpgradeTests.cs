@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using Ionic.Zip;
 using jalteVo.Config;
 using jalteVo.Data.Entities;
+using jalteVo.Data.Enums;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Logic.Logics;
 using Xunit;
@@ -37,6 +40,46 @@ namespace jalteVo.Tests
         public void AnUpgradeXmlWithTheSameVersionIsNotNewer()
         {
             Assert.False(CheckAtStart("4", "4"));
+        }
+
+        /// <summary>
+        /// メニューのバージョンアップ（FrmDownloaderDialog の表示とアップデートボタン）：出荷の version.xml より新しいアップデーターの
+        /// ZIP（ローカルのファイル）をダウンロードして解凍し、ExcuteProgram が起動するアップデータプログラムがそこにある（起動の手前まで）
+        /// </summary>
+        [Fact]
+        public void TheDownloadDialogUnpacksAnUpdaterNewerThanTheShippedVersion()
+        {
+            using (var zip = new ZipFile())
+            {
+                zip.AddEntry(AppConfig.AppSettings.UpdaterFileName, "updater 2023");
+                zip.Save(Path.Combine(dir, "updater.zip"));
+            }
+            string versionupXml = Path.Combine(dir, "versionup.xml");
+            File.WriteAllText(versionupXml, "<versionup><release><updater><version value=\"1\" /><update value=\"20230401\" />"
+                + "<path value=\"" + dir + "\" /><filename value=\"updater.zip\" /></updater></release></versionup>");
+
+            // FrmDownloaderDialog_Load（VersionupInfoURL は設定の値の代わりに、このローカルのXML）
+            var logic = new DownloaderLogic { VersionupInfoURL = versionupXml };
+            AppUpdaterInfo appInfo = logic.GetInfoOfAppVersion(logic.GetAppVersionXML());
+            List<AppUpdaterInfo> downloadInfo = logic.GetInfoOfUpdaterVersion(logic.GetUpdaterVersionXML(logic.VersionupInfoURL), appInfo);
+            string[] message = new string[3];
+            Assert.True(logic.IsEnabledOfUpdaterButton(appInfo, downloadInfo, ref message));
+
+            // Download(VERSIONUP_TYPE.UPDATER)：ExcuteProgram の Process.Start の前まで
+            AppUpdaterInfo settingInfo = logic.GetSettingInfo(downloadInfo, VERSIONUP_TYPE.UPDATER);
+            try
+            {
+                logic.AppendWorkspaceFolder(settingInfo.SAVE_DIR);
+                using (WebClient wc = new WebClient())
+                {
+                    wc.DownloadFile(settingInfo.DOWNLOAD_PATH, settingInfo.SAVE_FILE_PATH);
+                }
+                Assert.Equal("updater 2023", File.ReadAllText(logic.ExtractUpdater(settingInfo)));
+            }
+            finally
+            {
+                Directory.Delete(settingInfo.SAVE_DIR, true);
+            }
         }
     }
 }

@@ -372,18 +372,26 @@ namespace jalteVo.Logic.Logics
             return retXElm;
         }
 
+        /// <summary>
+        /// ダウンロードしたファイルを解凍し、解凍先のアップデータプログラムのパスを戻す
+        /// </summary>
+        public string ExtractUpdater(AppUpdaterInfo settingInfo)
+        {
+            var dirPath = Path.GetDirectoryName(settingInfo.SAVE_FILE_PATH);
+            var backDirPath = Path.Combine(dirPath, Guid.NewGuid().ToString());
+            //解凍先をGuidで一時フォルダ形式へ変更
+            Util.ZipExtract(settingInfo.SAVE_FILE_PATH, backDirPath);
+
+            return Path.Combine(backDirPath, AppConfig.AppSettings.UpdaterFileName);
+        }
+
         public void ExcuteProgram(AppUpdaterInfo settingInfo, bool autoBackup)
         {
             try
             {
-                var dirPath = Path.GetDirectoryName(settingInfo.SAVE_FILE_PATH);
-                var backDirPath = dirPath + @"\" + Guid.NewGuid();
-                //解凍先をGuidで一時フォルダ形式へ変更
-                Utils.Win32API.ZipLib.fnExtract(settingInfo.SAVE_FILE_PATH, backDirPath);
-
                 //解凍先のディレクトリ下にあるアップデータプログラムを起動
 
-                var updaterPath = backDirPath + @"\" + AppConfig.AppSettings.UpdaterFileName;
+                var updaterPath = this.ExtractUpdater(settingInfo);
 
                 //自動バックアップ処理を利用する場合
                 if (autoBackup)
