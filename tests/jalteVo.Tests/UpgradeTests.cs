@@ -74,7 +74,10 @@ namespace jalteVo.Tests
                 {
                     wc.DownloadFile(settingInfo.DOWNLOAD_PATH, settingInfo.SAVE_FILE_PATH);
                 }
-                Assert.Equal("updater 2023", File.ReadAllText(logic.ExtractUpdater(settingInfo)));
+                string updaterPath = logic.ExtractUpdater(settingInfo);
+                Assert.Equal("updater 2023", File.ReadAllText(updaterPath));
+                // 実行ファイルのフォルダの一つ上の updater の下に、新しいフォルダで
+                Assert.Equal(Path.Combine(Directory.GetParent(System.Windows.Forms.Application.StartupPath).FullName, "updater"), Path.GetDirectoryName(Path.GetDirectoryName(updaterPath)));
             }
             finally
             {

@@ -77,10 +77,10 @@ namespace jalteVo.Logic.Logics
             string retVal = null;
             try
             {
-                retVal = System.IO.Path.GetFullPath(Application.StartupPath + "\\..\\updater\\");
+                retVal = System.IO.Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "updater"));
                 if (type == VERSIONUP_TYPE.INSTALLER)
                 {
-                    retVal = System.IO.Path.GetFullPath(Application.StartupPath + "\\..\\..\\tmp\\");
+                    retVal = System.IO.Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "..", "tmp"));
                 }
             }
             catch
@@ -235,7 +235,7 @@ namespace jalteVo.Logic.Logics
                 result.DOWNLOAD_PATH = Path.Combine(result.PATH, Path.GetFileName(result.FILE_NAME));
                 result.SAVE_DIR = this.GetSaveToPathOfDownload(type);
                 result.SAVE_FILE_PATH = Path.Combine(result.SAVE_DIR, Path.GetFileName(result.FILE_NAME));
-                result.EXCUTE_APP_PATH = System.IO.Path.GetFullPath(Application.StartupPath + "\\..");
+                result.EXCUTE_APP_PATH = System.IO.Path.GetFullPath(Path.Combine(Application.StartupPath, ".."));
             }
             catch { }
             return result;
