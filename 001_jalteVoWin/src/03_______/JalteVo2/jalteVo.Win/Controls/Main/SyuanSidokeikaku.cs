@@ -213,7 +213,7 @@ namespace jalteVo.Win.Controls.Main
                     this.ucboKyoka.Value = senkaKyoka;
                 }
 
-                if (this._CurrentSettingValues.KyokaName != null)
+                if (this._CurrentSettingValues.KyokaName != null && this._CurrentSettingValues.KyokaName.Length >= 2)
                 {
                     string strJigenGakunen = this._CurrentSettingValues.KyokaName.Substring(0, 2);
 
