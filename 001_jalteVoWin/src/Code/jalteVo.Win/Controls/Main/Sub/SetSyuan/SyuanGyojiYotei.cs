@@ -444,7 +444,9 @@ namespace jalteVo.Win.Controls.Main.Sub {
                         }
                     }
 
-                } catch { }
+                } catch (Exception ex) {
+                    ShowExceptionMessage(ex);
+                }
 
                 break;
             }
