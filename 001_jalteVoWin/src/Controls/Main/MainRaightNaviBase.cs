@@ -229,11 +229,15 @@ namespace jalteVo.Win.Controls.Main
             if (!this.IsBusyRightNavi)
             {
                 this.IsBusyRightNavi = true;
-
-                //右Naviのボタンが押下された時のイベントを本体画面へ送る
-                this._uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
-
-                this.IsBusyRightNavi = false;
+                try
+                {
+                    //右Naviのボタンが押下された時のイベントを本体画面へ送る
+                    this._uctlSubBody.uctlRightNavi_DispatchEventRouter(eventType, value);
+                }
+                finally
+                {
+                    this.IsBusyRightNavi = false;
+                }
             }
         }
 
