@@ -1017,7 +1017,7 @@ namespace jalteVo.Win.Controls.Main
 				ShowNotifyWarningMessage( "保存時に、他のクライアントとの競合が発生しました。\n競合が発生した箇所は、現在の値で上書きしました。" );
 				this.ResetDirty();
 			}
-			else
+			else if( ret )
 			{
 				SettlementSave( messageDisp );
 			}
