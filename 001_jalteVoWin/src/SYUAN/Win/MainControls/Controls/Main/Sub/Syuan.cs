@@ -584,9 +584,10 @@ namespace jalteVo.Win.Controls.Main.Sub
 						if (Util.RetryMessage()) continue;  //リトライかどうか判定
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
 					recoverdResult = false;
+					this.ShowExceptionMessage(ex);
 				}
 				break;
 			}
@@ -1689,9 +1690,11 @@ namespace jalteVo.Win.Controls.Main.Sub
 				{
 					if (this.ShowYesNoMessage("データが登録されていません。登録しますか？"))
 					{
-						this.SaveData();
-						this.IsEdit = false;
-						result = true;
+						if (this.SaveData())
+						{
+							this.IsEdit = false;
+							result = true;
+						}
 					}
 					else
 					{
