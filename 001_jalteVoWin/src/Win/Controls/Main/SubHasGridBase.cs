@@ -592,6 +592,7 @@ namespace jalteVo.Win.Controls.Main
         /// </remarks>
         protected virtual bool LoadData()
         {
+            bool suspended = false;
             try
             {
                 this.IsLoadData = false;
@@ -601,6 +602,7 @@ namespace jalteVo.Win.Controls.Main
                 this.SuspendDirtyCheck();
 
                 // グリッド描写停止
+                suspended = true;
                 this.SuspendGrid();
 
                 // ドメインオブジェクトのリセット
@@ -617,9 +619,19 @@ namespace jalteVo.Win.Controls.Main
 
                 // 変更チェック開始
                 this.ResumeDirtyCheck();
+                suspended = false;
 
                 // 絞込み
 				this.InitializeGridView();
+            }
+            catch
+            {
+                if (suspended)
+                {
+                    this.ResumeGrid();
+                    this.ResumeDirtyCheck();
+                }
+                throw;
             }
             finally
             {
@@ -1377,7 +1389,7 @@ namespace jalteVo.Win.Controls.Main
                 int fRow = grid.Selected.Cells[0].Row.Index;
                 int lRow = grid.Selected.Cells[grid.Selected.Cells.Count - 1].Row.Index;
 
-                noFilterCount = (aRow > fRow) ? (lRow + 1 - fRow) : (fRow + 1 - lRow);
+                noFilterCount = Math.Abs(lRow - fRow) + 1;
             }
             catch { }
 
@@ -1530,7 +1542,7 @@ namespace jalteVo.Win.Controls.Main
                     int width = 0;
                     foreach (string line in lines)
                     {
-                        int lowerWidth = lines[0].Split(delimit).Count();
+                        int lowerWidth = line.Split(delimit).Count();
                         width = (width < lowerWidth) ? lowerWidth : width;
                     }
                     array = new string[height, width];
@@ -1540,7 +1552,7 @@ namespace jalteVo.Win.Controls.Main
                         var rows = lines[i].Split(delimit);
                         for (int e = 0; e < array.GetLength(1); e++)
                         {
-                            array[i, e] = ParseExcelFormatToText(rows[e]);
+                            array[i, e] = (e < rows.Length) ? ParseExcelFormatToText(rows[e]) : string.Empty;
                         }
                     }
                 }
