@@ -339,8 +339,9 @@ namespace jalteVo.Win.Controls.Main.Sub
                     throw ex;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowExceptionMessage(ex);
             }
 
             return bResult;
@@ -406,9 +407,8 @@ namespace jalteVo.Win.Controls.Main.Sub
                 {
                     if (this.ShowYesNoMessage("データが登録されていません。登録しますか？"))
                     {
-                        this.SaveData();
-                        this.IsEdit = false;
-                        rtn = true;
+                        rtn = this.SaveData();
+                        this.IsEdit = !rtn;
                     }
                     else
                     {
