@@ -600,7 +600,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 
             _CurrentSettingValues.WeekDateList = SyuanDetailLogic.GetDateOfWeek(_syuanWeekList, _CurrentSettingValues);
             _CurrentSettingValues.InvalidNoOfWeek = SyuanDetailLogic.GetInvalidNoOfWeek(_syuanWeekList, _gakkiSettingList, _CurrentSettingValues);
-            _CurrentSettingValues.SyuNo = SyuanDetailLogic.GetSyuNo(_syuanWeekList, _selectedIndexOfWheekList);
+            _CurrentSettingValues.SyuNo = SyuanDetailLogic.GetSyuNo(_syuanWeekList, _CurrentSettingValues.SelectedIndexOfWeekList);
 
             base.SetupGrid();
             //DataSource の変更でエラーが発生する件に対処するため、バインドデータを外しておく
@@ -717,6 +717,8 @@ namespace jalteVo.Win.Controls.Main.Sub
                         }
                         catch
                         {
+                            isSaveFlg = false;
+                            throw;
                         }
                     }
                 }
@@ -781,9 +783,8 @@ namespace jalteVo.Win.Controls.Main.Sub
                 {
                     if (ShowYesNoMessage("データが登録されていません。登録しますか？"))
                     {
-                        this.SaveData();
-                        IsEdit = false;
-                        isValid = true;
+                        isValid = this.SaveData();
+                        IsEdit = !isValid;
                     }
                     else
                     {
