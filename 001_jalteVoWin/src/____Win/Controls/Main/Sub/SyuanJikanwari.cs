@@ -253,9 +253,8 @@ namespace jalteVo.Win.Controls.Main.Sub
                 {
                     if (ShowYesNoMessage("データが登録されていません。登録しますか？") == true)
                     {
-                        SaveData();
-                        bc = false;
-                        returnValue = true;
+                        returnValue = SaveData();
+                        bc = !returnValue;
                     }
                     else
                     {
@@ -445,9 +444,14 @@ namespace jalteVo.Win.Controls.Main.Sub
                             }
                         }
                     }
+                    else
+                    {
+                        ShowExceptionMessage(exc);
+                    }
                 }
-                catch
+                catch (Exception exc)
                 {
+                    ShowExceptionMessage(exc);
                 }
                 break;
             }
