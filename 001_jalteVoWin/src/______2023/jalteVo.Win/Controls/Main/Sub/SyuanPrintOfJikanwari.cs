@@ -328,6 +328,10 @@ namespace jalteVo.Win.Controls.Main.Sub
                             this.cmbSyuNo.Tag = selectedIndex;
                         }
                     }
+                    else if (this._syuanWeekList != null && this._selectedIndexOfWheekList >= 0 && this._selectedIndexOfWheekList < this._syuanWeekList.Count)
+                    {
+                        this.cmbSyuNo.SelectedIndex = this._selectedIndexOfWheekList;
+                    }
                 }
                 finally
                 {
