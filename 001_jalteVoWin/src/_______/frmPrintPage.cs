@@ -885,8 +885,9 @@ namespace jalteVo.Win.Forms
 
                 this.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.ShowExceptionMessage(ex);
             }
             finally
             {
