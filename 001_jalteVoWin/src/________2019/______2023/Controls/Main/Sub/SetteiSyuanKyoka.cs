@@ -372,7 +372,7 @@ namespace jalteVo.Win.Controls.Main.Sub
             }
             catch { };
 
-            return true;
+            return isSuccessed;
         }
 
         public void PreSave()
@@ -436,9 +436,8 @@ namespace jalteVo.Win.Controls.Main.Sub
                 {
                     if (this.ShowYesNoMessage("データが登録されていません。登録しますか？"))
                     {
-                        SaveData();
-                        this.IsEdit = false;
-                        flag = true;
+                        flag = SaveData();
+                        this.IsEdit = !flag;
                     }
                     else
                     {
