@@ -53,6 +53,7 @@ namespace jalteVo.Win.Controls.Main.Sub
             this.UpdateData += this.OnUpdateData;
 
             this.OrgSyuanMode = base._quatetoCache.SYUAN_MODE;
+            this._orgGakisei = base._quatetoCache.GAKKISEI_CD ?? -1;
 
             this.chkIsObijikan.CheckedChanged += new System.EventHandler(this.chkIsJikantai_CheckedChanged);
         }
@@ -399,7 +400,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                     if (_quatetoCache.INIT_FLAG >0 )
                     { 
                         // 利用の選択が変わった場合は予め全データ削除の確認をする。
-                        if (_quatetoCache.GAKKISEI_CD == (int)this.uoptGakkisei.Value && this.OrgSyuanMode != (int)this.uopSyuanMode.Value)
+                        if (this.OrgSyuanMode != (int)this.uopSyuanMode.Value || (this._orgGakisei > -1 && !this._orgGakisei.Equals(this.uoptGakkisei.Value)))
                         {
                             if (!ShowYesNoMessage("利用の選択変更するとすべてのデータが\n初期化されますがよろしいですか？"))
                             {
@@ -713,6 +714,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                                     }
                                 }
                             }
+                            ret = false;
                             break;
                         }
                     }
@@ -720,6 +722,7 @@ namespace jalteVo.Win.Controls.Main.Sub
             }
             catch
             {
+                ret = false;
             }
 
             return ret;
@@ -974,9 +977,8 @@ namespace jalteVo.Win.Controls.Main.Sub
                     // 「データが登録されていません。登録しますか？」
                     if (ShowYesNoMessage("データが登録されていません。登録しますか？"))
                     {
-                        SaveData();
-                        IsEdit = false;
-                        ret = true;
+                        ret = SaveData();
+                        IsEdit = !ret;
                     }
                     else
                     {
