@@ -1159,9 +1159,10 @@ namespace jalteVo.Win.Controls.Main.Sub
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // ここではキャッチして処理しない
+                // 保存に失敗した場合はエラーを表示する
+                ShowExceptionMessage(ex);
             }
 
             return retRslt;
