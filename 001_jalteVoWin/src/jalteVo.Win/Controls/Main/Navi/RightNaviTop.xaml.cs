@@ -171,7 +171,7 @@ namespace jalteVo.Win.Controls.Main.Navi
                 new KyokaData(8,"家庭"),
                 new KyokaData(9,"体育・保健"),
                 new KyokaData(10,"外国語"),
-                new KyokaData(10,"総合")
+                new KyokaData(12,"総合")
             };
         }
 
