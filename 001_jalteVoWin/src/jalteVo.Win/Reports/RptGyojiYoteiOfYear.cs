@@ -356,7 +356,7 @@ namespace jalteVo.Win.Reports
             SealLabel.Left = Seal1.Left;
             ((TextBox)pageHeader.Controls["YOTEI_TITLE"]).Left = (paperWidthsize / 2f) - (((TextBox)pageHeader.Controls["YOTEI_TITLE"]).Width / 2f);
             PageSettings.PaperKind = PaperKind.A3;
-            PageSettings.Orientation = GrapeCity.ActiveReports.Document.Section.PageOrientation.Portrait;
+            PageSettings.Orientation = GrapeCity.ActiveReports.Document.Section.PageOrientation.Landscape;
 
             _leftPos = MAKER_POS.Left;
 
