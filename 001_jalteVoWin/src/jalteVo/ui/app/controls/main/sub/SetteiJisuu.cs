@@ -276,9 +276,8 @@ namespace jalteVo.Win.Controls.Main.Sub
                 {
                     if (this.ShowYesNoMessage("データが登録されていません。登録しますか？"))
                     {
-                        SaveData();
-                        IsEdit = false;
-                        IsContinuation = true;
+                        IsContinuation = SaveData();
+                        IsEdit = !IsContinuation;
                     }
                     else
                     {
@@ -431,6 +430,7 @@ namespace jalteVo.Win.Controls.Main.Sub
         {
             int retryCount = 0;
             int waitTime = 0;
+            bool saved = false;
             try
             {
                 while (true)
@@ -446,7 +446,8 @@ namespace jalteVo.Win.Controls.Main.Sub
                         PreSave();
 
                         //データベースの更新処理
-                        if (base.SaveData())
+                        saved = base.SaveData();
+                        if (saved)
                         {
                             ReInitialaizeControlOfSave();
                         }
@@ -485,11 +486,12 @@ namespace jalteVo.Win.Controls.Main.Sub
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                ShowExceptionMessage(ex);
             }
 
-            return true;
+            return saved;
         }
 
         /// <summary>
