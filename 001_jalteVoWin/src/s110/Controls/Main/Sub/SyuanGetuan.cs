@@ -635,7 +635,8 @@ namespace jalteVo.Win.Controls.Main.Sub
                                          this._noteData, this._CurrentSettingValues);
 
                                 // EF Commit / Rollback
-                                if (base.SaveData(messageDisp))
+                                result = base.SaveData(messageDisp);
+                                if (result)
                                 {
                                     this.ResetDataContext();
                                     InitializeLoadData();
@@ -646,6 +647,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                         }
                         catch
                         {
+                            throw;
                         }
 
                     }
@@ -653,6 +655,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                 }
                 catch (System.Data.SqlServerCe.SqlCeException ex)
                 {
+                    result = false;
                     if (ex.NativeError == 25035)
                     {
                         if (Util.ShareLockAndThreadSleep(ref errorCount, ref retryMax))
@@ -662,9 +665,10 @@ namespace jalteVo.Win.Controls.Main.Sub
                             continue;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
                     result = false;
+                    this.ShowExceptionMessage(ex);
                 }
 
                 break;
@@ -716,11 +720,12 @@ namespace jalteVo.Win.Controls.Main.Sub
                 {
                     if (this.ShowYesNoMessage("データが登録されていません。登録しますか？"))
                     {
-                        this.SaveData();
+                        if (this.SaveData())
+                        {
+                            this.IsEdit = false;
 
-                        this.IsEdit = false;
-
-                        result = true;
+                            result = true;
+                        }
                     }
                     else
                     {
@@ -1317,6 +1322,10 @@ namespace jalteVo.Win.Controls.Main.Sub
 		private void SetJikanwari()
         {
             //選択液ティブセルの行インデックス取得
+            if (this.ugdLeft.ActiveRow == null)
+            {
+                return;
+            }
             int ugdIndex = this.ugdLeft.ActiveRow.Index;
 
             //月の情報の時間割リストをセットする
