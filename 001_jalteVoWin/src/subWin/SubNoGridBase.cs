@@ -59,8 +59,9 @@ namespace jalteVo.Win.Controls.Main
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.ShowExceptionMessage(ex);
             }
             finally
             {
@@ -142,6 +143,11 @@ namespace jalteVo.Win.Controls.Main
                 // データ取得後のチェック処理再開
                 this.ResumeDirtyCheck();
 
+            }
+            catch
+            {
+                this.ResumeDirtyCheck();
+                throw;
             }
             finally
             {
