@@ -119,11 +119,16 @@ namespace jalteVo.Data
             try
             {
                 string retMainDbFileName = string.Empty;
-                int cutStartIndex = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=".Length;
+                int cutStartIndex = "Data Source=".Length;
                 retMainDbFileName = jalteVo.Data.Properties.Settings.Default.QuatetoConnectionString;
                 if (cutStartIndex < retMainDbFileName.Length)
                 {
                     retMainDbFileName = retMainDbFileName.Substring(cutStartIndex);
+                    int cutEndIndex = retMainDbFileName.IndexOf(';');
+                    if (cutEndIndex >= 0)
+                    {
+                        retMainDbFileName = retMainDbFileName.Substring(0, cutEndIndex);
+                    }
                 }
                 return retMainDbFileName;
             }
