@@ -63,6 +63,27 @@ namespace jalteVo.Tests
         }
 
         [Fact]
+        public void TheCachedSpecialistSubjectIsTheFirstSavedSubject()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                // 出荷時の設定は教科が一つ（'1'）
+                QuatetoCache cache = QuatetoCache.GetInstance();
+                cache.ConfigInfoList = new ConfigInfoLogic().GetConfigInfoList();
+                Assert.Equal(1, cache.SENKA_KYOKA_CD);
+
+                // 専科で担当教科を二つ保存すると、先頭（担当教科1）が教科コード
+                var settingData = logic.GetSettingData(dc, NewSetting());
+                settingData.SYUAN_MODE = 2;
+                settingData.SENKA_KYOKA_LIST_CD = new List<int> { 3, 1 };
+                logic.SetSettingData(dc, settingData);
+                dc.SubmitChanges();
+                cache.ConfigInfoList = new ConfigInfoLogic().GetConfigInfoList();
+                Assert.Equal(3, cache.SENKA_KYOKA_CD);
+            }
+        }
+
+        [Fact]
         public void TheDefaultTwoTermDatesDoNotOverlap()
         {
             using (var dc = new TeacherDataContext())

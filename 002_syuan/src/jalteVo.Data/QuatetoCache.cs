@@ -216,7 +216,7 @@ namespace jalteVo.Data
                     return 1;
                 }
 
-                return int.Parse(resultCd[1]);
+                return int.Parse(resultCd[0]);
             }
         }
 
