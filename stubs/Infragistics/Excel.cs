@@ -145,7 +145,7 @@ namespace Infragistics.Documents.Excel
     {
         private readonly WorksheetRow _row;
         internal WorksheetCell(WorksheetRow row, int columnIndex) { _row = row; ColumnIndex = columnIndex; }
-        private int ColumnIndex { get; }
+        public int ColumnIndex { get; }
 
         public object Value
         {

@@ -225,11 +225,13 @@ namespace jalteVo.Logic.Logics
                 //シートが編集されないようにロック
                 sheet.Protected = true;
                 //行列繰り返し
-                for (int r = 0; r < sheet.Rows.Count<WorksheetRow>(); r++)
+                foreach (WorksheetRow row in sheet.Rows)
                 {
-                    for (int c = 0; c <= sheet.Rows[r].Cells.Count<WorksheetCell>(); c++)
+                    int r = row.Index;
+                    foreach (WorksheetCell cell in row.Cells)
                     {
-                        string cellValue = sheet.Rows[r].Cells[c].Value.ToNullOrString(true);
+                        int c = cell.ColumnIndex;
+                        string cellValue = cell.Value.ToNullOrString(true);
                         //プレフィックスマッチ時データ取得
                         if (cellValue.StartsWith(_allowPrefixColumnKeysOfTuutiSido))
                         {
