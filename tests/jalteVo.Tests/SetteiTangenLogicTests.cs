@@ -43,5 +43,22 @@ namespace jalteVo.Tests
             Assert.Equal(new[] { "なかまづくり", "いくつといくつ", "たしざん", "ひきざん" }, grid.Select(q => q.TANGEN_NAME));
             Assert.Equal(new[] { 1, 2, 3, 4 }, grid.Select(q => q.ORDERNO));
         }
+
+        [Fact]
+        public void TheHoursOfAUnitAreSavedAndReadBack()
+        {
+            string xmlPath = Path.Combine(dir, "Tangen.xml");
+            var setting = NewSetting();
+            setting.KyokaName = "算数";
+
+            var xelm = logic.GetSettingXML(xmlPath);
+            var unit = Unit("算数", 4, "なかまづくり", 1);
+            unit.JISUU = 6;
+            logic.SetTangenDataXML(xelm, new List<TangenData> { unit }, setting);
+            xelm.Save(xmlPath);
+
+            var tangenData = logic.GetTangenDataOfUserXML(logic.GetSettingXML(xmlPath), setting);
+            Assert.Equal(6, logic.GetGridDataOfTangen(tangenData, setting).Single().JISUU);
+        }
     }
 }

@@ -327,7 +327,7 @@ namespace jalteVo.Logic.Logics
                         new XAttribute("KYOKA_NAME", kk),
                         new XAttribute("TUKI_CD", tc),
                         new XAttribute("TANGEN_NAME", tn),
-                        new XAttribute("JISUU", ""),
+                        new XAttribute("JISUU", row.JISUU.ToString()),
                         new XAttribute("ORDERNO", row.ORDERNO.ToString()));
                     xelm.Add(elem);
                 }
