@@ -197,6 +197,7 @@ namespace jalteVo.Logic.Logics
                             }
 
                             Util.WriteTraceLog("ＤＢアップデート／テーブルのアップデート処理に失敗しました。[UpdateLogic::checkUpdateStatus]", ex);
+                            ret = false;
 
                             break;
                         }
