@@ -476,7 +476,7 @@ namespace jalteVo.Logic.Logics
                 foreach (string item in restoreList.ToList())
                 {
                     restoreDir = (item == "db" ? dbDir :
-                                        item == AppConfig.AppSettings.TeacherDBName ? BackupSettingDir : baseDir);
+                                        item == AppConfig.AppSettings.UserDataFileDirName ? BackupSettingDir : baseDir);
                     if (restoreDir == null) restoreDir = baseDir;
 
                     if (Directory.Exists(Path.Combine(tempPath, item)))
