@@ -909,6 +909,7 @@ namespace jalteVo.Logic.Utils
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
             }
