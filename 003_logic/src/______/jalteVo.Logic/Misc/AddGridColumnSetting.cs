@@ -385,31 +385,29 @@ namespace jalteVo.Logic.Misc
 
                 //x
                 object xCellValue = ((UltraGridCell)x).Value;
-                double xNum = 0;
+                double[] xNum = null;
                 bool xIsNumber = false;
 
                 if (xCellValue != null)
                 {
                     string xCellValueStr = xCellValue.ToString();
-                    xIsNumber = double.TryParse(xCellValueStr.Replace('-', '.'), out xNum);
+                    xIsNumber = TryParseParts(xCellValueStr, out xNum);
                 }
 
                 //y
                 object yCellValue = ((UltraGridCell)y).Value;
-                double yNum = 0;
+                double[] yNum = null;
                 bool yIsNumber = false;
 
                 if (yCellValue != null)
                 {
                     string yCellValueStr = yCellValue.ToString();
-                    yIsNumber = double.TryParse(yCellValueStr.Replace('-', '.'), out yNum);
+                    yIsNumber = TryParseParts(yCellValueStr, out yNum);
                 }
 
                 if (xIsNumber && yIsNumber)
                 {
-                    if (xNum > yNum) return 1;
-                    else if (xNum < yNum) return -1;
-                    else return 0;
+                    return CompareParts(xNum, yNum);
                 }
                 else if (xIsNumber)
                 {
@@ -428,6 +426,28 @@ namespace jalteVo.Logic.Misc
             {
                 return 0;
             }
+        }
+
+        private static bool TryParseParts(string value, out double[] parts)
+        {
+            string[] tokens = value.Split('-');
+            parts = new double[tokens.Length];
+            for (int i = 0; i < tokens.Length; i++)
+            {
+                if (!double.TryParse(tokens[i], out parts[i])) return false;
+            }
+            return true;
+        }
+
+        private static int CompareParts(double[] a, double[] b)
+        {
+            int len = Math.Min(a.Length, b.Length);
+            for (int i = 0; i < len; i++)
+            {
+                if (a[i] > b[i]) return 1;
+                if (a[i] < b[i]) return -1;
+            }
+            return a.Length.CompareTo(b.Length);
         }
     }
 }
