@@ -422,12 +422,16 @@ namespace jalteVo.Logic.Logics
                 case 2:
                 case 3:
                     curSyuNo = gakkiData[gakkiCd - 2].SYU_COUNT + 1;
+                    if (gakkiCd == 3)
+                    {
+                        curSyuNo += gakkiData[gakkiCd - 3].SYU_COUNT;
+                    }
                     break;
                 case 4:
                     curSyuNo = 1;
                     break;
                 case 5:
-                    curSyuNo = gakkiData[gakkiCd - 1].SYU_COUNT + 1;
+                    curSyuNo = gakkiData[gakkiCd - 2].SYU_COUNT + 1;
                     break;
                 default:
                     curSyuNo = gakkiData[gakkiCd - 2].SYU_COUNT + 1;
@@ -2262,7 +2266,7 @@ namespace jalteVo.Logic.Logics
                 int ruikeiTotal = 0;
                 for (int i = 0; i < 40; i++)
                 {
-                    var j = data[typeCd].GetPropertyValue(string.Format("KYOKA_JISUU_{0}", (i).ToString())).ToNullOrString(false);
+                    var j = data[typeCd].GetPropertyValue(string.Format("KYOKA_JISUU_{0}", (i + 1).ToString())).ToNullOrString(false);
                     if (j != null && j != "")
                     {
                         int ruikeiOfIndex = Int32.Parse(j);
@@ -2360,6 +2364,7 @@ namespace jalteVo.Logic.Logics
                         }
                     }
                 }
+                chk = true;
             }
             catch (Exception ex)
             {
@@ -2402,6 +2407,7 @@ namespace jalteVo.Logic.Logics
                         xelm.Add(userDat);
                     }
                 }
+                chk = true;
             }
             catch (Exception ex)
             {
