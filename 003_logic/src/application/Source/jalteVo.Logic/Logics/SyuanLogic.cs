@@ -572,7 +572,7 @@ namespace jalteVo.Logic.Logics
             if (typeCd == 4)
             {
                 int data99 = 0;
-                for (int i = 0; i < 40; i++)
+                for (int i = 1; i <= 40; i++)
                 {
                     var str = data[typeCd].GetPropertyValue(string.Format("KYOKA_JISUU_{0}", i.ToString())).ToNullOrString(false);
                     if (str != null && str != "")
