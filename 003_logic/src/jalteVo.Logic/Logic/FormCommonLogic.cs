@@ -52,7 +52,7 @@ namespace jalteVo.Logic.Logics
                 }
                 else
                 {
-                    col = band.Columns.Add(gridColumnSettings[i].ColumnName, light == true ? gridColumnSettings[i].HeaderCaption.Replace("\n", "") : gridColumnSettings[i].HeaderCaption);
+                    col = band.Columns.Add(gridColumnSettings[i].ColumnName, light == true && gridColumnSettings[i].HeaderCaption != null ? gridColumnSettings[i].HeaderCaption.Replace("\n", "") : gridColumnSettings[i].HeaderCaption);
                     if (gridColumnSettings[i].ColumnType != null)
                     {
                         col.DataType = gridColumnSettings[i].ColumnType;
