@@ -233,6 +233,7 @@ namespace jalteVo.Logic.Logics
                             continue;
                     }
 
+                    throw new ApplicationException("行事予定データの取得に失敗しました。", cexc);
                 }
                 catch (Exception exp)
                 {
@@ -510,6 +511,7 @@ namespace jalteVo.Logic.Logics
             }
             catch (Exception exp)
             {
+                retVal = false;
             }
 
             return retVal;
@@ -548,6 +550,7 @@ namespace jalteVo.Logic.Logics
             }
             catch (Exception exp)
             {
+                throw new ApplicationException("行事予定データの登録に失敗しました。", exp);
             }
 
 
