@@ -51,5 +51,25 @@ namespace jalteVo.Tests
                 Assert.Equal("396", total["JISUU_GOKEI"]);
             }
         }
+
+        [Fact]
+        public void SavingTheHoursOfOneGradeKeepsTheSavedHoursOfTheOtherGrades()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                SaveSubjects(dc);
+                dc.JISUU_DAT.InsertOnSubmit(new JISUU_DAT { GAKUNEN_CD = 2, GAKKI_CD = 1, TUKI_CD = 4, KYOKA_CD = 1, JISUU = 20 });
+                dc.SubmitChanges();
+
+                // 1年の時数を保存する
+                logic.SetSetteiJisuuData(dc, Load(dc), NewSetting());
+                dc.SubmitChanges();
+            }
+
+            using (var dc = new TeacherDataContext())
+            {
+                Assert.Equal(20, dc.JISUU_DAT.Single(q => q.GAKUNEN_CD == 2).JISUU);
+            }
+        }
     }
 }

@@ -470,7 +470,7 @@ namespace jalteVo.Logic.Logics
             try
             {
                 //時数削除処理
-                List<JISUU_DAT> jisuulist = dc.JISUU_DAT.ToList();
+                List<JISUU_DAT> jisuulist = dc.JISUU_DAT.Where(q => q.GAKUNEN_CD == gakunenCd).ToList();
 
                 if (jisuulist.Count > 0)
                 {
