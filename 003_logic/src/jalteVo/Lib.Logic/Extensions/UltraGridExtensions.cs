@@ -1067,7 +1067,7 @@ namespace jalteVo.Logic.Extensions
                 // 表示されているデータ行のみ出力する。
                 foreach (UltraGridRow row in grid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
                 {
-                    if (row.IsDataRow && row.Cells != null && !row.Hidden && !row.IsFilteredOut)
+                    if (row.IsDataRow && row.Cells != null && !row.Hidden && !row.IsFilteredOut && row.Band == grid.GetGridFirstBand())
                     {
                         buf = new StringBuilder();
                         foreach (UltraGridColumn col in cols)
