@@ -162,7 +162,7 @@ namespace jalteVo.Logic.Extensions
         /// <returns>UTF8文字列</returns>
         public static string ConvertUnicodeToUtf8(this string source)
         {
-            return Encoding.UTF8.GetString(Encoding.Unicode.GetBytes(source));
+            return Encoding.UTF8.GetString(Encoding.Convert(Encoding.Unicode, Encoding.UTF8, Encoding.Unicode.GetBytes(source)));
         }
 
         /// <summary>
