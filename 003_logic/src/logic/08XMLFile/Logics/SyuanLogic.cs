@@ -26,7 +26,7 @@ namespace jalteVo.Logic.Logics
             //実績予定(1:予定/2:実績)
             const int YOTEI = 1;
             const int JISSEKI = 2;
-            bool isResult = false;
+            bool isResult = true;
 
             #region
             //週案データを登録
@@ -122,7 +122,7 @@ namespace jalteVo.Logic.Logics
                 }
 
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { isResult = false; }
             #endregion
 
             return isResult;
@@ -230,6 +230,7 @@ namespace jalteVo.Logic.Logics
                         xelm.Add(newElm);
                     }
                 }
+                isResult = true;
             }
             catch (Exception ex)
             {
