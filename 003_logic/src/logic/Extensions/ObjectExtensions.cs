@@ -245,7 +245,7 @@ namespace jalteVo.Logic.Extensions
                     {
 
                         var value = propertyInfo.GetValue(target, null);
-                        var copyValue = DeepCopy(value, type);
+                        var copyValue = value == null ? null : DeepCopy(value, type);
 
                         propertyInfo.SetValue(result, copyValue, null);
                     }
