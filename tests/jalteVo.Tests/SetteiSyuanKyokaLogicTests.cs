@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -61,6 +62,20 @@ namespace jalteVo.Tests
                 dc.SubmitChanges();
                 Assert.Null(dc.KYOKA_SYUAN_DAT.FirstOrDefault(q => q.KYOKA_CD == 6));
             }
+        }
+
+        [Fact]
+        public void ASubjectSummedIntoAnUnlistedSubjectKeepsTheSubjectsAfterIt()
+        {
+            // 国語の名前を消した後：書写の合計先（国語）は一覧にない
+            var kyokaList = new List<KyokaData>
+            {
+                new KyokaData { KYOKA_CD = 14, KYOKA_NAME = "書写", KYOKA_SUM_CD = 1 },
+                new KyokaData { KYOKA_CD = 3, KYOKA_NAME = "算数", KYOKA_SUM_CD = 3 },
+            };
+            var sum = logic.GetKyokaSumData(kyokaList);
+            Assert.Equal(new[] { 1, 3 }, sum.Select(q => q.KYOKA_CD));
+            Assert.Equal(new[] { 14 }, sum[0].KYOKA_SUM_CD_LIST);
         }
     }
 }

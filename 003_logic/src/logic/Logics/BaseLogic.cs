@@ -376,7 +376,8 @@ namespace jalteVo.Logic.Logics
                     if (kyoka.KYOKA_SUM_CD != 0)
                     {
                         cd = kyoka.KYOKA_SUM_CD;
-                        name = kyokaData.Where(q => q.KYOKA_CD == kyoka.KYOKA_SUM_CD).FirstOrDefault().KYOKA_NAME;
+                        KyokaData sumKyoka = kyokaData.Where(q => q.KYOKA_CD == kyoka.KYOKA_SUM_CD).FirstOrDefault();
+                        name = (sumKyoka != null) ? sumKyoka.KYOKA_NAME : null;
                         dat = lstSumKyoka.Where(q => q.KYOKA_CD == kyoka.KYOKA_SUM_CD).FirstOrDefault();
                     }
                     else
