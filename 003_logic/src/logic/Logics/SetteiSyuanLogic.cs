@@ -434,6 +434,7 @@ namespace jalteVo.Logic.Logics
             }
             catch
             {
+                ret = false;
             }
 
             return ret;
