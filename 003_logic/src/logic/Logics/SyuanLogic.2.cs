@@ -235,12 +235,16 @@ namespace jalteVo.Logic.Logics
 				case 3:
 					{
 						weekNo = gakkiSettingList[gakkiCd - 2].SYU_COUNT + 1;
+						if (gakkiCd == 3)
+						{
+							weekNo += gakkiSettingList[gakkiCd - 3].SYU_COUNT;
+						}
 						break;
 					}
 				case 4:
 					weekNo = 1; break;
 				case 5:
-					weekNo = gakkiSettingList[gakkiCd - 1].SYU_COUNT + 1;
+					weekNo = gakkiSettingList[gakkiCd - 2].SYU_COUNT + 1;
 					break;
 				default:
 					weekNo = gakkiSettingList[gakkiCd - 2].SYU_COUNT + 1;
