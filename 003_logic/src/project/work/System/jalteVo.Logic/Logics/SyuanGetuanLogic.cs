@@ -1721,7 +1721,7 @@ namespace jalteVo.Logic.Logics
             }
             catch (Exception ex)
             {
-                string camp = ex.Message.ToString();
+                throw new ApplicationException("行事予定のXMLデータの保存に失敗しました。", ex);
             }
 
             return flg;
@@ -1787,7 +1787,7 @@ namespace jalteVo.Logic.Logics
             }
             catch (Exception)
             {
-
+                ret = false;
             }
             return ret;
         }
