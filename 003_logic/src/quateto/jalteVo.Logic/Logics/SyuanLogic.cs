@@ -78,6 +78,7 @@ namespace jalteVo.Logic.Logics
                         }
                     }
                 }
+                IsSuccess = true;
             }
             catch(Exception)
             {
