@@ -549,7 +549,7 @@ namespace jalteVo.Logic.Logics
 
             try
             {
-                retVal = (configList.FirstOrDefault(q => q.KEY_NAME == keyName).KEY_VALUE != null) ? true : false;
+                retVal = (configList.FirstOrDefault(q => q.KEY_NAME == keyName)?.KEY_VALUE != null) ? true : false;
             }
             catch (Exception ex)
             {
@@ -628,6 +628,7 @@ namespace jalteVo.Logic.Logics
 
                     }
                 }
+                result = true;
             }
             catch
             {
