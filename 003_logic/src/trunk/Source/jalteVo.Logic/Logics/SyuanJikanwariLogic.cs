@@ -523,8 +523,13 @@ namespace jalteVo.Logic.Logics
                     }
                 }
             }
-            catch 
+            catch (SqlCeException)
             {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                throw new ApplicationException("時間割データの更新に失敗しました。", ex);
             }
 
             return wrkRetVal;
