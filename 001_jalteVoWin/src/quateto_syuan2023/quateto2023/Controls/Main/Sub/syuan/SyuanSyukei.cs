@@ -193,9 +193,8 @@ namespace jalteVo.Win.Controls.Main.Sub {
             bool result = false;
             if (this.IsEdit) {
                 if (ShowYesNoMessage("データが登録されていません。登録しますか？")) {
-                    SaveData();
-                    this.IsEdit = false;
-                    result = true;
+                    result = SaveData();
+                    this.IsEdit = !result;
                 } else {
                     ResetDataContext();
                     _quatetoCache.IsValidate = true;
