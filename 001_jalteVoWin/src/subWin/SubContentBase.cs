@@ -199,8 +199,9 @@ namespace jalteVo.Win.Controls.Main
 
 
             }
-            catch
+            catch (Exception ex)
             {
+                ShowExceptionMessage(ex);
                 return false;
             }
 
@@ -230,7 +231,10 @@ namespace jalteVo.Win.Controls.Main
             {
                 if (this.DataContext != null)
                 {
-                    SubmitDataContext(messageDisp);
+                    if (!SubmitDataContext(messageDisp))
+                    {
+                        return false;
+                    }
                 }
             }
             catch (Exception)
