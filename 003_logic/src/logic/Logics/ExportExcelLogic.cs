@@ -200,11 +200,13 @@ namespace jalteVo.Logic.Logics
 
                 var activeSheet = sh.Worksheets[this._sheetIndex - 1];
                 activeSheet.Protected = true;
-                for (int i = 0; i < activeSheet.Rows.Count<WorksheetRow>(); i++)
+                foreach (WorksheetRow row in activeSheet.Rows)
                 {
-                    for (int j = 0; j < activeSheet.Rows[i].Cells.Count<WorksheetCell>(); j++)
+                    int i = row.Index;
+                    foreach (WorksheetCell cell in row.Cells)
                     {
-                        var cellVal = activeSheet.Rows[i].Cells[j].Value.ToNullOrString(true);
+                        int j = cell.ColumnIndex;
+                        var cellVal = cell.Value.ToNullOrString(true);
                         if (cellVal.StartsWith(_allowPrefixColumnKeysOfTuutiSido))
                         {
                             ExcelPlotData plotData = new ExcelPlotData();
