@@ -635,7 +635,7 @@ namespace jalteVo.Logic.Logics
             int retryCount = 0, waitTime = 1000;
             SyuanGetuanLogic syuanGetuanLogic;
             List<SyuanData> getData;
-            _:
+            retry:
 
             syuanGetuanLogic = new SyuanGetuanLogic();
             // ListData作成
@@ -665,8 +665,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
             return getData;
@@ -681,7 +681,7 @@ namespace jalteVo.Logic.Logics
         public List<SyuanData> GetSyuanDateOfWeek(List<SyuanData> syuanData, CurrentSettingValues setting)
         {
             int retryCount = 0, waitTime = 1000;
-            _:
+            retry:
 
             // ListData作成
             List<SyuanData> getData = new List<SyuanData>();
@@ -709,8 +709,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
             return getData;
@@ -729,7 +729,7 @@ namespace jalteVo.Logic.Logics
             int retryCount = 0, waitTime = 1000;
             
             GridDataOfYotei gridDataOfYotei;
-            _:
+            retry:
             
             // ListData作成    
             gridDataOfYotei = new GridDataOfYotei();
@@ -771,8 +771,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
             return gridDataOfYotei;
@@ -791,7 +791,7 @@ namespace jalteVo.Logic.Logics
             int retryCount = 0, waitTime = 1000;
             GridDataOfYotei gridDataOfYotei;
 
-            _:
+            retry:
 
             // ListData作成    
             gridDataOfYotei = new GridDataOfYotei();
@@ -831,8 +831,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
             return gridDataOfYotei;
@@ -851,7 +851,7 @@ namespace jalteVo.Logic.Logics
             int retryCount = 0, waitTime = 1000;
             List<GridDataOfSyuan> getData;
             
-            _:
+            retry:
             // ListData作成
             getData = new List<GridDataOfSyuan>();
             try
@@ -957,8 +957,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
             return getData;
@@ -1212,7 +1212,7 @@ namespace jalteVo.Logic.Logics
         {
             int retryCount = 0, waitTime = 1000;
             JisuuDataEachOfKyoka getData;
-            _:
+            retry:
 
             getData = new JisuuDataEachOfKyoka();
             // ４：標準時数を取得（月 or 学期）
@@ -1381,8 +1381,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
             return getData;
@@ -1572,7 +1572,7 @@ namespace jalteVo.Logic.Logics
             int retryCount = 0, waitTime = 1000;
             JisuuDataEachOfKyoka ruikeiBase;
 
-            _:
+            retry:
             ruikeiBase = new JisuuDataEachOfKyoka();
             // 日付取得
             DateTime escStartDate = syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE;
@@ -1677,8 +1677,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
             return ruikeiBase;
@@ -1697,7 +1697,7 @@ namespace jalteVo.Logic.Logics
             int retryCount = 0, waitTime = 1000;
             JisuuDataEachOfKyoka ruikeiBase;
 
-            _:
+            retry:
             ruikeiBase = new JisuuDataEachOfKyoka();
 
             // 日付取得
@@ -1767,8 +1767,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
             return ruikeiBase;
@@ -2057,7 +2057,7 @@ namespace jalteVo.Logic.Logics
             int retryCount = 0, waitTime = 1000;
             List<NoteData> getData;
             
-            _:
+            retry:
 
             getData = new List<NoteData>();
             try
@@ -2073,8 +2073,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
 
@@ -2181,7 +2181,7 @@ namespace jalteVo.Logic.Logics
         {
             List<TopSyuanDataOfTody> dataList = new List<TopSyuanDataOfTody>();
             int retryCount = 0, waitTime = 1000;
-            _:
+            retry:
             try
             {
                 int maxLen = 60;                
@@ -2240,8 +2240,8 @@ namespace jalteVo.Logic.Logics
                 if (sqlCeException.NativeError == 25035)
                 {
                     if (Util.ShareLockAndThreadSleep(ref retryCount, ref waitTime))
-                        goto _;
-                    else if (Util.RetryMessage()) goto _;
+                        goto retry;
+                    else if (Util.RetryMessage()) goto retry;
                 }
             }
             catch { }
