@@ -177,8 +177,8 @@ namespace jalteVo.Logic.Logics
             List<Misc.AddGridColumnSetting> addGridColumnSetting = new List<Misc.AddGridColumnSetting>();
 
             int r = 0;      // 列番号
-            bool disYosseki = setting.IsDispJisseki == BOOL_YES_NO.YES ? true : false;
-            string naiyou = disYosseki ? "予定" : "内容";
+            bool isDispJisseki = setting.IsDispJisseki == BOOL_YES_NO.YES ? true : false;
+            string naiyou = isDispJisseki ? "予定" : "内容";
 
             // グリッドの左側のダミー列
             addGridColumnSetting.Add(new Misc.AddGridColumnSetting() { ColumnName = "NENDO", InnerFlg = true });
@@ -220,7 +220,7 @@ namespace jalteVo.Logic.Logics
                     },
                 new Misc.AddGridColumnSetting() 
                     {
-                        InnerFlg = !disYosseki       // 列追加時の表示するかしないか
+                        InnerFlg = !isDispJisseki       // 列追加時の表示するかしないか
                         , ColumnName = "JISSEKI_NAME"
                         , HeaderCaption = "実績"
                         , OriginXY = new int[] { 1, 2 }
@@ -289,7 +289,7 @@ namespace jalteVo.Logic.Logics
 
                 addGridColumnSetting.Add(new Misc.AddGridColumnSetting()
                 {
-                    InnerFlg = !disYosseki ? true : innerFlg               // 列追加時の表示するかしないか
+                    InnerFlg = !isDispJisseki ? true : innerFlg               // 列追加時の表示するかしないか
                     , ColumnName = "JISSEKI_KYOKA_CD_1_" + ixStr
                     , HeaderCaption = ""
                     , OriginXY = new int[] { r, 2 }
@@ -304,7 +304,7 @@ namespace jalteVo.Logic.Logics
                 });
                 addGridColumnSetting.Add(new Misc.AddGridColumnSetting()
                 {
-                    InnerFlg = !disYosseki ? true : innerFlg               // 列追加時の表示するかしないか
+                    InnerFlg = !isDispJisseki ? true : innerFlg               // 列追加時の表示するかしないか
                     , ColumnName = "JISSEKI_NAIYO_" + ixStr
                     , OriginXY = new int[] { r, 3 }
                     , SpanXY = new int[] { 3, 1 }
@@ -338,7 +338,7 @@ namespace jalteVo.Logic.Logics
                 });
                 addGridColumnSetting.Add(new Misc.AddGridColumnSetting()
                 {
-                    InnerFlg = !disYosseki ? true : innerFlg               // 列追加時の表示するかしないか
+                    InnerFlg = !isDispJisseki ? true : innerFlg               // 列追加時の表示するかしないか
                     , ColumnName = "JISSEKI_KYOKA_CD_2_" + ixStr
                     , HeaderCaption = ""
                     , OriginXY = new int[] { r, 2 }
@@ -371,7 +371,7 @@ namespace jalteVo.Logic.Logics
                 });
                 addGridColumnSetting.Add(new Misc.AddGridColumnSetting()
                 {
-                    InnerFlg = !disYosseki ? true : innerFlg               // 列追加時の表示するかしないか
+                    InnerFlg = !isDispJisseki ? true : innerFlg               // 列追加時の表示するかしないか
                     , ColumnName = "JISSEKI_KYOKA_CD_3_" + ixStr
                     , HeaderCaption = ""
                     , OriginXY = new int[] { r, 2 }
@@ -411,8 +411,8 @@ namespace jalteVo.Logic.Logics
             DateTime gakkiHome = gakkiData[gakkiCd - 1].START_DATE;
             DateTime gakkiEnd = gakkiData[gakkiCd - 1].END_DATE;
 
-            DateTime emuStartDate = FirstDayOfThisWeek2(gakkiData[gakkiCd - 1].START_DATE);
-            DateTime emuEndDate = gakkiData[gakkiCd - 1].END_DATE;
+            DateTime gakkiWeekStartDate = FirstDayOfThisWeek2(gakkiData[gakkiCd - 1].START_DATE);
+            DateTime gakkiEndDate = gakkiData[gakkiCd - 1].END_DATE;
 
             switch (gakkiCd)
             {
@@ -444,15 +444,15 @@ namespace jalteVo.Logic.Logics
             List<TopSyuanSyuData> getData = new List<TopSyuanSyuData>();
 
             // 表示する週番号をずらす
-            int nenobatiritisyuNo = 0;
+            int weekNoOffset = 0;
             if (gakkiCd == 5)
             {
-                TimeSpan ddaa = new TimeSpan();
-                ddaa = gakkiData[5].END_DATE - gakkiData[5].START_DATE;
-                nenobatiritisyuNo = GetSyuanWeekNumber(gakkiData[5].START_DATE, ddaa.Days);
+                TimeSpan gakkiSpan = new TimeSpan();
+                gakkiSpan = gakkiData[5].END_DATE - gakkiData[5].START_DATE;
+                weekNoOffset = GetSyuanWeekNumber(gakkiData[5].START_DATE, gakkiSpan.Days);
             }
 
-            for (DateTime dt = emuStartDate; dt < emuEndDate; dt = dt.AddDays(7))
+            for (DateTime dt = gakkiWeekStartDate; dt < gakkiEndDate; dt = dt.AddDays(7))
             {
                 // 夏休みの場合は週がない
                 if (gakkiCd == 4 && gakkiData[5].START_DATE <= dt && gakkiData[5].END_DATE >= dt
@@ -476,7 +476,7 @@ namespace jalteVo.Logic.Logics
                 // 週の開始日
                 if (dt < gakkiHome)
                 {
-                    oneWeekDa.START_DATE = emuStartDate;
+                    oneWeekDa.START_DATE = gakkiWeekStartDate;
                     dtGakkiStart = gakkiHome;
                 }
                 else
@@ -495,7 +495,7 @@ namespace jalteVo.Logic.Logics
                     oneWeekDa.END_DATE = dt.AddDays(6);
                 }
 
-                oneWeekDa.DISP_DATA = string.Format("（第{0}週） {1} ～ {2}", curSyuNo - nenobatiritisyuNo,
+                oneWeekDa.DISP_DATA = string.Format("（第{0}週） {1} ～ {2}", curSyuNo - weekNoOffset,
                 dtGakkiStart.ToString("M月d日"), oneWeekDa.END_DATE.ToString("M月d日"));
                
                 getData.Add(oneWeekDa);
@@ -1239,16 +1239,16 @@ namespace jalteVo.Logic.Logics
 
                         foreach (KyokaData kyoka in setting.KyokaList.OrderBy((o) => o.KYOKA_CD).ToList())
                         {
-                            TeacherEntities.JISUU_DAT jsugkData = orgData.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == gakkiCd && q.TUKI_CD == 99 && q.KYOKA_CD == kyoka.KYOKA_CD);
+                            TeacherEntities.JISUU_DAT orgJisuuDat = orgData.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == gakkiCd && q.TUKI_CD == 99 && q.KYOKA_CD == kyoka.KYOKA_CD);
                             JisuuData sJisuuData = setting.JissuMasterList.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == gakkiCd && q.TUKI_CD == 99 && q.KYOKA_CD == kyoka.KYOKA_CD);
-                            if (jsugkData != null)
+                            if (orgJisuuDat != null)
                             {
                                 TeacherEntities.JISUU_DAT addData = new TeacherEntities.JISUU_DAT();
-                                addData.GAKUNEN_CD = jsugkData.GAKUNEN_CD;
-                                addData.GAKKI_CD = jsugkData.GAKKI_CD;
+                                addData.GAKUNEN_CD = orgJisuuDat.GAKUNEN_CD;
+                                addData.GAKKI_CD = orgJisuuDat.GAKKI_CD;
                                 addData.TUKI_CD = 99;
-                                addData.KYOKA_CD = jsugkData.KYOKA_CD;
-                                addData.JISUU = jsugkData.JISUU;
+                                addData.KYOKA_CD = orgJisuuDat.KYOKA_CD;
+                                addData.JISUU = orgJisuuDat.JISUU;
                                 editData.Add(addData);
                             }
                             // 教科別マスタから取得（無い項目）
@@ -1283,14 +1283,14 @@ namespace jalteVo.Logic.Logics
                         {
                             string ixStr = kyoka.KYOKA_CD.ToString();
                             var jisuu = q_GakkiJisuu.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == setting.GakkiCd && q.KYOKA_CD == kyoka.KYOKA_CD);
-                            int jsugkJisuu = 0;
+                            int jisuuValue = 0;
                             if (jisuu != null)
                             {
-                                jsugkJisuu = jisuu.JISUU.HasValue ? jisuu.JISUU.Value : 0;
+                                jisuuValue = jisuu.JISUU.HasValue ? jisuu.JISUU.Value : 0;
                             }
-                            totalJisuu += jsugkJisuu;
-                            getData.SetPropertyValue("KYOKA_JISUU_" + ixStr, jsugkJisuu.ToString());
-                            getData.SetPropertyValue("KYOKA_VALUE_" + ixStr, jsugkJisuu * CELL_WIDTH);
+                            totalJisuu += jisuuValue;
+                            getData.SetPropertyValue("KYOKA_JISUU_" + ixStr, jisuuValue.ToString());
+                            getData.SetPropertyValue("KYOKA_VALUE_" + ixStr, jisuuValue * CELL_WIDTH);
                         }
                     }
                     else
@@ -1333,33 +1333,33 @@ namespace jalteVo.Logic.Logics
                                 }
                             }
 
-                            TeacherEntities.JISUU_DAT JsuDa = new TeacherEntities.JISUU_DAT();
-                            JsuDa.GAKUNEN_CD = gakunenCd;
-                            JsuDa.GAKKI_CD = 99;
-                            JsuDa.TUKI_CD = curTukiCd;
-                            JsuDa.KYOKA_CD = kyoka.KYOKA_CD;
-                            JsuDa.JISUU = sumJisuu;
-                            editData.Add(JsuDa);
+                            TeacherEntities.JISUU_DAT tukiJisuuDat = new TeacherEntities.JISUU_DAT();
+                            tukiJisuuDat.GAKUNEN_CD = gakunenCd;
+                            tukiJisuuDat.GAKKI_CD = 99;
+                            tukiJisuuDat.TUKI_CD = curTukiCd;
+                            tukiJisuuDat.KYOKA_CD = kyoka.KYOKA_CD;
+                            tukiJisuuDat.JISUU = sumJisuu;
+                            editData.Add(tukiJisuuDat);
                         }
                     }
 
                     // 教科計（教科別合計）
-                    TeacherEntities.JISUU_DAT getJsugkDa = editData.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == 99);
+                    TeacherEntities.JISUU_DAT nenkanJisuuDat = editData.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == 99);
                     int totalJisuu = 0;
-                    if (getJsugkDa != null)
+                    if (nenkanJisuuDat != null)
                     {
                         foreach (KyokaData kyoka in setting.KyokaList.ToList())
                         {
                             string ixStr = kyoka.KYOKA_CD.ToString();
                             var jisuu = editData.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == 99 && q.TUKI_CD == tukiCd && q.KYOKA_CD == kyoka.KYOKA_CD);
-                            int qqq = 0;
+                            int jisuuValue = 0;
                             if (jisuu != null)
                             {
-                                qqq = jisuu.JISUU.HasValue ? jisuu.JISUU.Value : 0;
+                                jisuuValue = jisuu.JISUU.HasValue ? jisuu.JISUU.Value : 0;
                             }
-                            totalJisuu += qqq;
-                            getData.SetPropertyValue("KYOKA_JISUU_" + ixStr, qqq.ToString());
-                            getData.SetPropertyValue("KYOKA_VALUE_" + ixStr, qqq * CELL_WIDTH);
+                            totalJisuu += jisuuValue;
+                            getData.SetPropertyValue("KYOKA_JISUU_" + ixStr, jisuuValue.ToString());
+                            getData.SetPropertyValue("KYOKA_VALUE_" + ixStr, jisuuValue * CELL_WIDTH);
                         }
                     }
                     else
@@ -1575,8 +1575,8 @@ namespace jalteVo.Logic.Logics
             retry:
             ruikeiBase = new JisuuDataEachOfKyoka();
             // 日付取得
-            DateTime escStartDate = syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE;
-            DateTime escEndDate = syuanWeekList[setting.SelectedIndexOfWeekList].END_DATE;
+            DateTime weekStartDate = syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE;
+            DateTime weekEndDate = syuanWeekList[setting.SelectedIndexOfWeekList].END_DATE;
             try
             {
                 ruikeiBase.KOUMOKU = "累計基本";
@@ -1602,7 +1602,7 @@ namespace jalteVo.Logic.Logics
                     // 各学期の開始日と終了日を取得
                     DateTime startDate = sGakkiDa.START_DATE;
                     // 学期の終了日と当該週の終了日の早い方
-                    DateTime endDate = sGakkiDa.END_DATE <= escEndDate ? sGakkiDa.END_DATE : escEndDate;
+                    DateTime endDate = sGakkiDa.END_DATE <= weekEndDate ? sGakkiDa.END_DATE : weekEndDate;
 
                     List<SyuanData> gakkiDataTmp = syuanData.Where(q => q.SYUAN_DATE >= startDate && q.SYUAN_DATE <= endDate && q.YOTEI_OR_JISSEKI == (int)YOTEI_OR_JISSEKI.YOTEI && q.KYUJITU_FLG == false).ToList();
                     foreach (SyuanData syuanDa in gakkiDataTmp.ToList())
@@ -1611,7 +1611,7 @@ namespace jalteVo.Logic.Logics
                     }
 
                     // 複数学期の場合、当該週を含む学期で終了
-                    if (gakkis.Count() > 1 && sGakkiDa.END_DATE >= escEndDate)
+                    if (gakkis.Count() > 1 && sGakkiDa.END_DATE >= weekEndDate)
                     {
                         break;
                     }
@@ -1640,7 +1640,7 @@ namespace jalteVo.Logic.Logics
                 }
 
                 // ② 当該週の1週間を除外する
-                List<SyuanData> addUpData = getWeekDataForKekka.Where(q => q.SYUAN_DATE < escStartDate || q.SYUAN_DATE > escEndDate).ToList();
+                List<SyuanData> addUpData = getWeekDataForKekka.Where(q => q.SYUAN_DATE < weekStartDate || q.SYUAN_DATE > weekEndDate).ToList();
 
                 // ③ 教科別に集計する
                 if (addUpData != null)
@@ -1706,8 +1706,8 @@ namespace jalteVo.Logic.Logics
 
             int execedMonthJissu = DateTime.DaysInMonth(nenndo, month);
 
-            DateTime escStartDate = syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE;
-            DateTime escEndDate = syuanWeekList[setting.SelectedIndexOfWeekList].END_DATE;
+            DateTime weekStartDate = syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE;
+            DateTime weekEndDate = syuanWeekList[setting.SelectedIndexOfWeekList].END_DATE;
 
             DateTime startDate = new DateTime(nenndo, month, 1);
             DateTime endDate = new DateTime(nenndo, month, execedMonthJissu);
@@ -1728,10 +1728,10 @@ namespace jalteVo.Logic.Logics
 
                 // ---- 累計時数の取得処理
                 // 当該月の1日から、当該週の最終日までを上限とした累計データの集計
-                List<SyuanData> gakkiDataTmp = syuanData.Where(q => q.SYUAN_DATE >= startDate && q.SYUAN_DATE <= endDate && q.SYUAN_DATE <= escEndDate && q.YOTEI_OR_JISSEKI == (int)YOTEI_OR_JISSEKI.YOTEI && q.KYUJITU_FLG == false).ToList();
+                List<SyuanData> gakkiDataTmp = syuanData.Where(q => q.SYUAN_DATE >= startDate && q.SYUAN_DATE <= endDate && q.SYUAN_DATE <= weekEndDate && q.YOTEI_OR_JISSEKI == (int)YOTEI_OR_JISSEKI.YOTEI && q.KYUJITU_FLG == false).ToList();
 
                 // ② 当該週の1週間を除外する
-                List<SyuanData> addUpData = gakkiDataTmp.Where(q => q.SYUAN_DATE < escStartDate || q.SYUAN_DATE > escEndDate).ToList();
+                List<SyuanData> addUpData = gakkiDataTmp.Where(q => q.SYUAN_DATE < weekStartDate || q.SYUAN_DATE > weekEndDate).ToList();
 
                 // ③ 教科別に集計する
                 if (addUpData != null)
@@ -2011,19 +2011,19 @@ namespace jalteVo.Logic.Logics
             string minus = jisuu >= 0 ? "" : "-";
             jisuu = Math.Abs(jisuu);
             int keta = CELL_WIDTH; // ブロック単位でやり取りされるので
-            int yojyo = jisuu / keta;
-            int sisyo = jisuu % keta;
-            if (sisyo > 0)
+            int wholePart = jisuu / keta;
+            int remainder = jisuu % keta;
+            if (remainder > 0)
             {
-                int gcd = Gcd(sisyo, keta);  // 最大公約数
-                int rcd = keta / gcd;  // 分母
-                int ccd = sisyo / gcd;  // 分子
+                int gcd = Gcd(remainder, keta);  // 最大公約数
+                int denominator = keta / gcd;  // 分母
+                int numerator = remainder / gcd;  // 分子
 
-                return minus + (yojyo > 0 ? yojyo.ToString() + " " : "") + ccd.ToString() + "/" + rcd.ToString();                
+                return minus + (wholePart > 0 ? wholePart.ToString() + " " : "") + numerator.ToString() + "/" + denominator.ToString();                
             }
             else
             {
-                return minus + yojyo.ToString();
+                return minus + wholePart.ToString();
             }
         }
 
@@ -2307,7 +2307,7 @@ namespace jalteVo.Logic.Logics
                     // 曜日（休日）毎の、教科データを作成
                     for (int i = 1; i <= 7; i++)
                     {
-                        bool chu = invalidNoOfWeek.Contains(i);
+                        bool isInvalidDay = invalidNoOfWeek.Contains(i);
                         string ixStr = i.ToString();
 
                         if (setting.selWeekNo == i)
@@ -2317,10 +2317,10 @@ namespace jalteVo.Logic.Logics
                             TeacherEntities.SYUAN_DAT yoteiData = dc.SYUAN_DAT.FirstOrDefault(q => q.SYUAN_DATE == curDate && q.JIGEN_CD == syuanDa.JIGEN_CD && q.YOTEI_OR_JISSEKI_CD == (int)YOTEI_OR_JISSEKI.YOTEI);
                             if (yoteiData != null)
                             {
-                                yoteiData.NAIYO = chu ? null : ((string)syuanDa.GetPropertyValue("YOTEI_NAIYO_" + ixStr)).ToNullOrString(false);
-                                yoteiData.KYOKA_CD_1 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_1_" + ixStr);
-                                yoteiData.KYOKA_CD_2 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_2_" + ixStr);
-                                yoteiData.KYOKA_CD_3 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_3_" + ixStr);
+                                yoteiData.NAIYO = isInvalidDay ? null : ((string)syuanDa.GetPropertyValue("YOTEI_NAIYO_" + ixStr)).ToNullOrString(false);
+                                yoteiData.KYOKA_CD_1 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_1_" + ixStr);
+                                yoteiData.KYOKA_CD_2 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_2_" + ixStr);
+                                yoteiData.KYOKA_CD_3 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_3_" + ixStr);
                                 yoteiData.KYUJITU_FLG = (bool)syuanDa.GetPropertyValue("KYUJITU_FLG_" + ixStr);
                             }
                             else
@@ -2330,10 +2330,10 @@ namespace jalteVo.Logic.Logics
                                 addData.JIGEN_CD = syuanDa.JIGEN_CD;
                                 addData.YOTEI_OR_JISSEKI_CD = (int)YOTEI_OR_JISSEKI.YOTEI;
 
-                                addData.NAIYO = chu ? null : ((string)syuanDa.GetPropertyValue("YOTEI_NAIYO_" + ixStr)).ToNullOrString(false);
-                                addData.KYOKA_CD_1 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_1_" + ixStr);
-                                addData.KYOKA_CD_2 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_2_" + ixStr);
-                                addData.KYOKA_CD_3 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_3_" + ixStr);
+                                addData.NAIYO = isInvalidDay ? null : ((string)syuanDa.GetPropertyValue("YOTEI_NAIYO_" + ixStr)).ToNullOrString(false);
+                                addData.KYOKA_CD_1 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_1_" + ixStr);
+                                addData.KYOKA_CD_2 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_2_" + ixStr);
+                                addData.KYOKA_CD_3 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("YOTEI_KYOKA_CD_3_" + ixStr);
                                 addData.KYUJITU_FLG = (bool)syuanDa.GetPropertyValue("KYUJITU_FLG_" + ixStr);
                                 dc.SYUAN_DAT.InsertOnSubmit(addData);
                             }
@@ -2341,10 +2341,10 @@ namespace jalteVo.Logic.Logics
                             TeacherEntities.SYUAN_DAT jsskiData = dc.SYUAN_DAT.FirstOrDefault(q => q.SYUAN_DATE == curDate && q.JIGEN_CD == syuanDa.JIGEN_CD && q.YOTEI_OR_JISSEKI_CD == (int)YOTEI_OR_JISSEKI.JISSEKI);
                             if (jsskiData != null)
                             {
-                                jsskiData.NAIYO = chu ? null : ((string)syuanDa.GetPropertyValue("JISSEKI_NAIYO_" + ixStr)).ToNullOrString(false);
-                                jsskiData.KYOKA_CD_1 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_1_" + ixStr);
-                                jsskiData.KYOKA_CD_2 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_2_" + ixStr);
-                                jsskiData.KYOKA_CD_3 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_3_" + ixStr);
+                                jsskiData.NAIYO = isInvalidDay ? null : ((string)syuanDa.GetPropertyValue("JISSEKI_NAIYO_" + ixStr)).ToNullOrString(false);
+                                jsskiData.KYOKA_CD_1 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_1_" + ixStr);
+                                jsskiData.KYOKA_CD_2 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_2_" + ixStr);
+                                jsskiData.KYOKA_CD_3 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_3_" + ixStr);
                                 jsskiData.KYUJITU_FLG = (bool)syuanDa.GetPropertyValue("KYUJITU_FLG_" + ixStr);
                             }
                             else
@@ -2354,10 +2354,10 @@ namespace jalteVo.Logic.Logics
                                 addData.JIGEN_CD = syuanDa.JIGEN_CD;
                                 addData.YOTEI_OR_JISSEKI_CD = (int)YOTEI_OR_JISSEKI.JISSEKI;
 
-                                addData.NAIYO = chu ? null : ((string)syuanDa.GetPropertyValue("JISSEKI_NAIYO_" + ixStr)).ToNullOrString(false);
-                                addData.KYOKA_CD_1 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_1_" + ixStr);
-                                addData.KYOKA_CD_2 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_2_" + ixStr);
-                                addData.KYOKA_CD_3 = chu ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_3_" + ixStr);
+                                addData.NAIYO = isInvalidDay ? null : ((string)syuanDa.GetPropertyValue("JISSEKI_NAIYO_" + ixStr)).ToNullOrString(false);
+                                addData.KYOKA_CD_1 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_1_" + ixStr);
+                                addData.KYOKA_CD_2 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_2_" + ixStr);
+                                addData.KYOKA_CD_3 = isInvalidDay ? default(int?) : (int?)syuanDa.GetPropertyValue("JISSEKI_KYOKA_CD_3_" + ixStr);
                                 addData.KYUJITU_FLG = (bool)syuanDa.GetPropertyValue("KYUJITU_FLG_" + ixStr);
                                 dc.SYUAN_DAT.InsertOnSubmit(addData);
                             }
@@ -2391,7 +2391,7 @@ namespace jalteVo.Logic.Logics
                     // ７日分繰り返し
                     for (int i = 1; i <= 7; i++)
                     {
-                        bool chu = invalidNoOfWeek.Contains(i);
+                        bool isInvalidDay = invalidNoOfWeek.Contains(i);
 
                         string ixStr = i.ToString();
                         DateTime yoteiDate = (DateTime)gridDataOfYotei.GetPropertyValue("YOTEI_DATE_" + ixStr);
@@ -2401,7 +2401,7 @@ namespace jalteVo.Logic.Logics
 
                         // 行事予定登録
                         XElement userDat = new XElement("UserData", new XAttribute("YOTEI_DAT", yoteiDate.ToString())
-                            , new XAttribute("NAIYO", (chu ? "" : ((string)gridDataOfYotei.GetPropertyValue("NAIYO_" + ixStr)).ToNullOrString(true)))
+                            , new XAttribute("NAIYO", (isInvalidDay ? "" : ((string)gridDataOfYotei.GetPropertyValue("NAIYO_" + ixStr)).ToNullOrString(true)))
                             , new XAttribute("KYUJITU_FLG", ((bool)gridDataOfYotei.GetPropertyValue("KYUJITU_FLG_" + ixStr)) == true ? "1" : "0")
                         );
                         xelm.Add(userDat);
