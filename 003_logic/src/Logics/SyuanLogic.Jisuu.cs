@@ -80,7 +80,7 @@ namespace jalteVo.Logic.Logics
                     }
                 }
                 {
-                    int jisuu99 = 0;
+                    int jisuuTotal = 0;
 
                     for (int i = 1; i <= 40; i++)
                     {
@@ -88,11 +88,11 @@ namespace jalteVo.Logic.Logics
                         var jisuuIndex = (int)returnJisuuData.GetPropertyValue("KYOKA_VALUE_" + strIndex);
                         if (jisuuIndex != 0)
                         {
-                            jisuu99 += jisuuIndex;
+                            jisuuTotal += jisuuIndex;
                             returnJisuuData.SetPropertyValue("KYOKA_JISUU_" + strIndex, GetJisuuToBunsu(jisuuIndex));
                         }
                     }
-                    returnJisuuData.SetPropertyValue("KYOKA_JISUU_99", GetJisuuToBunsu(jisuu99));
+                    returnJisuuData.SetPropertyValue("KYOKA_JISUU_99", GetJisuuToBunsu(jisuuTotal));
                 }
             }
             catch
@@ -166,7 +166,7 @@ namespace jalteVo.Logic.Logics
                     }
                 }
                 {
-                    int jisuu99 = 0;
+                    int jisuuTotal = 0;
 
                     for (int i = 1; i <= 40; i++)
                     {
@@ -174,11 +174,11 @@ namespace jalteVo.Logic.Logics
                         var jisuuIndex = (int)returnJisuuData.GetPropertyValue("KYOKA_VALUE_" + strIndex);
                         if (jisuuIndex != 0)
                         {
-                            jisuu99 += jisuuIndex;
+                            jisuuTotal += jisuuIndex;
                             returnJisuuData.SetPropertyValue("KYOKA_JISUU_" + strIndex, GetJisuuToBunsu(jisuuIndex));
                         }
                     }
-                    returnJisuuData.SetPropertyValue("KYOKA_JISUU_" + "99", GetJisuuToBunsu(jisuu99));
+                    returnJisuuData.SetPropertyValue("KYOKA_JISUU_" + "99", GetJisuuToBunsu(jisuuTotal));
                 }
             }
             catch
@@ -310,7 +310,7 @@ namespace jalteVo.Logic.Logics
         public List<TopSyuanSyuData> GetSyuanData(TeacherDataContext dc, List<SyuanWeekData> syuanWeekList, CurrentSettingValues setting)
         {
             int retryN = 0;
-            int sleep = 0;
+            int sleepTime = 0;
 
             var returnList = new List<TopSyuanSyuData>();
 
@@ -325,7 +325,7 @@ namespace jalteVo.Logic.Logics
         public List<NoteData> GetDataOfNote(TeacherDataContext dc, CurrentSettingValues setting)
         {
             int retryN = 0;
-            int sleep = 0;
+            int sleepTime = 0;
 
             List<NoteData> returnList;
 
@@ -347,7 +347,7 @@ namespace jalteVo.Logic.Logics
                 {
                     if (e.NativeError == 25035)
                     {
-                        if (Util.ShareLockAndThreadSleep(ref retryN, ref sleep)) continue;
+                        if (Util.ShareLockAndThreadSleep(ref retryN, ref sleepTime)) continue;
                         if (Util.RetryMessage()) continue;
                     }
                 }
@@ -369,7 +369,7 @@ namespace jalteVo.Logic.Logics
         public List<TopJikanwariJikansuuData> GetJikansuuData(QuatetoDataContext hdc, TeacherDataContext dc, List<TopSyuanData> syuanDataList, QuatetoCache quatetoCache)
         {
             int retryN = 0;
-            int sleep = 0;
+            int sleepTime = 0;
 
             var csvData = new List<TopJikanwariJikansuuData>();
             return csvData;
@@ -479,7 +479,7 @@ namespace jalteVo.Logic.Logics
         {
             var returnList = new List<TopSyuanDataOfTody>();
             int retryN = 0;
-            int sleep = 0;
+            int sleepTime = 0;
 
             while (true)
             {
@@ -545,7 +545,7 @@ namespace jalteVo.Logic.Logics
                     {
                         if (e.NativeError == 25035)
                         {
-                            if (Util.ShareLockAndThreadSleep(ref retryN, ref sleep)) continue;
+                            if (Util.ShareLockAndThreadSleep(ref retryN, ref sleepTime)) continue;
                             if (Util.RetryMessage()) continue;
                         }
                     }
@@ -571,17 +571,17 @@ namespace jalteVo.Logic.Logics
             data[typeCd].SetPropertyValue(string.Format("KYOKA_JISUU_{0}", kyokaCd.ToString()), value);
             if (typeCd == 4)
             {
-                int data99 = 0;
+                int jisuuTotal = 0;
                 for (int i = 1; i <= 40; i++)
                 {
                     var str = data[typeCd].GetPropertyValue(string.Format("KYOKA_JISUU_{0}", i.ToString())).ToNullOrString(false);
                     if (str != null && str != "")
                     {
-                        int enkeiJisuu = int.Parse(str);
-                        data99 += enkeiJisuu;
+                        int jisuu = int.Parse(str);
+                        jisuuTotal += jisuu;
                     }
                 }
-                data[typeCd].SetPropertyValue(string.Format("KYOKA_JISUU_{0}", "99"), data99.ToString());
+                data[typeCd].SetPropertyValue(string.Format("KYOKA_JISUU_{0}", "99"), jisuuTotal.ToString());
             }
         }
 
