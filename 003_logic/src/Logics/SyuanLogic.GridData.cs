@@ -26,7 +26,7 @@ namespace jalteVo.Logic.Logics
         {
             GridDataOfYotei dataSource = null;
             int cnt = 0;
-            int limit_cnt = 0;
+            int sleepTime = 0;
             while (true)
             {
                 dataSource = new GridDataOfYotei();
@@ -49,8 +49,8 @@ namespace jalteVo.Logic.Logics
                             dataSource.SetPropertyValue("NAIYO_" + i_str, yoteiData.NAIYO);
                             dataSource.SetPropertyValue("KYUJITU_FLG_" + i_str, yoteiData.KYUJITU_FLG);
                         }
-                        bool contains_is = subIndexList.Contains(i);
-                        if (contains_is)
+                        bool isInvalidDay = subIndexList.Contains(i);
+                        if (isInvalidDay)
                         {
                             dataSource.SetPropertyValue("NAIYO_" + i_str, "");
                         }
@@ -60,7 +60,7 @@ namespace jalteVo.Logic.Logics
                 {
                     if (sqlExc.NativeError == 25035)
                     {
-                        if (Util.ShareLockAndThreadSleep(ref cnt, ref limit_cnt))
+                        if (Util.ShareLockAndThreadSleep(ref cnt, ref sleepTime))
                         {
                             continue;
                         }
@@ -88,7 +88,7 @@ namespace jalteVo.Logic.Logics
         {
             List<GridDataOfSyuan> dataSource = null;
             int cnt = 0;
-            int limit_cnt = 0;
+            int sleepTime = 0;
             while (true)
             {
                 dataSource = new List<GridDataOfSyuan>();
@@ -239,7 +239,7 @@ namespace jalteVo.Logic.Logics
                 {
                     if (sqlExc.NativeError == 25035)
                     {
-                        if (Util.ShareLockAndThreadSleep(ref cnt, ref limit_cnt))
+                        if (Util.ShareLockAndThreadSleep(ref cnt, ref sleepTime))
                         {
                             continue;
                         }
