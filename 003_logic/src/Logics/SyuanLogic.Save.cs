@@ -134,13 +134,13 @@ namespace jalteVo.Logic.Logics
             
             try
             {
-                var nate = dc.NOTE_DAT.Where(q =>
+                var noteDats = dc.NOTE_DAT.Where(q =>
                     q.NENDO == setting.Nendo &&
                     q.SYU_OR_TUKI == 1 &&
                     q.SYU_NO == setting.SyuNo
                 ).ToList();
 
-                if (nate.Count > 0) dc.NOTE_DAT.DeleteAllOnSubmit(nate);
+                if (noteDats.Count > 0) dc.NOTE_DAT.DeleteAllOnSubmit(noteDats);
                 
                 foreach (var data in noteData.ToList())
                 {
