@@ -342,10 +342,10 @@ namespace jalteVo.Logic.Logics
             {
                 // 週の日付リストから月を抽出して自数を取得
                 DateTime startDate = setting.WeekDateList[0];
-                string card = startDate.Month.ToString();
+                string tukiStr = startDate.Month.ToString();
 
                 // 自数一覧と教科一覧の作成
-                var jisuuList = setting.IsDispJisseki == BOOL_YES_NO.YES ? GetJisuuItemData(card, setting) : GetJisuuItemData(card, setting).Where(q => !q.IS_JISSEKI).ToList();
+                var jisuuList = setting.IsDispJisseki == BOOL_YES_NO.YES ? GetJisuuItemData(tukiStr, setting) : GetJisuuItemData(tukiStr, setting).Where(q => !q.IS_JISSEKI).ToList();
                 jisuuList = setting.IsDispTukiRuikei == BOOL_YES_NO.YES ? jisuuList : jisuuList.Where(q => q.TYPE_CD != 4).ToList();
 
                 // 教科のカラムを追加
