@@ -112,7 +112,7 @@ namespace jalteVo.Logic.Logics
             List<Misc.AddGridColumnSetting> addGridColumnSetting = new List<Misc.AddGridColumnSetting>();
 
             // GRID DATのカラムを追加
-            DateTime startDateOfWeek = FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+            DateTime startDateOfWeek = FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
             addGridColumnSetting.Add(new Misc.AddGridColumnSetting()
             {
                 ColumnName = "KOUMOKU"
@@ -411,7 +411,7 @@ namespace jalteVo.Logic.Logics
             DateTime gakkiHome = gakkiData[gakkiCd - 1].START_DATE;
             DateTime gakkiEnd = gakkiData[gakkiCd - 1].END_DATE;
 
-            DateTime gakkiWeekStartDate = FirstDayOfThisWeek2(gakkiData[gakkiCd - 1].START_DATE);
+            DateTime gakkiWeekStartDate = FirstDayOfThisWeek(gakkiData[gakkiCd - 1].START_DATE);
             DateTime gakkiEndDate = gakkiData[gakkiCd - 1].END_DATE;
 
             switch (gakkiCd)
@@ -509,7 +509,7 @@ namespace jalteVo.Logic.Logics
         /// <summary>
         /// 現在の日付の週の月曜日の日付を返します
         /// </summary>
-        public DateTime FirstDayOfThisWeek2(DateTime d)
+        public DateTime FirstDayOfThisWeek(DateTime d)
         {
             int diff = (1 - ((int)d.DayOfWeek));
             if (diff > 0)
@@ -545,7 +545,7 @@ namespace jalteVo.Logic.Logics
             List<int> invalidNoOfWeek = new List<int>();
             try
             {
-                DateTime startDateOfWeek = FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+                DateTime startDateOfWeek = FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
                 int[] gakkis = GetListGakkiCode(setting.GakkiseiCd, setting.GakkiCd);
                 for (int i = 1; i <= 7; i++)
                 {
@@ -613,7 +613,7 @@ namespace jalteVo.Logic.Logics
             List<DateTime> weekDate = new List<DateTime>();
             try
             {
-                DateTime startDateOfWeek = FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+                DateTime startDateOfWeek = FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
                 for (int i = 1; i <= 7; i++)
                 {
                     weekDate.Add(startDateOfWeek.AddDays(i - 1));
@@ -738,7 +738,7 @@ namespace jalteVo.Logic.Logics
                 List<int> invalidNoOfWeek = setting.InvalidNoOfWeek.ToList();
 
                 // ---- 項目行のセット
-                DateTime startDateOfWeek = FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+                DateTime startDateOfWeek = FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
                 gridDataOfYotei.KOUMOKU = toMid("行事\r\n予定", 7, 2);
 
                 // ---- 内容データのセット
@@ -800,7 +800,7 @@ namespace jalteVo.Logic.Logics
                 List<int> invalidNoOfWeek = setting.InvalidNoOfWeek.ToList();
 
                 // ---- 項目行のセット
-                DateTime startDateOfWeek = FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+                DateTime startDateOfWeek = FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
                 gridDataOfYotei.KOUMOKU = toMid("行事\r\n予定", 7, 2);
 
                 // ---- 内容データのセット

@@ -313,7 +313,7 @@ namespace jalteVo.Logic.Logics
         /// </summary>
         /// <param name="d"></param>
         /// <returns></returns>
-        public DateTime FirstDayOfThisWeek2(DateTime d)
+        public DateTime FirstDayOfThisWeek(DateTime d)
         {
             int daynum = 1 - (int)d.DayOfWeek;
             if (daynum > 0)

@@ -206,7 +206,7 @@ namespace jalteVo.Logic.Logics
         /// </summary>
         /// <param name="d"></param>
         /// <returns></returns>
-        public DateTime FirstDayOfThisWeek2(DateTime d)
+        public DateTime FirstDayOfThisWeek(DateTime d)
         {
             int n = 1 - (int)d.DayOfWeek;
             if (n > 0)

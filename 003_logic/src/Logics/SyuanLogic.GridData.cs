@@ -33,7 +33,7 @@ namespace jalteVo.Logic.Logics
                 try
                 {
                     var subIndexList = setting.InvalidNoOfWeek.ToList();
-                    DateTime firstDateOfThisWeek = FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+                    DateTime firstDateOfThisWeek = FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
                     dataSource.KOUMOKU = toMid("行事\r\n予定", 5, 2);
                     for (int i = 1; i <= 7; i++)
                     {

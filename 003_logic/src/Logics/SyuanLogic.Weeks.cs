@@ -69,7 +69,7 @@ namespace jalteVo.Logic.Logics
 			//学期開始日、終了日
 			DateTime sDt = gakkiStartEndDataList[gakkiCd - 1].START_DATE;
 			DateTime eDt = gakkiStartEndDataList[gakkiCd - 1].END_DATE;
-			DateTime sDtWeek = this.FirstDayOfThisWeek2(gakkiStartEndDataList[gakkiCd - 1].START_DATE);
+			DateTime sDtWeek = this.FirstDayOfThisWeek(gakkiStartEndDataList[gakkiCd - 1].START_DATE);
 			DateTime eDtWeek = gakkiStartEndDataList[gakkiCd - 1].END_DATE;
 			int yasumiWeekNum = 0;
 			//週が重複しないための調整（前学期のみ）
@@ -224,7 +224,7 @@ namespace jalteVo.Logic.Logics
 			//学期開始日、終了日
 			DateTime sDt = gakkiSettingList[gakkiCd - 1].START_DATE;
 			DateTime eDt = gakkiSettingList[gakkiCd - 1].END_DATE;
-			DateTime sDtWeek = this.FirstDayOfThisWeek2(gakkiSettingList[gakkiCd - 1].START_DATE);
+			DateTime sDtWeek = this.FirstDayOfThisWeek(gakkiSettingList[gakkiCd - 1].START_DATE);
 			DateTime eDtWeek = gakkiSettingList[gakkiCd - 1].END_DATE;
 			//週が重複しないための調整（前学期のみ）
 			switch (gakkiCd)
@@ -332,7 +332,7 @@ namespace jalteVo.Logic.Logics
 		/// </summary>
 		/// <param name="d"></param>
 		/// <returns></returns>
-		public DateTime FirstDayOfThisWeek2(DateTime d)
+		public DateTime FirstDayOfThisWeek(DateTime d)
 		{
 			int num = 1 - (int)d.DayOfWeek;
 			if (num > 0)
@@ -376,7 +376,7 @@ namespace jalteVo.Logic.Logics
 			try
 			{
 				//>>>>>>>週の初めの日を取得
-				DateTime dtStart = this.FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+				DateTime dtStart = this.FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
 				//<<<<<<<週の初めの日を取得
 
 				//対象学期リスト生成
@@ -469,7 +469,7 @@ namespace jalteVo.Logic.Logics
 			try
 			{
 				//曜日から日付を生成
-				DateTime dtStart = this.FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+				DateTime dtStart = this.FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
 				for (int i = 1; i <= 7; i++)
 				{
 					result.Add(dtStart.AddDays(i - 1));
@@ -704,7 +704,7 @@ namespace jalteVo.Logic.Logics
 					List<int> weekChk = setting.InvalidNoOfWeek.ToList();
 
 					//>>>>>>>週の初めの日を取得
-					DateTime dtStart = this.FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+					DateTime dtStart = this.FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
 					//<<<<<<<週の初めの日を取得
 
 					retItem.KOUMOKU = toMid("行事\r\n予定", 5, 2);

@@ -66,7 +66,7 @@ namespace jalteVo.Logic.Logics
         public void AddDataColumnOfDayButton(UltraGridBand band, Infragistics.Win.Appearance rightAdjust, bool isTotal, bool light, List<SyuanWeekData> syuanWeekList, CurrentSettingValues setting)
         {
             List<AddGridColumnSetting> adds = new List<AddGridColumnSetting>();
-            DateTime SyuanWeekday = FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+            DateTime SyuanWeekday = FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
             adds.Add(new AddGridColumnSetting()
             {
                 ColumnName = "KOUMOKU",
@@ -121,7 +121,7 @@ namespace jalteVo.Logic.Logics
         public void AddDataColumnOfYotei(UltraGridBand band, Infragistics.Win.Appearance rightAdjust, bool isTotal, bool light, List<SyuanWeekData> syuanWeekList, CurrentSettingValues setting)
         {
             List<AddGridColumnSetting> adds = new List<AddGridColumnSetting>();
-            DateTime SyuanWeekday = FirstDayOfThisWeek2(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
+            DateTime SyuanWeekday = FirstDayOfThisWeek(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE);
             adds.Add(new AddGridColumnSetting() { ColumnName = "KOUMOKU", HeaderCaption = "", CheckBoxDispFlg = false,
                 PreferredLabelSizeWH = new System.Drawing.Size(GridScaleData.SYUSSEKIBANGO_WIDTH * 3, GridScaleData.DEFAULT_HEIGHT),
                 PreferredCellSizeWH = new System.Drawing.Size(GridScaleData.SYUSSEKIBANGO_WIDTH * 3, GridScaleData.DEFAULT_HEIGHT * 3),
