@@ -348,11 +348,11 @@ namespace jalteVo.Win.Controls.Main
 			/// <summary>教科一覧からの教科選択</summary>
 			public const int KyokaList = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SELECT_KYOKA;
 			/// <summary>時間割の反映</summary>
-			public const int ShijiA = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SELECT_JIKANWARI;
+			public const int SelectJikanwari = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SELECT_JIKANWARI;
 			/// <summary>予定から実績へコピー</summary>
-			public const int ShijiB = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.COPY_YOTEI_TO_JISSEKI;
+			public const int CopyYoteiToJisseki = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.COPY_YOTEI_TO_JISSEKI;
 			/// <summary>指導計画表の表示</summary>
-			public const int ShijiD = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SIDOKEIKAKU_BUNREI;
+			public const int SidokeikakuBunrei = (int)RIGHTNAVI_SYUAN_EVENT_TYPE.SIDOKEIKAKU_BUNREI;
 		}
 		#endregion
 

@@ -651,14 +651,14 @@ namespace jalteVo.Win.Controls.Main.Sub
 			}
 			#endregion
 			#region 【設定：時間割画面へ】
-			if (((SubBase.NaviEventArgs)e).eventCommand == SubBase.NaviEventCode.ShijiA)
+			if (((SubBase.NaviEventArgs)e).eventCommand == SubBase.NaviEventCode.SelectJikanwari)
 			{
 				SetJikanwari();
 				return;
 			}
 			#endregion
 			#region 【設定：週案簡易画面へ】
-			if (((SubBase.NaviEventArgs)e).eventCommand == SubBase.NaviEventCode.ShijiB)
+			if (((SubBase.NaviEventArgs)e).eventCommand == SubBase.NaviEventCode.CopyYoteiToJisseki)
 			{
 				this.CopyYoteiToJisseki();
 				this.IsEdit = true;
@@ -699,7 +699,7 @@ namespace jalteVo.Win.Controls.Main.Sub
 			}
 			#endregion
 			#region 【表示範囲拡大】
-			if (((SubBase.NaviEventArgs)e).eventCommand == SubBase.NaviEventCode.ShijiD)
+			if (((SubBase.NaviEventArgs)e).eventCommand == SubBase.NaviEventCode.SidokeikakuBunrei)
 			{
 				var targetCell = this.ugdRight.ActiveCell;
 				if (targetCell != null)
