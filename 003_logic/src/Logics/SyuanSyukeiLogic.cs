@@ -290,10 +290,10 @@ namespace jalteVo.Logic.Logics
                     var dataJisuu = new List<JISUU_DAT>();
                     foreach (var gakki in _gakkiList.Where(q => q.GAKKI_TYPE_CD == setting.GakkiseiCd && q.GAKKI_CD != 9).ToList())
                     {
-                        var syutu = dc.JISUU_DAT.Where(q => q.GAKUNEN_CD == gakunenCd && q.TUKI_CD == 99 && q.GAKKI_CD == gakki.GAKKI_CD).ToList();
+                        var jisuuDatsOfGakki = dc.JISUU_DAT.Where(q => q.GAKUNEN_CD == gakunenCd && q.TUKI_CD == 99 && q.GAKKI_CD == gakki.GAKKI_CD).ToList();
                         foreach (var kyoka in kyokaData.OrderBy(o => o.KYOKA_CD).ToList())
                         {
-                            var jisuu = syutu.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == gakki.GAKKI_CD && q.TUKI_CD == 99 && q.KYOKA_CD == kyoka.KYOKA_CD);
+                            var jisuu = jisuuDatsOfGakki.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == gakki.GAKKI_CD && q.TUKI_CD == 99 && q.KYOKA_CD == kyoka.KYOKA_CD);
                             var jisuu2 = setting.JissuMasterList.FirstOrDefault(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == gakki.GAKKI_CD && q.TUKI_CD == 99 && q.KYOKA_CD == kyoka.KYOKA_CD);
                             if (jisuu != null)
                             {
@@ -334,14 +334,14 @@ namespace jalteVo.Logic.Logics
                         {
                             var fieldNm = kyoka.KYOKA_CD.ToString();
                             var data = groupJisuu.Where(q => q.GAKUNEN_CD == gakunenCd && q.GAKKI_CD == 9 && q.KYOKA_CD == kyoka.KYOKA_CD).FirstOrDefault();
-                            var hijisuu = 0;
+                            var jisuu = 0;
                             if (data != null)
                             {
-                                hijisuu = data.JISUU == null ? 0 : data.JISUU.Value;
+                                jisuu = data.JISUU == null ? 0 : data.JISUU.Value;
                             }
-                            dr2[("SYUKEI_JISUU_" + fieldNm)] = hijisuu.ToString();
-                            kyokaKeisanDataAll2[kyoka.KYOKA_CD - 1] = hijisuu * 3 * 10;
-                            gokei2 += hijisuu;
+                            dr2[("SYUKEI_JISUU_" + fieldNm)] = jisuu.ToString();
+                            kyokaKeisanDataAll2[kyoka.KYOKA_CD - 1] = jisuu * 3 * 10;
+                            gokei2 += jisuu;
                         }
                     }
                     else
@@ -350,8 +350,8 @@ namespace jalteVo.Logic.Logics
                         foreach (var kyoka in kyokaData.OrderBy(o => o.KYOKA_CD).ToList())
                         {
                             var fieldNm = kyoka.KYOKA_CD.ToString();
-                            var hijisuu = 0;
-                            dr2[("SYUKEI_JISUU_" + fieldNm)] = hijisuu.ToString();
+                            var jisuu = 0;
+                            dr2[("SYUKEI_JISUU_" + fieldNm)] = jisuu.ToString();
                             kyokaKeisanDataAll2[kyoka.KYOKA_CD - 1] = 0;
                             gokei2 = 0;
                         }
