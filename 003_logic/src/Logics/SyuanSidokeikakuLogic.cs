@@ -109,13 +109,13 @@ namespace jalteVo.Logic.Logics
                     SyuanSidokeikakuData syuanSidokeikakuData = null;
                     foreach (SYUAN_SIDOKEIKAKU_MST sidokeikaku in sidokeikakuMst.ToList())
                     {
-                        KyokaData kyoku = kyokaData.FirstOrDefault(q => q.KYOKA_CD == sidokeikaku.KYOKA_CD);
+                        KyokaData kyoka = kyokaData.FirstOrDefault(q => q.KYOKA_CD == sidokeikaku.KYOKA_CD);
 
-                        if (kyoku != null)
+                        if (kyoka != null)
                         {
                             syuanSidokeikakuData = new SyuanSidokeikakuData();
                             syuanSidokeikakuData.KYOKA_CD = sidokeikaku.KYOKA_CD;
-                            syuanSidokeikakuData.KYOKA_NAME = kyoku.KYOKA_NAME;
+                            syuanSidokeikakuData.KYOKA_NAME = kyoka.KYOKA_NAME;
                             syuanSidokeikakuData.GAKUNEN_CD = sidokeikaku.GAKUNEN_CD;
                             syuanSidokeikakuData.JYUNKYO_CD = sidokeikaku.JYUNKYO_CD;
                             syuanSidokeikakuData.JISUU_CD = sidokeikaku.JISUU_CD;
