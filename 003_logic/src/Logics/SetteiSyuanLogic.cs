@@ -449,11 +449,11 @@ namespace jalteVo.Logic.Logics
         /// <param name="setting"></param>
         public void SetGakkiSettingData(TeacherDataContext dc,List<GakkiStartEndData> gakkiStEdList, CurrentSettingValues setting)
         {
-            List<GAKKI_SETTING_DAT> gasslst = dc.GAKKI_SETTING_DAT.ToList();
+            List<GAKKI_SETTING_DAT> gakkiSettingList = dc.GAKKI_SETTING_DAT.ToList();
 
             foreach (var gakkiStEd in gakkiStEdList)
             {
-                GAKKI_SETTING_DAT tmpData = gasslst.Where(q => q.GAKKI_CD == gakkiStEd.GAKKI_CD).FirstOrDefault();
+                GAKKI_SETTING_DAT tmpData = gakkiSettingList.Where(q => q.GAKKI_CD == gakkiStEd.GAKKI_CD).FirstOrDefault();
 
                 if (tmpData != null)
                 {
