@@ -197,7 +197,7 @@ namespace jalteVo.Logic.Logics
 
         public List<CalenderData> GetGyojiYoteiData(TeacherDataContext dc, DateTime selDate, CurrentSettingValues setting)
         {
-            int waitled = 0;
+            int sleepTime = 0;
             int lockCount = 0;
             List< CalenderData> retList;
 
@@ -226,7 +226,7 @@ namespace jalteVo.Logic.Logics
                 {
                     if (cexc.NativeError == 25035)
                     {
-                        if (Util.ShareLockAndThreadSleep(ref lockCount, ref waitled))
+                        if (Util.ShareLockAndThreadSleep(ref lockCount, ref sleepTime))
                             continue;
 
                         if (Util.RetryMessage())
