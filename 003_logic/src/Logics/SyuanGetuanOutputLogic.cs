@@ -244,7 +244,7 @@ namespace jalteVo.Logic.Logics
         /// <param name="setting"></param>
         public List<SyuanData> GetSyuanDateOfAll(TeacherDataContext dc, CurrentSettingValues setting)
         {
-            int sleep = 0;
+            int retryCount = 0;
             int sleeptime = 0;
             List<SyuanData> returnList = new List<SyuanData>();
 
@@ -275,7 +275,7 @@ namespace jalteVo.Logic.Logics
                     if (ee.NativeError == LOCK_ERROR_CODE)
                     {
                         // Add Share Lock and thread Sleep 
-                        if (Util.ShareLockAndThreadSleep(ref sleep, ref sleeptime))
+                        if (Util.ShareLockAndThreadSleep(ref retryCount, ref sleeptime))
                         {
                             continue;
                         }
@@ -300,7 +300,7 @@ namespace jalteVo.Logic.Logics
         /// <returns></returns>
         public List<SyuanData> GetSyuanDateOfMonth(List<SyuanData> syuanData, CurrentSettingValues setting)
         {
-            int sleep = 0;
+            int retryCount = 0;
             int sleeptime = 0;
             List<SyuanData> returnList = new List<SyuanData>();
 
@@ -336,7 +336,7 @@ namespace jalteVo.Logic.Logics
                     if (ee.NativeError == LOCK_ERROR_CODE)
                     {
                         // Add Share Lock and thread Sleep 
-                        if (Util.ShareLockAndThreadSleep(ref sleep, ref sleeptime))
+                        if (Util.ShareLockAndThreadSleep(ref retryCount, ref sleeptime))
                         {
                             continue;
                         }
@@ -363,7 +363,7 @@ namespace jalteVo.Logic.Logics
         /// <returns></returns>
         public DataTable GetGridDataOfGetuan(TeacherDataContext dc, List<SyuanData> syuanDataOfMonth, List<HolidayData> holidayList, CurrentSettingValues setting)
         {
-            int sleep = 0;
+            int retryCount = 0;
             int sleeptime = 0;
             DataTable retTable = new DataTable();
 
@@ -462,7 +462,7 @@ namespace jalteVo.Logic.Logics
                     if (ee.NativeError == LOCK_ERROR_CODE)
                     {
                         // Add Share Lock and thread Sleep 
-                        if (Util.ShareLockAndThreadSleep(ref sleep, ref sleeptime))
+                        if (Util.ShareLockAndThreadSleep(ref retryCount, ref sleeptime))
                         {
                             continue;
                         }
