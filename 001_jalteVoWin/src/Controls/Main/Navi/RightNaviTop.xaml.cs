@@ -181,9 +181,9 @@ namespace jalteVo.Win.Controls.Main.Navi
             {
                 if (JikanwariKyoka.SelectedValue != null)
                 {
-                    int dmmy = (int)JikanwariKyoka.SelectedValue;
+                    int selectedKyokaCd = (int)JikanwariKyoka.SelectedValue;
 
-                    RightNaviPrivateButtonClick(RIGHTNAVI_TOP_EVENT_TYPE.GETUBETU_MULTI_ROW_VIEW_KYOKA_SELECT_101, dmmy);
+                    RightNaviPrivateButtonClick(RIGHTNAVI_TOP_EVENT_TYPE.GETUBETU_MULTI_ROW_VIEW_KYOKA_SELECT_101, selectedKyokaCd);
                 }
             }
             catch
