@@ -255,10 +255,10 @@ namespace jalteVo.Win.Controls.Main.Navi
                         if (!escapePage.Contains(_selSubMenu))
                         {
                             var bookmarks = _quatetoCache.AppRecodeData.MyBookmarkPage;
-                            var fbp = bookmarks.Where(q => q.PageCode == _selSubMenu).FirstOrDefault();
-                            if (fbp != null)
+                            var bookmark = bookmarks.Where(q => q.PageCode == _selSubMenu).FirstOrDefault();
+                            if (bookmark != null)
                             {
-                                _senById[1] = fbp.PageName;
+                                _senById[1] = bookmark.PageName;
                             }
                         }
 
@@ -283,8 +283,8 @@ namespace jalteVo.Win.Controls.Main.Navi
             {
                 if (OnLogoutButtonClick != null)
                 {
-                    int n = 0;
-                    int s = 0;
+                    int retryCount = 0;
+                    int sleepTime = 0;
                     while (true)    //接続できるまでリトライし続ける
                     {
                         try
@@ -299,7 +299,7 @@ namespace jalteVo.Win.Controls.Main.Navi
                             if (ex.NativeError == 25035)
                             {
                                 //ログインユーザーからの参照（共有ロック）されていたら１秒スリープ後、リトライ
-                                if (Util.ShareLockAndThreadSleep(ref n, ref s)) continue;
+                                if (Util.ShareLockAndThreadSleep(ref retryCount, ref sleepTime)) continue;
                                 //３分以内に接続できなかったら、リトライ
                                 if (Util.RetryMessage()) continue;
                             }
