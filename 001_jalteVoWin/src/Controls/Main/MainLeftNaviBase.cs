@@ -421,7 +421,7 @@ namespace jalteVo.Win.Controls.Main
                     int count = _interruptControlStack.Count;
                     if (count > 0)
                     {
-                        for (int insurance = 0; insurance < count; insurance++)
+                        for (int j = 0; j < count; j++)
                         {
                             _interruptControlStack.Pop();
                         }
