@@ -926,7 +926,7 @@ namespace jalteVo.Win.Forms
                 this.QuatetoCache.AppSelectPrinterIndex = this.cmbPrinter.SelectedIndex;
 
                 // 用紙サイズを一旦覚える
-                PaperKind sky = prDoc.PrinterSettings.DefaultPageSettings.PaperSize.Kind;
+                PaperKind defaultPaperKind = prDoc.PrinterSettings.DefaultPageSettings.PaperSize.Kind;
                 // 印刷プリンタを取り替え
                 prDoc.PrinterSettings.PrinterName = (string)cmbPrinter.SelectedItem;
 
@@ -939,7 +939,7 @@ namespace jalteVo.Win.Forms
                 {
                     cmbPaperSize.Items.Insert(ndx, sz.PaperName);
                     // サイズが同じだったら選択を合せる
-                    if (sz.Kind == sky) cmbPaperSize.SelectedIndex = ndx;
+                    if (sz.Kind == defaultPaperKind) cmbPaperSize.SelectedIndex = ndx;
                     ndx++;
                 }
 
@@ -1239,7 +1239,7 @@ namespace jalteVo.Win.Forms
 
                 // 現在設定中のプリンタをなるべくデフォ表示
                 int ndx = 0;
-                PaperKind sky = prDoc.PrinterSettings.DefaultPageSettings.PaperSize.Kind;
+                PaperKind defaultPaperKind = prDoc.PrinterSettings.DefaultPageSettings.PaperSize.Kind;
                 int defIndex = -1; // 初期に判別したサイズのリストアップ中インデックス
                 int memIndex = -1; // 既に設定されており一致した場合のリストアップ中インデックス
                 int preIndex = -1; // 以前に決められたサイズと一致した場合のリストアップ中インデックス
@@ -1259,7 +1259,7 @@ namespace jalteVo.Win.Forms
                     }
 
                     // プリンタに指定されたサイズが合致するか記憶
-                    if (sz.Kind == sky)
+                    if (sz.Kind == defaultPaperKind)
                     {
                         memIndex = ndx;
                     }
