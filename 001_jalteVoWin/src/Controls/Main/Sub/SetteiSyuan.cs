@@ -496,14 +496,14 @@ namespace jalteVo.Win.Controls.Main.Sub
                     DateTime dtGakuki2_startDate = new DateTime(1900, 1, 1);
                     DateTime dtGakuki2_endDate = new DateTime(1900, 1, 1);
                     DateTime dtPreEndDate = new DateTime(1900, 1, 1);
-                    int booGakkiDivStart = 0;
-                    int booGakkiDivEnd = 0;
+                    int gakkiDivStart = 0;
+                    int gakkiDivEnd = 0;
                     if ((int)this.uoptGakkisei.Value == 3)
                     {
-                        booGakkiDivStart = 1; // 1 学期区分開始
-                        booGakkiDivEnd = 3; // 1 学期区分終了
+                        gakkiDivStart = 1; // 1 学期区分開始
+                        gakkiDivEnd = 3; // 1 学期区分終了
                         //ラベルの値チェックを行う
-                        for (int j = booGakkiDivStart; j <= booGakkiDivEnd; j++)
+                        for (int j = gakkiDivStart; j <= gakkiDivEnd; j++)
                         {
                             if (j >= 1 && j <= 3)
                             {
@@ -548,11 +548,11 @@ namespace jalteVo.Win.Controls.Main.Sub
                     }
                     else
                     {
-                        booGakkiDivStart = 4; // 4 学期区分開始
-                        booGakkiDivEnd = 5; // 5 学期区分終了
+                        gakkiDivStart = 4; // 4 学期区分開始
+                        gakkiDivEnd = 5; // 5 学期区分終了
 
                         //ラベルの値チェックを行う
-                        for (int j = booGakkiDivStart; j <= booGakkiDivEnd; j++)
+                        for (int j = gakkiDivStart; j <= gakkiDivEnd; j++)
                         {
                             if (j >= 1 && j <= 3)
                             {
@@ -599,10 +599,10 @@ namespace jalteVo.Win.Controls.Main.Sub
 
                         dtGakuki2_startDate = new DateTime(1900, 1, 1);
                         dtPreEndDate = new DateTime(1900, 1, 1);
-                        booGakkiDivStart = 6; // 6 学期区分開始
-                        booGakkiDivEnd = 7; // 7 学期区分終了
+                        gakkiDivStart = 6; // 6 学期区分開始
+                        gakkiDivEnd = 7; // 7 学期区分終了
 
-                        for (int j = booGakkiDivStart; j <= booGakkiDivEnd; j++)
+                        for (int j = gakkiDivStart; j <= gakkiDivEnd; j++)
                         {
                             if (j >= 1 && j <= 3)
                             {
