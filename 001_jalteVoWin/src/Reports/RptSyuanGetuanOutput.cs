@@ -235,7 +235,7 @@ namespace jalteVo.Win.Reports
         /// <param name="setting"></param>
         protected void SetHeaderFooterData(CurrentSettingValues setting)
         {
-            string challengePage = string.Format("{0}の時間割", setting.TukiName);
+            string title = string.Format("{0}の時間割", setting.TukiName);
             // 学級と専科で表記を分ける
             if (setting.SyuanMode == 1)
             {
@@ -248,7 +248,7 @@ namespace jalteVo.Win.Reports
                 ((TextBox)this.pageHeader.Controls["CLASS_NAME"]).Text = string.Format("{0} 専科", kyokaName);
             }
 
-            ((TextBox)this.pageHeader.Controls["GETUAN_TITLE"]).Text = challengePage;
+            ((TextBox)this.pageHeader.Controls["GETUAN_TITLE"]).Text = title;
 
             //検印欄の位置決め
             float width = (setting.IsDispJisuu == BOOL_YES_NO.YES) ? 11.69f : 8.27f;
