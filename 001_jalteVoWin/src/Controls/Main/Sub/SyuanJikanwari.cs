@@ -298,7 +298,6 @@ namespace jalteVo.Win.Controls.Main.Sub
             //大フォントレイアウト対応
             SetCurrentSettingValues();
             SyuanLogic.SetScaleOfGrid(this._CurrentSettingValues);
-            _ = this._CurrentSettingValues.AppRecodeData.IsLargeFontMode;
             _IsBusy = true;
             base.SetupGrid();
 
@@ -384,7 +383,6 @@ namespace jalteVo.Win.Controls.Main.Sub
                 _IsBusy = true;
 
                 _CurrentSettingValues.SelectedIndexOfJikanwariList = cmbJikanwariNo.SelectedIndex;
-                _ = cmbJikanwariNo.SelectedIndex;
                 _gridDataOfJikanwari = this.SyuanJikanwariLogic.GetGridDataOfJikanwari(this.DataContext, _CurrentSettingValues);
 
                 this.ugdLeft.DataSource = new System.Windows.Forms.BindingSource(_gridDataOfJikanwari, null);
@@ -967,8 +965,6 @@ namespace jalteVo.Win.Controls.Main.Sub
             int maxCol = maxCol1;
 
             int cursorMove = this._CurrentSettingValues.CursorMove;
-
-            _ = grid.ActiveCell;
 
             grid.ActiveCell = GetNextMoveCell(grid, startRow, endRow, startCol, maxCol, cursorMove);
             grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
