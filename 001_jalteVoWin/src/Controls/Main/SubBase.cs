@@ -881,10 +881,9 @@ namespace jalteVo.Win.Controls.Main
 						}
 					}
 				}
-				catch( Exception ex )
+				catch( Exception )
 				{
 					//繋がらない
-					ex.Message.ToString();
 				}
 				return _teacherDataContext;
 			}
