@@ -2366,9 +2366,8 @@ namespace jalteVo.Logic.Logics
                 }
                 chk = true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var aa = ex.Message;
             }
             return chk;
         }
@@ -2409,9 +2408,8 @@ namespace jalteVo.Logic.Logics
                 }
                 chk = true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                var aa = ex.Message;
             }
             return chk;
         }
