@@ -177,7 +177,7 @@ namespace jalteVo.Logic.Logics
             List<Misc.AddGridColumnSetting> addGridColumnSetting = new List<Misc.AddGridColumnSetting>();
 
             int r = 0;      // 列番号
-            bool isDispJisseki = setting.IsDispJisseki == BOOL_YES_NO.YES ? true : false;
+            bool isDispJisseki = setting.IsDispJisseki == BOOL_YES_NO.YES;
             string naiyou = isDispJisseki ? "予定" : "内容";
 
             // グリッドの左側のダミー列
@@ -447,8 +447,7 @@ namespace jalteVo.Logic.Logics
             int weekNoOffset = 0;
             if (gakkiCd == 5)
             {
-                TimeSpan gakkiSpan = new TimeSpan();
-                gakkiSpan = gakkiData[5].END_DATE - gakkiData[5].START_DATE;
+                TimeSpan gakkiSpan = gakkiData[5].END_DATE - gakkiData[5].START_DATE;
                 weekNoOffset = GetSyuanWeekNumber(gakkiData[5].START_DATE, gakkiSpan.Days);
             }
 
@@ -754,11 +753,11 @@ namespace jalteVo.Logic.Logics
                     gridDataOfYotei.SetPropertyValue("BUTTON_" + ixStr, "入力");
                     gridDataOfYotei.SetPropertyValue("YOTEI_DATE_" + ixStr, curDate);
                     gridDataOfYotei.SetPropertyValue("NAIYO_" + ixStr, holidayDa != null ? holidayDa.HOLIDAY_NAME : "");
-                    gridDataOfYotei.SetPropertyValue("KYUJITU_FLG_" + ixStr, holidayDa != null || curDate.DayOfWeek == DayOfWeek.Sunday || curDate.DayOfWeek == DayOfWeek.Saturday ? true : false);
+                    gridDataOfYotei.SetPropertyValue("KYUJITU_FLG_" + ixStr, holidayDa != null || curDate.DayOfWeek == DayOfWeek.Sunday || curDate.DayOfWeek == DayOfWeek.Saturday);
                     if (userData != null)
                     {
                         gridDataOfYotei.SetPropertyValue("NAIYO_" + ixStr, userData.Attribute("NAIYO").Value);
-                        gridDataOfYotei.SetPropertyValue("KYUJITU_FLG_" + ixStr, userData.Attribute("KYUJITU_FLG").Value == "1" ? true : false);
+                        gridDataOfYotei.SetPropertyValue("KYUJITU_FLG_" + ixStr, userData.Attribute("KYUJITU_FLG").Value == "1");
                     }
 
                     bool chk = invalidNoOfWeek.Contains(i);
@@ -815,7 +814,7 @@ namespace jalteVo.Logic.Logics
 
                     gridDataOfYotei.SetPropertyValue("YOTEI_DATE_" + ixStr, curDate);
                     gridDataOfYotei.SetPropertyValue("NAIYO_" + ixStr, holidayDa != null ? holidayDa.HOLIDAY_NAME : "");
-                    gridDataOfYotei.SetPropertyValue("KYUJITU_FLG_" + ixStr, holidayDa != null || curDate.DayOfWeek == DayOfWeek.Sunday || curDate.DayOfWeek == DayOfWeek.Saturday ? true : false);
+                    gridDataOfYotei.SetPropertyValue("KYUJITU_FLG_" + ixStr, holidayDa != null || curDate.DayOfWeek == DayOfWeek.Sunday || curDate.DayOfWeek == DayOfWeek.Saturday);
                     if (yoteiData != null)
                     {
                         gridDataOfYotei.SetPropertyValue("NAIYO_" + ixStr, yoteiData.NAIYO);
