@@ -1005,7 +1005,7 @@ namespace jalteVo.Win.Controls.Main.Sub
         /// </summary>
         public bool IsOpenSelectKyokaWindow()
         {
-            return (_selectJikanwariKyokaWindow == null) ? false : true;
+            return _selectJikanwariKyokaWindow != null;
         }
 
         /// <summary>
