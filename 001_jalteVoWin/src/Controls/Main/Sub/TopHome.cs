@@ -482,7 +482,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                 }
 
                 ConfigInfo autoMod = all.FirstOrDefault(q => q.KEY_NAME == "BACKUP_AUTO_MODE");
-                bool IsAutoBackup = (((autoMod != null) && (autoMod.KEY_VALUE == "1")) ? true : false);
+                bool IsAutoBackup = ((autoMod != null) && (autoMod.KEY_VALUE == "1"));
                 FrmAutoBackupDialog dialog = new FrmAutoBackupDialog(file, ref IsAutoBackup);
                 dialog.TargetFileName = file;
                 DialogResult result = dialog.ShowDialog();
