@@ -517,18 +517,18 @@ namespace jalteVo.Win.Controls.Main
 							this._CurrentSettingValues.IsDispAsanojikan = (BOOL_YES_NO)args.eventValue;
 							if( this._syuanOfPageType == SYUAN_PAGE_TYPE.BIWEEK )
 							{
-								this._quatetoCache.AppRecodeData.IsDispAsanojikan = ( args.eventValue == (int)BOOL_YES_NO.YES ) ? true : false;
+								this._quatetoCache.AppRecodeData.IsDispAsanojikan = ( args.eventValue == (int)BOOL_YES_NO.YES );
 							}
 							else
 							{
-								this._quatetoCache.AppRecodeData.IsDispWeekend = ( args.eventValue == (int)BOOL_YES_NO.YES ) ? true : false;
+								this._quatetoCache.AppRecodeData.IsDispWeekend = ( args.eventValue == (int)BOOL_YES_NO.YES );
 							}
 							if( RightNaviChanged != null )
 								RightNaviChanged( sender, args );
 							break;
 						case (int)RIGHTNAVI_COMMON_EVENT_TYPE.DISPSET_TUKIRUIKEI:    // 月累計表示設定
 							this._CurrentSettingValues.IsDispTukiRuikei = (BOOL_YES_NO)args.eventValue;
-							this._quatetoCache.AppRecodeData.IsDispTukiRuikei = ( args.eventValue == (int)BOOL_YES_NO.YES ) ? true : false;
+							this._quatetoCache.AppRecodeData.IsDispTukiRuikei = ( args.eventValue == (int)BOOL_YES_NO.YES );
 							if( RightNaviChanged != null )
 								RightNaviChanged( sender, args );
 							break;
@@ -537,11 +537,11 @@ namespace jalteVo.Win.Controls.Main
 							this._CurrentSettingValues.IsDispSonotajikan = (BOOL_YES_NO)args.eventValue;
 							if( this._syuanOfPageType == SYUAN_PAGE_TYPE.BIWEEK )
 							{
-								this._quatetoCache.AppRecodeData.IsDispSonotajikan = ( args.eventValue == (int)BOOL_YES_NO.YES ) ? true : false;
+								this._quatetoCache.AppRecodeData.IsDispSonotajikan = ( args.eventValue == (int)BOOL_YES_NO.YES );
 							}
 							else
 							{
-								this._quatetoCache.AppRecodeData.IsDispJisseki = ( args.eventValue == (int)BOOL_YES_NO.YES ) ? true : false;
+								this._quatetoCache.AppRecodeData.IsDispJisseki = ( args.eventValue == (int)BOOL_YES_NO.YES );
 							}
 							if( RightNaviChanged != null )
 								RightNaviChanged( sender, args );
