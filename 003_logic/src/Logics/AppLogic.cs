@@ -684,7 +684,7 @@ namespace jalteVo.Logic.Logics
                 AppConfig.AppSettings.AutoBackupPath = backupPath;
 
                 ciData = ciDatas.FirstOrDefault(q => q.KEY_NAME == "BACKUP_AUTO_MODE");
-                AppConfig.AppSettings.AutoBackUp = ((ciData != null && ciData.KEY_VALUE == "1") ? true : false);
+                AppConfig.AppSettings.AutoBackUp = (ciData != null && ciData.KEY_VALUE == "1");
             }
             catch
             { 
