@@ -1226,7 +1226,7 @@ namespace jalteVo.Logic.Logics
                         //DateTimeの曜日表示だと年によって、先頭の曜日が0から始まってしまうため、
                         //int型に変換して値を取り出せるように修正
                         dat.WEEK_NAME = "日月火水木金土".Substring(int.Parse(((DayOfWeek)calDate.DayOfWeek).ToString("d")), 1);
-                        dat.KYUJITU_FLG = (calDate.DayOfWeek == DayOfWeek.Sunday || calDate.DayOfWeek == DayOfWeek.Saturday) ? true : false;
+                        dat.KYUJITU_FLG = (calDate.DayOfWeek == DayOfWeek.Sunday || calDate.DayOfWeek == DayOfWeek.Saturday);
                         var holiday = lstHoliday.FirstOrDefault(q => q.HOLIDAY_DATE == calDate);
                         if (holiday != null)
                         {
@@ -1283,7 +1283,7 @@ namespace jalteVo.Logic.Logics
                     //DateTimeの曜日表示だと年によって、先頭の曜日が0から始まってしまうため、
                     //int型に変換して値を取り出せるように修正
                     dat.WEEK_NAME = "日月火水木金土".Substring(int.Parse(((DayOfWeek)calDate.DayOfWeek).ToString("d")), 1);
-                    dat.KYUJITU_FLG = (calDate.DayOfWeek == DayOfWeek.Sunday || calDate.DayOfWeek == DayOfWeek.Saturday) ? true : false;
+                    dat.KYUJITU_FLG = (calDate.DayOfWeek == DayOfWeek.Sunday || calDate.DayOfWeek == DayOfWeek.Saturday);
                     var holiday = lstHoliday.FirstOrDefault(q => q.HOLIDAY_DATE == calDate);
                     if (holiday != null)
                     {
