@@ -72,7 +72,7 @@ namespace jalteVo.Logic.Logics
             int holiday = setting.IsDispWeekend == BOOL_YES_NO.YES ? 2 : 0;
 
             // 実績を表示するか
-            bool isJisseki = setting.IsDispJisseki == BOOL_YES_NO.YES ? true : false;
+            bool isJisseki = setting.IsDispJisseki == BOOL_YES_NO.YES;
 
             int rowNo = 0;
             // 予定部分作成
