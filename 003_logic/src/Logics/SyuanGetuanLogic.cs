@@ -212,7 +212,7 @@ namespace jalteVo.Logic.Logics
             }
 
             //行事予定の列を追加
-            hideColumn = (setting.IsDispGyojiyotei == BOOL_YES_NO.YES) ? false : true;
+            hideColumn = setting.IsDispGyojiyotei != BOOL_YES_NO.YES;
 
             addGridCol.Add(new AddGridColumnSetting() {
                                                 ColumnName = "GYOJI_YOTEI"
@@ -667,7 +667,7 @@ namespace jalteVo.Logic.Logics
                             YOTEI_DAT yoteiData = new YOTEI_DAT();
                             yoteiData.YOTEI_DATE = DateTime.Parse(elm.Attribute("YOTEI_DAT").Value);
                             yoteiData.NAIYO = elm.Attribute("NAIYO").Value;
-                            yoteiData.KYUJITU_FLG = elm.Attribute("KYUJITU_FLG").Value == "1" ? true : false;
+                            yoteiData.KYUJITU_FLG = elm.Attribute("KYUJITU_FLG").Value == "1";
                             spYoteiData.Add(yoteiData);
                         }
                     }
@@ -1757,7 +1757,7 @@ namespace jalteVo.Logic.Logics
                             string[] splitStr = dc2.ColumnName.Split('_');
                             int jigenCd = int.Parse(splitStr[3]);
                             int? kyokaCd = dr[dc2.ColumnName].ToString()!= "" ? int.Parse(dr[dc2.ColumnName].ToString()) : (int?)null;
-                            bool kyujitsu = dr["KYUJITU_FLG"].ToString() == "1" ? true : false;
+                            bool kyujitsu = dr["KYUJITU_FLG"].ToString() == "1";
                             DateTime currentDate = (DateTime)dr["SYUAN_DATE"];
 
                             var syuanDataOfMonth = syuanOfMonth.FirstOrDefault(q => q.SYUAN_DATE == (DateTime)dr["SYUAN_DATE"] && q.JIGEN_CD == jigenCd && q.YOTEI_OR_JISSEKI_CD == (int?)YOTEI_OR_JISSEKI.YOTEI);
