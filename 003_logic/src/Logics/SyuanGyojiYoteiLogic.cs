@@ -126,7 +126,7 @@ namespace jalteVo.Logic.Logics
 
                             yotei.YOTEI_DATE = DateTime.Parse(n.Attribute("YOTEI_DAT").Value);
                             yotei.NAIYO = n.Attribute("NAIYO").Value;
-                            yotei.KYUJITU_FLG = n.Attribute("KYUJITU_FLG").Value == "1" ? true : false;
+                            yotei.KYUJITU_FLG = n.Attribute("KYUJITU_FLG").Value == "1";
                             
                             retList.Add(yotei);
                         }
@@ -176,7 +176,7 @@ namespace jalteVo.Logic.Logics
 
                             yotei.YOTEI_DATE = DateTime.Parse(n.Attribute("YOTEI_DAT").Value);
                             yotei.NAIYO = n.Attribute("NAIYO").Value;
-                            yotei.KYUJITU_FLG = n.Attribute("KYUJITU_FLG").Value == "1" ? true : false;
+                            yotei.KYUJITU_FLG = n.Attribute("KYUJITU_FLG").Value == "1";
 
                             retList.Add(yotei);
                         }
