@@ -114,7 +114,7 @@ namespace jalteVo.Logic.Logics
                 string ixString = i.ToString();
                 addGridColumnSetting.Add(new AddGridColumnSetting
                 {
-                    InnerFlg = (i >= 6 && setting.IsDispWeekend == BOOL_YES_NO.NO) ? true : false,
+                    InnerFlg = (i >= 6 && setting.IsDispWeekend == BOOL_YES_NO.NO),
                     ColumnName = "YOUBI_" + ixString,
                     HeaderCaption = dayOfWeek[i - 1].ToString(),
                     IsReadOnly = true,
