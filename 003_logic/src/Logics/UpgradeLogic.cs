@@ -549,7 +549,7 @@ namespace jalteVo.Logic.Logics
 
             try
             {
-                retVal = (configList.FirstOrDefault(q => q.KEY_NAME == keyName)?.KEY_VALUE != null) ? true : false;
+                retVal = (configList.FirstOrDefault(q => q.KEY_NAME == keyName)?.KEY_VALUE != null);
             }
             catch (Exception ex)
             {
