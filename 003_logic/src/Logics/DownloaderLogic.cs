@@ -197,20 +197,20 @@ namespace jalteVo.Logic.Logics
                                 {
                                     if (felm.Name.ToString() == "version")
                                     {
-                                        vupd.VERSION = felm.Attribute("value").Value != null ? felm.Attribute("value").Value.ToString() : null;
+                                        vupd.VERSION = felm.Attribute("value").Value != null ? felm.Attribute("value").Value : null;
                                     }
                                     else if (felm.Name.ToString() == "update")
                                     {
-                                        vupd.UPDATE_DATE = felm.Attribute("value").Value != null ? int.Parse(felm.Attribute("value").Value.ToString()) : -1;
+                                        vupd.UPDATE_DATE = felm.Attribute("value").Value != null ? int.Parse(felm.Attribute("value").Value) : -1;
                                     }
                                     else if (felm.Name.ToString() == "path")
                                     {
-                                        vupd.PATH = felm.Attribute("value").Value != null ? felm.Attribute("value").Value.ToString() : null;
+                                        vupd.PATH = felm.Attribute("value").Value != null ? felm.Attribute("value").Value : null;
                                     }
                                     else if (felm.Name.ToString() == "filename")
                                     {
-                                        vupd.FILE_NAME = felm.Attribute("value").Value != null ? felm.Attribute("value").Value.ToString() : null;
-                                        vupd.SIZE = felm.Attribute("size") != null && felm.Attribute("size").Value.ToString() != "" ? int.Parse(felm.Attribute("size").Value.ToString()) : -1;
+                                        vupd.FILE_NAME = felm.Attribute("value").Value != null ? felm.Attribute("value").Value : null;
+                                        vupd.SIZE = felm.Attribute("size") != null && felm.Attribute("size").Value != "" ? int.Parse(felm.Attribute("size").Value) : -1;
                                     }
                                 }
                                 updaterData.Add(vupd);
