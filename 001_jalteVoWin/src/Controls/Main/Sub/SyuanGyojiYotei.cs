@@ -704,8 +704,8 @@ namespace jalteVo.Win.Controls.Main.Sub {
             } catch (Exception ex) {
             } finally {
                 if (progMsg != null) {
-                    try { progMsg.Close(); } catch (Exception exx) { }
-                    try { progMsg.Dispose(); } catch (Exception exx) { }
+                    try { progMsg.Close(); } catch (Exception) { }
+                    try { progMsg.Dispose(); } catch (Exception) { }
                 }
             }
             return arDoc;
