@@ -257,8 +257,8 @@ namespace jalteVo.Logic.Logics
                 returnResult = new JisuuDataEachOfKyoka();
 
                 // スレッド間排他の精査
-                var escStartDate = syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE;
-                var escEndDate = syuanWeekList[setting.SelectedIndexOfWeekList].END_DATE;
+                var weekStartDate = syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE;
+                var weekEndDate = syuanWeekList[setting.SelectedIndexOfWeekList].END_DATE;
 
                 try
                 {
@@ -286,7 +286,7 @@ namespace jalteVo.Logic.Logics
                         var gakkiData = gakkiStartEndData.FirstOrDefault(q => q.GAKKI_CD == gakkiCd);
 
                         var startDate = gakkiData.START_DATE;
-                        var endDate = gakkiData.END_DATE <= escEndDate ? gakkiData.END_DATE : escEndDate;
+                        var endDate = gakkiData.END_DATE <= weekEndDate ? gakkiData.END_DATE : weekEndDate;
 
                         List<SyuanData> resultList = syuanData.Where(q =>
                             q.SYUAN_DATE >= startDate
@@ -300,7 +300,7 @@ namespace jalteVo.Logic.Logics
                         }
 
                         if (listGakkiCd.Count() > 1
-                            && gakkiData.END_DATE >= escEndDate)
+                            && gakkiData.END_DATE >= weekEndDate)
                         {
                             break;
                         }
@@ -334,7 +334,7 @@ namespace jalteVo.Logic.Logics
 
 
                     // スレッド間排他処理
-                    List<SyuanData> resultDataList = selectedSyuanData.Where(q => q.SYUAN_DATE < escStartDate || q.SYUAN_DATE> escEndDate).ToList();
+                    List<SyuanData> resultDataList = selectedSyuanData.Where(q => q.SYUAN_DATE < weekStartDate || q.SYUAN_DATE> weekEndDate).ToList();
 
                     if (resultDataList != null)
                     {
@@ -412,8 +412,8 @@ namespace jalteVo.Logic.Logics
             {
                 returnResult = new JisuuDataEachOfKyoka();
 
-                var escStartDate = syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE;
-                var escEndDate = syuanWeekList[setting.SelectedIndexOfWeekList].END_DATE;
+                var weekStartDate = syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE;
+                var weekEndDate = syuanWeekList[setting.SelectedIndexOfWeekList].END_DATE;
 
                 var startDate = new DateTime(syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE.Year,
                     syuanWeekList[setting.SelectedIndexOfWeekList].START_DATE.Month, 1);
@@ -448,7 +448,7 @@ namespace jalteVo.Logic.Logics
                        && q.YOTEI_OR_JISSEKI == (int)YOTEI_OR_JISSEKI.YOTEI
                        && !q.KYUJITU_FLG).ToList();
 
-                    selectedSyuanData = resultSyuanData.Where(q => q.SYUAN_DATE < escStartDate || q.SYUAN_DATE > escEndDate).ToList();
+                    selectedSyuanData = resultSyuanData.Where(q => q.SYUAN_DATE < weekStartDate || q.SYUAN_DATE > weekEndDate).ToList();
 
                     if (selectedSyuanData != null)
                     {
