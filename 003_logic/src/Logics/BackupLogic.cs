@@ -39,7 +39,7 @@ namespace jalteVo.Logic.Logics
             bool isValid = false;
 
             int loopcnt = 0;
-            int maxCount = 0;
+            int sleepTime = 0;
             while (true)
             {
                 isValid = false;
@@ -77,7 +77,7 @@ namespace jalteVo.Logic.Logics
                 }
                 catch (System.Data.SqlServerCe.SqlCeException ex)
                 {
-                    if (ex.NativeError == 25035 && Util.ShareLockAndThreadSleep(ref loopcnt, ref maxCount))
+                    if (ex.NativeError == 25035 && Util.ShareLockAndThreadSleep(ref loopcnt, ref sleepTime))
                     {
                         continue;
                     }

@@ -502,7 +502,7 @@ namespace jalteVo.Logic.Logics
 		{
 			//予定一覧リスト
 			int sqlceRetryCnt = 0;
-			int sqlceRetryLimit = 0;
+			int sqlceSleepTime = 0;
 			List<SyuanData> retList = new List<SyuanData>();
 			while (true)
 			{
@@ -541,7 +541,7 @@ namespace jalteVo.Logic.Logics
 				{
 					if (ex.NativeError == 25035)
 					{
-						if (Util.ShareLockAndThreadSleep(ref sqlceRetryCnt, ref sqlceRetryLimit))
+						if (Util.ShareLockAndThreadSleep(ref sqlceRetryCnt, ref sqlceSleepTime))
 						{
 							continue;
 						}
@@ -569,7 +569,7 @@ namespace jalteVo.Logic.Logics
 		{
 			//予定一覧リスト
 			int sqlceRetryCnt = 0;
-			int sqlceRetryLimit = 0;
+			int sqlceSleepTime = 0;
 			SyuanGetuanLogic logic;
 			List<SyuanData> retList = new List<SyuanData>();
 			while (true)
@@ -614,7 +614,7 @@ namespace jalteVo.Logic.Logics
 				{
 					if (ex.NativeError == 25035)
 					{
-						if (Util.ShareLockAndThreadSleep(ref sqlceRetryCnt, ref sqlceRetryLimit))
+						if (Util.ShareLockAndThreadSleep(ref sqlceRetryCnt, ref sqlceSleepTime))
 						{
 							continue;
 						}
@@ -636,7 +636,7 @@ namespace jalteVo.Logic.Logics
 		{
 			//予定一覧リスト
 			int sqlceRetryCnt = 0;
-			int sqlceRetryLimit = 0;
+			int sqlceSleepTime = 0;
 			List<SyuanData> retList = new List<SyuanData>();
 			while (true)
 			{
@@ -667,7 +667,7 @@ namespace jalteVo.Logic.Logics
 				{
 					if (ex.NativeError == 25035)
 					{
-						if (Util.ShareLockAndThreadSleep(ref sqlceRetryCnt, ref sqlceRetryLimit))
+						if (Util.ShareLockAndThreadSleep(ref sqlceRetryCnt, ref sqlceSleepTime))
 						{
 							continue;
 						}
@@ -694,7 +694,7 @@ namespace jalteVo.Logic.Logics
 		{
 			//予定一覧リスト
 			int sqlceRetryCnt = 0;
-			int sqlceRetryLimit = 0;
+			int sqlceSleepTime = 0;
 			GridDataOfYotei retItem = new GridDataOfYotei();
 			while (true)
 			{
@@ -740,7 +740,7 @@ namespace jalteVo.Logic.Logics
 				{
 					if (ex.NativeError == 25035)
 					{
-						if (Util.ShareLockAndThreadSleep(ref sqlceRetryCnt, ref sqlceRetryLimit))
+						if (Util.ShareLockAndThreadSleep(ref sqlceRetryCnt, ref sqlceSleepTime))
 						{
 							continue;
 						}

@@ -143,7 +143,7 @@ namespace jalteVo.Logic.Logics
         public DataTable GetGridDataOfShukei(TeacherDataContext dc, List<KyokaData> kyokaData, List<SyuanData> syuanData, CurrentSettingValues setting)
         {
             int retryCount = 0;
-            int maxRetryCount = 0;
+            int sleepTime = 0;
 
             while (true)
             {
@@ -383,7 +383,7 @@ namespace jalteVo.Logic.Logics
                     if (ex.NativeError == 25035)
                     {
                         //共有ロックだったらやり直し
-                        if (Util.ShareLockAndThreadSleep(ref retryCount, ref maxRetryCount))
+                        if (Util.ShareLockAndThreadSleep(ref retryCount, ref sleepTime))
                         {
                             continue; //while文先頭へ
                         }

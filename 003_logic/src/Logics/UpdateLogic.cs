@@ -101,7 +101,7 @@ namespace jalteVo.Logic.Logics
         public bool checkTeacherDB(string cnStr, ref List<DatabaseTableSchema> requireUpdateTable)
         {
             int cnt = 0;
-            int versionNoUpCount = 0;
+            int sleepTime = 0;
 
             while (true)
             {
@@ -132,7 +132,7 @@ namespace jalteVo.Logic.Logics
                 {
                     if (ex.NativeError == 25035)
                     {
-                        if (Util.ShareLockAndThreadSleep(ref cnt, ref versionNoUpCount) == true)
+                        if (Util.ShareLockAndThreadSleep(ref cnt, ref sleepTime) == true)
                             continue;
                         else if (Util.RetryMessage() == true)
                             continue;
@@ -159,7 +159,7 @@ namespace jalteVo.Logic.Logics
                     frm.Refresh();
 
                     int cnt = 0;
-                    int versionNoUpCount = 0;
+                    int sleepTime = 0;
 
                     while (true)
                     {
@@ -190,7 +190,7 @@ namespace jalteVo.Logic.Logics
                         {
                             if (ex.NativeError == 25035)
                             {
-                                if (Util.ShareLockAndThreadSleep(ref cnt, ref versionNoUpCount) == true)
+                                if (Util.ShareLockAndThreadSleep(ref cnt, ref sleepTime) == true)
                                     continue;
                                 else if (Util.RetryMessage() == true)
                                     continue;

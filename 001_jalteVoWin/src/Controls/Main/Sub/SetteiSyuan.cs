@@ -389,7 +389,7 @@ namespace jalteVo.Win.Controls.Main.Sub
         protected override bool SaveData(bool messageDisp)
         {
             int shareLockRetryCount = 0;
-            int retryCount = 0;
+            int sleepTime = 0;
             bool ret = true;
 
             try
@@ -700,7 +700,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                             // 共有ロック、更新ロックの場合はリトライする。
                             if (sqlEx.NativeError == 25035)
                             { 
-                                if (Util.ShareLockAndThreadSleep(ref shareLockRetryCount, ref retryCount))
+                                if (Util.ShareLockAndThreadSleep(ref shareLockRetryCount, ref sleepTime))
                                 {
                                     // リトライ許可の場合
                                     continue;

@@ -678,8 +678,8 @@ namespace jalteVo.Win.Controls.Main.Sub
         protected override bool SaveData(bool messageDisp)
         {
 
-            int MaxRetry = 0;
-            int MaxThreadSleepMsc = 0;
+            int retryCount = 0;
+            int sleepTime = 0;
 
             bool isSaveFlg;
             while (true)
@@ -726,7 +726,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                 {
                     if (ex.NativeError == 25035)
                     {
-                        if (jalteVo.Logic.Utils.Util.ShareLockAndThreadSleep(ref MaxRetry, ref MaxThreadSleepMsc))
+                        if (jalteVo.Logic.Utils.Util.ShareLockAndThreadSleep(ref retryCount, ref sleepTime))
                         {
                             continue;
                         }

@@ -592,7 +592,7 @@ namespace jalteVo.Win.Controls.Main.Sub
         {
 
             var errorCount = 0;
-            var retryMax = 0;
+            var sleepTime = 0;
 
             bool result;
             while (true)
@@ -658,7 +658,7 @@ namespace jalteVo.Win.Controls.Main.Sub
                     result = false;
                     if (ex.NativeError == 25035)
                     {
-                        if (Util.ShareLockAndThreadSleep(ref errorCount, ref retryMax))
+                        if (Util.ShareLockAndThreadSleep(ref errorCount, ref sleepTime))
                             continue;
 
                         if (Util.RetryMessage())

@@ -407,7 +407,7 @@ namespace jalteVo.Win.Controls.Main.Sub {
         protected override bool SaveData(bool messageDisp) {
 
             int sharelockCount = 0;
-            int retryCount = 0;
+            int sleepTime = 0;
             bool ret = false;
 
             while (true) {
@@ -437,7 +437,7 @@ namespace jalteVo.Win.Controls.Main.Sub {
                 } catch (System.Data.SqlServerCe.SqlCeException ex) {
 
                     if (ex.NativeError == 25035) {
-                        if (Util.ShareLockAndThreadSleep(ref sharelockCount, ref retryCount)) {
+                        if (Util.ShareLockAndThreadSleep(ref sharelockCount, ref sleepTime)) {
                             continue;
                         } else if (Util.RetryMessage()) {
                             continue;
