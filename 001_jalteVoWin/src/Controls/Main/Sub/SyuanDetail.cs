@@ -117,8 +117,6 @@ namespace jalteVo.Win.Controls.Main.Sub
         private List<GakkiStartEndData> _gakkiSettingList;
         private List<HolidayData> _holidayList;
 
-        private int _selectedIndexOfWheekList;
-
         private DataTable _dtGridDataOfGetuan;
 
         //Logic
