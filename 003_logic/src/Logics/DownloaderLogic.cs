@@ -197,7 +197,7 @@ namespace jalteVo.Logic.Logics
                                 {
                                     if (felm.Name.ToString() == "version")
                                     {
-                                        vupd.VERSION = felm.Attribute("value").Value != null ? felm.Attribute("value").Value : null;
+                                        vupd.VERSION = felm.Attribute("value").Value;
                                     }
                                     else if (felm.Name.ToString() == "update")
                                     {
@@ -205,11 +205,11 @@ namespace jalteVo.Logic.Logics
                                     }
                                     else if (felm.Name.ToString() == "path")
                                     {
-                                        vupd.PATH = felm.Attribute("value").Value != null ? felm.Attribute("value").Value : null;
+                                        vupd.PATH = felm.Attribute("value").Value;
                                     }
                                     else if (felm.Name.ToString() == "filename")
                                     {
-                                        vupd.FILE_NAME = felm.Attribute("value").Value != null ? felm.Attribute("value").Value : null;
+                                        vupd.FILE_NAME = felm.Attribute("value").Value;
                                         vupd.SIZE = felm.Attribute("size") != null && felm.Attribute("size").Value != "" ? int.Parse(felm.Attribute("size").Value) : -1;
                                     }
                                 }
