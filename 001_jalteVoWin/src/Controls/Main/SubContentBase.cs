@@ -227,6 +227,7 @@ namespace jalteVo.Win.Controls.Main
         /// </summary>
         protected virtual bool _SaveData(bool messageDisp)
         {
+            bool isRollback = false;
             try
             {
                 if (this.DataContext != null)
@@ -240,14 +241,18 @@ namespace jalteVo.Win.Controls.Main
             catch (Exception)
             {
                 DataContext.Transaction.Rollback();
+                isRollback = true;
                 return false;
             }
             finally
             {
                 if (this.DataContext != null)
                 {
-                    // トランザクション確定
-                    DataContext.Transaction.Commit();
+                    // トランザクション確定（ロールバックした時は確定しない）
+                    if (!isRollback)
+                    {
+                        DataContext.Transaction.Commit();
+                    }
                     if (DataContext.Connection.State == ConnectionState.Open)
                     {
                         this.DataContext.Connection.Close();
