@@ -322,5 +322,27 @@ namespace jalteVo.Tests
                 Assert.Equal("8", logic.GetHyojyunJisuu(dc, setting).KYOKA_JISUU_3);
             }
         }
+
+        private class PlansOfWeek
+        {
+            public PlansOfWeek(int weekNo) { WeekNo = weekNo; }
+            public int WeekNo { get; set; }
+            public IList<SyuanData> Plans { get; set; }
+        }
+
+        [Fact]
+        public void ADeepCopyCopiesTheItemsOfListsAndArraysAndKeepsThemApart()
+        {
+            var plan = new SyuanData { SYUAN_DATE = new DateTime(2022, 4, 11), JIGEN_CD = 1, NAIYO = "かけ算" };
+            List<SyuanData> listCopy = new List<SyuanData> { plan }.DeepCopy();
+            SyuanData[] arrayCopy = new[] { plan }.DeepCopy();
+            PlansOfWeek weekCopy = new PlansOfWeek(3) { Plans = new List<SyuanData> { plan } }.DeepCopy();
+            plan.NAIYO = "わり算";
+
+            Assert.Equal("かけ算", listCopy.Single().NAIYO);
+            Assert.Equal("かけ算", arrayCopy.Single().NAIYO);
+            Assert.Equal(3, weekCopy.WeekNo);
+            Assert.Equal("かけ算", weekCopy.Plans.Single().NAIYO);
+        }
     }
 }

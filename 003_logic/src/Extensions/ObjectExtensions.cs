@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Linq;
 using System.Reflection.Emit;
 using System.Linq.Expressions;
@@ -226,13 +228,26 @@ namespace jalteVo.Logic.Extensions
         /// <returns>コピーされたオブジェクト</returns>
         public static object DeepCopy(this object target,Type t)
         {
-            object result = Activator.CreateInstance(t);
+            // 配列は要素ごとにコピーする
+            if (t.IsArray)
+            {
+                Array source = (Array)target;
+                Array copyArray = Array.CreateInstance(t.GetElementType(), source.Length);
+                for (int i = 0; i < source.Length; i++)
+                {
+                    copyArray.SetValue(DeepCopyItem(source.GetValue(i)), i);
+                }
+                return copyArray;
+            }
+
+            // 引数なしのコンストラクタがない型は、コンストラクタを呼ばずに作成する
+            object result = t.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(t) : FormatterServices.GetUninitializedObject(t);
 
             var properties = t.GetProperties();
 
             foreach (var propertyInfo in properties)
             {
-                if (propertyInfo.CanRead && propertyInfo.CanWrite)
+                if (propertyInfo.CanRead && propertyInfo.CanWrite && propertyInfo.GetIndexParameters().Length == 0)
                 {
                     var type = propertyInfo.PropertyType;
 
@@ -241,11 +256,11 @@ namespace jalteVo.Logic.Extensions
                         var value = propertyInfo.GetValue(target, null);
                         propertyInfo.SetValue(result, value, null);
                     }
-                    else if (type.IsClass)
+                    else if (type.IsClass || type.IsInterface)
                     {
 
                         var value = propertyInfo.GetValue(target, null);
-                        var copyValue = value == null ? null : DeepCopy(value, type);
+                        var copyValue = DeepCopyItem(value);
 
                         propertyInfo.SetValue(result, copyValue, null);
                     }
@@ -256,7 +271,26 @@ namespace jalteVo.Logic.Extensions
                 }
             }
 
+            // リストは要素もコピーする
+            if (target is IList)
+            {
+                foreach (var item in (IList)target)
+                {
+                    ((IList)result).Add(DeepCopyItem(item));
+                }
+            }
+
             return result;
+        }
+
+        /// <summary>
+        /// 配列・リストの要素やプロパティの値のDeepCopy（値型と文字列はそのまま）
+        /// </summary>
+        /// <param name="item">コピー対象の値</param>
+        /// <returns>コピーされた要素</returns>
+        private static object DeepCopyItem(object item)
+        {
+            return item == null || item is string || item.GetType().IsValueType ? item : DeepCopy(item, item.GetType());
         }
 
         /// <summary>
