@@ -71,5 +71,20 @@ namespace jalteVo.Tests
                 Assert.Equal(20, dc.JISUU_DAT.Single(q => q.GAKUNEN_CD == 2).JISUU);
             }
         }
+
+        [Fact]
+        public void AnEmptyMonthCellStopsTheSave()
+        {
+            using (var dc = new TeacherDataContext())
+            {
+                SaveSubjects(dc);
+                dc.SubmitChanges();
+
+                // 算数の5月を空にすると、国語までの登録で止まらずに保存を止める
+                DataTable dt = Load(dc);
+                dt.Rows[1]["JISUU_TUKI_1_5"] = "";
+                Assert.Throws<System.FormatException>(() => logic.SetSetteiJisuuData(dc, dt, NewSetting()));
+            }
+        }
     }
 }

@@ -528,9 +528,10 @@ namespace jalteVo.Logic.Logics
                     }
                 }
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
-                string err = ex.Message;
+                // 途中までの登録を保存させない
+                throw;
             }
         }
 

@@ -489,6 +489,8 @@ namespace jalteVo.Win.Controls.Main.Sub
             catch (Exception ex)
             {
                 ShowExceptionMessage(ex);
+                // 保存できなかった変更とトランザクションを破棄する
+                ResetDataContext();
             }
 
             return saved;
