@@ -5,6 +5,7 @@ using Infragistics.Win.UltraWinGrid;
 using jalteVo.Data.Entities;
 using jalteVo.Data.TeacherEntities;
 using jalteVo.Logic.Logics;
+using jalteVo.Logic.Misc;
 using Xunit;
 
 namespace jalteVo.Tests
@@ -61,6 +62,26 @@ namespace jalteVo.Tests
                 logic.RemoveDataEachOfKyoka(dc, 6, setting);
                 dc.SubmitChanges();
                 Assert.Null(dc.KYOKA_SYUAN_DAT.FirstOrDefault(q => q.KYOKA_CD == 6));
+            }
+        }
+
+        [Fact]
+        public void RightAdjustedNumberColumnsKeepTheirFontAndTheirOwnAlignment()
+        {
+            var rightAdjust = new Infragistics.Win.Appearance { TextHAlign = Infragistics.Win.HAlign.Right };
+            using (var grid = new UltraGrid())
+            {
+                UltraGridBand band = grid.DisplayLayout.Bands[0];
+                new FormCommonLogic().AddUnboundGridColumn(new List<AddGridColumnSetting>
+                {
+                    new AddGridColumnSetting { ColumnName = "JISUU", HeaderCaption = "時数", ColumnType = typeof(int), CellFontSize = 14, TextHAlign = Infragistics.Win.HAlign.Default },
+                    new AddGridColumnSetting { ColumnName = "KYOKA_CD", HeaderCaption = "科目", ColumnType = typeof(int), TextHAlign = Infragistics.Win.HAlign.Default },
+                }, band, rightAdjust, false, false, false);
+
+                // コード列の左寄せは、時数の列に及ばない
+                Assert.Equal(14f, band.Columns["JISUU"].CellAppearance.FontData.SizeInPoints);
+                Assert.Equal(Infragistics.Win.HAlign.Right, band.Columns["JISUU"].CellAppearance.TextHAlign);
+                Assert.Equal(Infragistics.Win.HAlign.Left, band.Columns["KYOKA_CD"].CellAppearance.TextHAlign);
             }
         }
 

@@ -139,7 +139,7 @@ namespace jalteVo.Logic.Logics
                         if (rightAdjust != null
                             && gridColumnSettings[i].IsValueList == false)
                         {
-                            col.CellAppearance = rightAdjust;
+                            col.CellAppearance.TextHAlign = rightAdjust.TextHAlign;
                         }
                         else
                         {
@@ -193,9 +193,9 @@ namespace jalteVo.Logic.Logics
                         col.CellDisplayStyle = CellDisplayStyle.PlainText;
                         col.Style = ColumnStyle.CheckBox;
                     }
-                    else if (dataType.IsValueType)
+                    else if (dataType.IsValueType && rightAdjust != null)
                     {
-                        col.CellAppearance = rightAdjust;
+                        col.CellAppearance.TextHAlign = rightAdjust.TextHAlign;
                     }
                 }
                 if (gridColumnSettings[i].ColumnName.StartsWith("HEAD_"))
