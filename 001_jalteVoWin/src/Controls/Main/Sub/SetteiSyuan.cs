@@ -720,8 +720,11 @@ namespace jalteVo.Win.Controls.Main.Sub
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ShowExceptionMessage(ex);
+                // 保存できなかった変更とトランザクションを破棄する
+                this.ResetDataContext();
                 ret = false;
             }
 
@@ -789,6 +792,8 @@ namespace jalteVo.Win.Controls.Main.Sub
             }
             catch (Exception)
             {
+                // 古い設定のまま保存させない
+                throw;
             }
         }
 
