@@ -287,7 +287,7 @@ namespace jalteVo.Logic.Extensions
         /// 配列・リストの要素やプロパティの値のDeepCopy（値型と文字列はそのまま）
         /// </summary>
         /// <param name="item">コピー対象の値</param>
-        /// <returns>コピーされた要素</returns>
+        /// <returns>コピーされた値</returns>
         private static object DeepCopyItem(object item)
         {
             return item == null || item is string || item.GetType().IsValueType ? item : DeepCopy(item, item.GetType());
